@@ -1,0 +1,7 @@
+namespace ARAS.Base.BaseDto
+{
+    public class SettingInfo
+    {
+        public string JwtSecretKey { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace ARAS.Entity.Membership
+{
+    [Table("UserSystemBranch", Schema = "Membership")]
+    public class UserSystemBranch
+    {
+      
+        public int UserId { get; set; }
+        public int BranchId { get; set; }
+        public int SystemTypeId { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ARAS.Service.Membership.User.Response
+{
+    public class UpdateUserResponse:BaseResponse
+    {
+    }
+}

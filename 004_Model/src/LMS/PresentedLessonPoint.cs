@@ -1,0 +1,18 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+namespace Model.LMS;
+
+/// <summary>
+/// A user's rating of an offering.
+/// </summary>
+[Table(nameof(PresentedLessonPoint), Schema = "LMS")]
+public class PresentedLessonPoint : BaseModel
+{
+    [Key]
+    public float Point { get; set; }
+    /// <summary>
+    /// Per user and offering.
+    /// </summary>
+    public int PresentedLessonId { get; set; }
+    public int UserId { get; set; }
+}

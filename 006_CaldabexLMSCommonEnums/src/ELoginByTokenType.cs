@@ -1,0 +1,10 @@
+namespace Caldabex.LMS.Common.Enums
+{
+    /// <summary>
+    /// A single member is stored as short. 0 is undefined.
+    /// </summary>
+    public enum ELoginByTokenType : short
+    {
+        LoginByAdminPanel = 1,
+    }
+}

@@ -1,0 +1,6 @@
+namespace Caldabex.LMS.Framework.Jam.RequestModel
+{
+    public class JamBaseRequest
+    {
+    }
+}

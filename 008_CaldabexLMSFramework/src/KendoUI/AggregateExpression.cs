@@ -1,0 +1,8 @@
+using System.Web;
+
+namespace Caldabex.LMS.Framework.KendoUI
+{
+    public class AggregateExpression
+    {
+    }
+}

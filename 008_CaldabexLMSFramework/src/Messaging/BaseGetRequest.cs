@@ -1,0 +1,11 @@
+namespace Caldabex.LMS.Framework.Messaging
+{
+    public class BaseGetRequest<TId> : BaseRequest
+    {
+        public BaseGetRequest(BaseRequest request) : base(request)
+        {
+        }
+
+        public TId Id { get; set; }
+    }
+}
