@@ -1,0 +1,9 @@
+using ARAS.Utility.Enum;
+
+namespace ARAS.Service
+{
+    public class BaseResponse
+    {
+        public EStatusCode StatusCode { get; set; }
+    }
+}
