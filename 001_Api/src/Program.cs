@@ -90,7 +90,7 @@ internal class Program
             try
             {
                 if (File.Exists(@"Sandbox\LOG\WelrinixApi_LOG.txt"))
-                    File.Move(@"Sandbox\LOG\WelrinixAPI_LOG.txt", @"Sandbox\LOG\WelrinixAPI_LOG_" + PersianDateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".txt");
+                    File.Move(@"Sandbox\LOG\WelrinixAPI_LOG.txt", @"Sandbox\LOG\WelrinixAPI_LOG_" + PersianDateTime.PersianDateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".txt");
             }
             catch (Exception ex)
             {

@@ -59,9 +59,8 @@ namespace Caldabex.LMS.Framework.Aras
             request.BranchId = _BranchId;
             return helper.PostRequest(request);
         }
-        public ArasBaseResponse UpdatePasswordByUsername(ArasUpdatePasswordRequest request)
+        public ArasAddUserResponse UpdatePasswordByUsername(ArasUpdatePasswordRequest request)
         {
-            // The response is deserialized as ArasAddUserResponse but returned as the base type.
             var helper = new HttpHelper<ArasAddUserResponse>(_ArasAddress + "/user/UpdatePasswordByUsername", 3000);
             request.SystemTypeId = _SystemTypeId;
             request.BranchId = _BranchId;

@@ -104,19 +104,19 @@ namespace Api.Areas.Membership
 
             BaseRequest.CurrentUser = new() { UserId = userId };
         }
-        private Framework.Aras.Enum.ArasStatusCode ArasLogin(string username, string password, int branchId)
+        private Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode ArasLogin(string username, string password, int branchId)
         {
             string arasUrl = GetCacheDefinition(Framework.Enums.DefinitionConstant.ArasUrl)??"";
-            Framework.Aras.ArasProvider _provider = new Framework.Aras.ArasProvider(arasUrl, (int)Framework.Enums.ECommunicationProtocol.HttpPost, branchId);
+            Caldabex.LMS.Framework.Aras.ArasProvider _provider = new Caldabex.LMS.Framework.Aras.ArasProvider(arasUrl, (int)Framework.Enums.ECommunicationProtocol.HttpPost, branchId);
 
-            Framework.Aras.Response.ArasLoginResponse? arasResponse = _provider.Login(username, password);
+            Caldabex.LMS.Framework.Aras.Response.ArasLoginResponse? arasResponse = _provider.Login(username, password);
             if (arasResponse != null)
             {
                 return arasResponse.StatusCode;
             }
             else
             {
-                return Framework.Aras.Enum.ArasStatusCode.Error;
+                return Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode.ArasRequestException;
             }
 
         }
@@ -154,25 +154,25 @@ namespace Api.Areas.Membership
                     
                 switch (arasStatus)
                 {
-                case Framework.Aras.Enum.ArasStatusCode.Error:
+                case Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode.ArasRequestException:
                         {
                             response.CheckActivityLogStatus = true;
                             response.MessageResponse = GenerateMessageResponse(EBaseMessageStatusCode.ErrorWhileCheckingUsernameAndPassword);
                             return BaseResult(response);
                         }
-                case Framework.Aras.Enum.ArasStatusCode.Invalid:
+                case Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode.InvalidPassword:
                         {
                             response.CheckActivityLogStatus = true;
                             response.MessageResponse = GenerateMessageResponse(EBaseMessageStatusCode.UsernameOrPasswordIncorect);
                             return BaseResult(response);
                         }
-                case Framework.Aras.Enum.ArasStatusCode.BlackList:
+                case Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode.BlackList:
                         {
                             response.CheckActivityLogStatus = true;
                             response.MessageResponse = GenerateMessageResponse(EBaseMessageStatusCode.UserIsInBlackList);
                             return BaseResult(response);
                         }
-                case Framework.Aras.Enum.ArasStatusCode.Ok:
+                case Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode.Success:
                 default:
                         {
                             string realIp = this.HttpContext.Request.Headers["X-Browser-IP"].ToString();
@@ -259,9 +259,9 @@ namespace Api.Areas.Membership
                             if (completeInfoResponse.MessageResponse.StatusCode == EBaseMessageStatusCode.UserNotConfirmed)
                                 response.MessageResponse = GenerateMessageResponse(EBaseMessageStatusCode.UserNotConfirmed);
 
-                            if (response.MessageResponse.Success && arasStatus == Framework.Aras.Enum.ArasStatusCode.ArasUnauthorized)
+                            if (response.MessageResponse.Success && arasStatus == Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode.NotFound)
                             {
-                                var user = new Framework.Aras.Request.ArasAdduserRequest()
+                                var user = new Caldabex.LMS.Framework.Aras.Request.ArasAdduserRequest()
                                 {
                                     BranchId=request.BranchId,
                                     Username = request.UserName,
@@ -283,10 +283,10 @@ namespace Api.Areas.Membership
             }
             return BaseResult(response);
         }
-        private void ArasAddUser(Framework.Aras.Request.ArasAdduserRequest user , int branchId)
+        private void ArasAddUser(Caldabex.LMS.Framework.Aras.Request.ArasAdduserRequest user , int branchId)
         {
             string arasUrl = GetCacheDefinition(Framework.Enums.DefinitionConstant.ArasUrl);
-            Framework.Aras.ArasProvider _provider = new Framework.Aras.ArasProvider(arasUrl, (int)Framework.Enums.ECommunicationProtocol.HttpPost, branchId);
+            Caldabex.LMS.Framework.Aras.ArasProvider _provider = new Caldabex.LMS.Framework.Aras.ArasProvider(arasUrl, (int)Framework.Enums.ECommunicationProtocol.HttpPost, branchId);
 
             _provider.AddUser(user);
 
@@ -1056,12 +1056,12 @@ namespace Api.Areas.Membership
             return BaseResult(response);
         }
 
-        private Framework.Aras.Enum.ArasStatusCode ArasUpdatePasswordByUsername(string username, string password, int branchId)
+        private Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode ArasUpdatePasswordByUsername(string username, string password, int branchId)
         {
             string arasUrl = GetCacheDefinition(Framework.Enums.DefinitionConstant.ArasUrl) ?? "";
-            Framework.Aras.ArasProvider _provider = new Framework.Aras.ArasProvider(arasUrl, (int)Framework.Enums.ECommunicationProtocol.HttpPost, branchId);
+            Caldabex.LMS.Framework.Aras.ArasProvider _provider = new Caldabex.LMS.Framework.Aras.ArasProvider(arasUrl, (int)Framework.Enums.ECommunicationProtocol.HttpPost, branchId);
 
-            Framework.Aras.Response.ArasAddUserResponse? arasResponse = _provider.UpdatePasswordByUsername(new Framework.Aras.Request.ArasUpdatePasswordRequest()
+            Caldabex.LMS.Framework.Aras.Response.ArasAddUserResponse? arasResponse = _provider.UpdatePasswordByUsername(new Caldabex.LMS.Framework.Aras.Request.ArasUpdatePasswordRequest()
             {
                 UserName = username,
                 Password = password, BranchId = branchId,
@@ -1072,7 +1072,7 @@ namespace Api.Areas.Membership
             }
             else
             {
-                return Framework.Aras.Enum.ArasStatusCode.Error;
+                return Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode.ArasRequestException;
             }
 
         }

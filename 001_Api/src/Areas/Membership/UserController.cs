@@ -213,7 +213,7 @@ public class UserController : BaseApi
         if (!HasAccess(BaseRequest.BranchId, EEntityType.User, EOperation.UpdateUserProfile))
             return AccessDenyResult();
 
-        FtpManager ftpManager = new FtpManager(GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_USERNAME_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_PASSWORD_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_HOST_PATH));
+        FtpManager ftpManager = new FtpManager(GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_HOST_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_USERNAME_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_PASSWORD_PATH));
         string oldUserImageUrl = _userService.GetUserImageUrl(BaseRequest.CurrentUser);
         if (!oldUserImageUrl.IsNullOrEmpty())
         {
@@ -245,7 +245,7 @@ public class UserController : BaseApi
         if (!HasAccess(BaseRequest.BranchId, EEntityType.User, EOperation.UpdateUserProfile))
             return AccessDenyResult();
 
-        FtpManager ftpManager = new FtpManager(GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_USERNAME_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_PASSWORD_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_HOST_PATH));
+        FtpManager ftpManager = new FtpManager(GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_HOST_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_USERNAME_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_PASSWORD_PATH));
         string oldUserImageUrl = _userService.GetUserImageUrl(BaseRequest.CurrentUser);
         
         if (oldUserImageUrl.IsNullOrEmpty())
@@ -284,17 +284,17 @@ public class UserController : BaseApi
         }
         return BaseResult(serviceResponse);
     }
-    private Framework.Aras.Enum.ArasStatusCode ArasUpdatePasswordByUsername(string username, string password, int branchId)
+    private Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode ArasUpdatePasswordByUsername(string username, string password, int branchId)
     {
         string url = GetCacheDefinition(DefinitionConstant.CONNECTION_STRING_ARAS_PATH) ?? "";
-        Framework.Aras.ArasProvider provider = new Framework.Aras.ArasProvider(url, 2, branchId);
-        var result = provider.UpdatePasswordByUsername(new Framework.Aras.Request.ArasUpdatePasswordRequest()
+        Caldabex.LMS.Framework.Aras.ArasProvider provider = new Caldabex.LMS.Framework.Aras.ArasProvider(url, 2, branchId);
+        var result = provider.UpdatePasswordByUsername(new Caldabex.LMS.Framework.Aras.Request.ArasUpdatePasswordRequest()
         {
             UserName = username,
             Password = password,
             BranchId = branchId
         });
-        return result?.StatusCode ?? Framework.Aras.Enum.ArasStatusCode.Error;
+        return result?.StatusCode ?? Caldabex.LMS.Framework.Aras.Enum.ArasStatusCode.ArasRequestException;
     }
     [HttpGet("GetTeacherList")]
     [Anonymous]

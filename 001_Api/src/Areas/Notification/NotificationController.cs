@@ -2,9 +2,9 @@ using Api.Base;
 using Api.Base.Filter;
 using Api.Hosting.ResultFilter;
 using Framework.Enums;
-using Framework.Notification;
-using Framework.Notification.Enum;
-using Framework.Notification.MessagingModel;
+using Caldabex.LMS.Framework.Notification;
+using Caldabex.LMS.Framework.Notification.Enum;
+using Caldabex.LMS.Framework.Notification.MessagingModel;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 

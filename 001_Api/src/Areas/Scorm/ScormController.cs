@@ -1,5 +1,6 @@
 using System.Linq;
 using Framework.Enums;
+using Caldabex.LMS.Framework.ScormEngine;
 using Framework.ScormEngine;
 using Microsoft.AspNetCore.Mvc;
 using Service.Scorm.Scorm.Request;

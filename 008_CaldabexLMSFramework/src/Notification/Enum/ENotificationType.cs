@@ -7,5 +7,9 @@ namespace Caldabex.LMS.Framework.Notification.Enum
         /// </summary>
         Admin = 1,
         Student = 2,
+        /// <summary>
+        /// Sent by the system itself to a user; the Api's notification panel lists these.
+        /// </summary>
+        System = 3,
     }
 }

@@ -14,6 +14,10 @@ namespace Caldabex.LMS.Framework.Notification.MessagingModel
         public int TotalCount { get; set; }
         public int PageCount { get; set; }
         public int UnReadCount { get; set; }
+        /// <summary>
+        /// The caller's result message (the Api puts its BaseMessage here).
+        /// </summary>
+        public object MessageResponse { get; set; }
     }
     public class FetchNotificationItem
     {

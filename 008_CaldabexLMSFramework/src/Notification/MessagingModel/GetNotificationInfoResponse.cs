@@ -9,6 +9,10 @@ namespace Caldabex.LMS.Framework.Notification.MessagingModel
         public int OperationTypeId { get; set; }
         public bool IsRead { get; set; }
         public DateTime CreateDateTime { get; set; }
+        /// <summary>
+        /// The caller's result message (the Api puts its BaseMessage here).
+        /// </summary>
+        public object MessageResponse { get; set; }
     }
     public class NotificationInfo
     {
