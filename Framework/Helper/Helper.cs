@@ -38,7 +38,7 @@ public static class Helper
         var orderBy = sorts.Count == 0
             ? "(SELECT NULL)"
             : string.Join(", ", sorts.Select(s => s.ColumnName.Trim() + (s.SortType == ESortType.Descending ? " DESC" : " ASC")));
-        return $"SELECT *, COUNT(*) OVER() AS TotalCount FROM ({sql}) AS FilterQuery ORDER BY {orderBy}"
+        return $"SELECT *, COUNT(*) OVER() AS TotalCount FROM ({sql}\n) AS FilterQuery ORDER BY {orderBy}"
                + Paging(collectionHelper.PageSize, collectionHelper.PageNumber);
     }
 
