@@ -1,6 +1,6 @@
-// SQL Server stand-in: one SQLite database per SQL Server database (Initial Catalog). Holds the T-SQL built-in
-// functions, the sys.* / INFORMATION_SCHEMA views, and the catalog of procedures, functions and schemas, which is
-// kept in the table __tsql_objects so that it survives restarts.
+// SQL Server stand-in: one SQLite database file (WAL mode) per SQL Server database (Initial Catalog); each session
+// has its own connection to it. Holds the T-SQL built-in functions, the sys.* / INFORMATION_SCHEMA views, and the
+// catalog of procedures, functions and schemas, kept in the table __tsql_objects so that it survives restarts.
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -9,17 +9,26 @@ using SQLitePCL;
 
 namespace SqlServerStandIn;
 
+/// <summary>What the connections to one database share: its file, parsed routines and column types.</summary>
+sealed class Catalog
+{
+    public string Name, File;
+    public int Version;
+    public readonly Dictionary<string, Routine> Routines = new(StringComparer.OrdinalIgnoreCase);
+    public Dictionary<string, string> Cols;
+}
+
+/// <summary>One session's connection to one database.</summary>
 sealed class Database : IDisposable
 {
     public const string Canon = "yyyy-MM-dd HH:mm:ss.fff";
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     public readonly string Name;
     public readonly SqliteConnection C;
-    public readonly object Lock = new();
-    public Session Owner;
     readonly TdsServer srv;
-    readonly Dictionary<string, Routine> routines = new(StringComparer.OrdinalIgnoreCase);
-    Dictionary<string, string> cols;
+    readonly Catalog cat;
+    readonly Session owner;
+    int version = -1;
 
     const string Names = "substr(name, instr(name, '.') + 1) COLLATE NOCASE AS name, objid(substr(name, 1, instr(name, '.') - 1)) AS schema_id";
     const string Tables = "FROM main.sqlite_master WHERE type IN ('table', 'view') AND name LIKE '%.%'";
@@ -42,19 +51,35 @@ CREATE TEMP VIEW ""INFORMATION_SCHEMA.ROUTINES"" AS SELECT substr(name, 1, instr
   FROM __tsql_objects WHERE kind <> 'S';
 CREATE TEMP TABLE ""sys.databases""(name TEXT COLLATE NOCASE, database_id INTEGER);";
 
-    public Database(TdsServer srv, string name, string file)
+    public Database(TdsServer srv, Catalog cat, Session owner)
     {
-        this.srv = srv; Name = name;
-        C = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = file ?? ":memory:", Pooling = false }.ToString());
+        this.srv = srv; this.cat = cat; this.owner = owner; Name = cat.Name;
+        C = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = cat.File, Pooling = false, DefaultTimeout = 1 }.ToString());
         C.Open();
-        raw.sqlite3_progress_handler(C.Handle, 1000, _ => Owner?.Cancelled() == true ? 1 : 0, null);
+        raw.sqlite3_progress_handler(C.Handle, 1000, _ => owner.Cancelled() ? 1 : 0, null);
         Functions();
-        Exec("CREATE TABLE IF NOT EXISTS __tsql_objects(name TEXT PRIMARY KEY COLLATE NOCASE, kind TEXT, def TEXT)");
+        Exec("PRAGMA journal_mode = WAL; PRAGMA synchronous = NORMAL; CREATE TABLE IF NOT EXISTS __tsql_objects(name TEXT PRIMARY KEY COLLATE NOCASE, kind TEXT, def TEXT)");
         Exec(SysViews);
+    }
+
+    /// <summary>Registers the user scalar functions created since this connection last looked.</summary>
+    public Database Fresh()
+    {
+        if (version == cat.Version) return this;
+        version = cat.Version;
         foreach (var r in Query("SELECT name FROM __tsql_objects WHERE kind = 'FN'")) RegisterFn((string)r[0]);
+        return this;
     }
 
     public void Dispose() => C.Dispose();
+
+    /// <summary>Runs f again while another connection holds the write lock, until the request is cancelled.</summary>
+    public T Busy<T>(Func<T> f)
+    {
+        for (var t = DateTime.UtcNow; ;)
+            try { return f(); }
+            catch (SqliteException e) when (e.SqliteErrorCode == 5 && DateTime.UtcNow - t < TimeSpan.FromSeconds(60) && !owner.Cancelled()) { }
+    }
 
     SqliteCommand Cmd(string sql, object[] a)
     {
@@ -62,11 +87,11 @@ CREATE TEMP TABLE ""sys.databases""(name TEXT COLLATE NOCASE, database_id INTEGE
         for (int i = 0; i < a.Length; i++) c.Parameters.AddWithValue("$" + i, a[i] ?? DBNull.Value);
         return c;
     }
-    public void Exec(string sql, params object[] a) { using var c = Cmd(sql, a); c.ExecuteNonQuery(); }
-    public object Scalar(string sql, params object[] a) { using var c = Cmd(sql, a); var v = c.ExecuteScalar(); return v is DBNull ? null : v; }
+    public int Exec(string sql, params object[] a) { using var c = Cmd(sql, a); return Busy(c.ExecuteNonQuery); }
+    public object Scalar(string sql, params object[] a) { using var c = Cmd(sql, a); var v = Busy(c.ExecuteScalar); return v is DBNull ? null : v; }
     public List<object[]> Query(string sql, params object[] a)
     {
-        using var c = Cmd(sql, a); using var r = c.ExecuteReader(); var l = new List<object[]>();
+        using var c = Cmd(sql, a); using var r = Busy(c.ExecuteReader); var l = new List<object[]>();
         while (r.Read()) { var row = new object[r.FieldCount]; r.GetValues(row); l.Add(row); }
         return l;
     }
@@ -83,11 +108,13 @@ CREATE TEMP TABLE ""sys.databases""(name TEXT COLLATE NOCASE, database_id INTEGE
     public Routine Routine(string name)
     {
         name = Norm(name);
-        if (routines.TryGetValue(name, out var r)) return r;
+        lock (cat) if (cat.Routines.TryGetValue(name, out var r)) return r;
         if (Scalar("SELECT def FROM __tsql_objects WHERE name = $0 AND kind <> 'S'", name) is not string def) return null;
-        r = Parser.Routine(def); r.Name = name;
-        return routines[name] = r;
+        var p = Parser.Routine(def); p.Name = name;
+        lock (cat) return cat.Routines[name] = p;
     }
+
+    void Forget(string name) { lock (cat) { cat.Routines.Remove(name); cat.Version++; } }
 
     public void Store(Routine r, string def)
     {
@@ -95,22 +122,21 @@ CREATE TEMP TABLE ""sys.databases""(name TEXT COLLATE NOCASE, database_id INTEGE
         if (!r.Alter && Scalar("SELECT 1 FROM __tsql_objects WHERE name = $0", n) != null)
             throw new SqlErr(2714, $"There is already an object named '{r.Name}' in the database.");
         Exec("INSERT OR REPLACE INTO __tsql_objects VALUES ($0, $1, $2)", n, r.Kind, def);
-        routines.Remove(n);
-        if (r.Kind == "FN") RegisterFn(n);
+        Forget(n);
     }
 
     public bool Drop(string name, string kind)
     {
-        if (kind != "S") routines.Remove(name = Norm(name));
-        using var c = Cmd("DELETE FROM __tsql_objects WHERE name = $0 AND (kind = $1 OR $1 = 'F' AND kind IN ('FN', 'IF'))", new object[] { name, kind });
-        return c.ExecuteNonQuery() > 0;
+        if (kind != "S") Forget(name = Norm(name));
+        return Exec("DELETE FROM __tsql_objects WHERE name = $0 AND (kind = $1 OR $1 = 'F' AND kind IN ('FN', 'IF'))", name, kind) > 0;
     }
 
-    void RegisterFn(string n) => C.CreateFunction(n, (object[] a) => Session.Current.CallFunction(Routine(n), a));
+    void RegisterFn(string n) => C.CreateFunction(n, (object[] a) => owner.CallFunction(Routine(n), a));
 
     /// <summary>Declared type of a column name over all tables, or null when unknown or ambiguous.</summary>
     public string ColType(string col)
     {
+        var cols = cat.Cols;
         if (cols == null)
         {
             cols = new(StringComparer.OrdinalIgnoreCase);
@@ -120,11 +146,12 @@ CREATE TEMP TABLE ""sys.databases""(name TEXT COLLATE NOCASE, database_id INTEGE
                 if (cols.TryGetValue(n, out var o) && o != t && !(Translator.IsStr(o) && Translator.IsStr(t))) t = null;
                 cols[n] = t;
             }
+            cat.Cols = cols;
         }
         return cols.GetValueOrDefault(col);
     }
 
-    public void Changed() => cols = null;
+    public void Changed() => cat.Cols = null;
 
     public void RefreshDatabases()
     {
@@ -263,12 +290,12 @@ CREATE TEMP TABLE ""sys.databases""(name TEXT COLLATE NOCASE, database_id INTEGE
         F("format", a => a[0] == null ? null : a[0] is string && Dt(a[0]) is { } d ? d.ToString(S(a[1]), Inv) : Convert.ToDouble(a[0], Inv).ToString(S(a[1]), Inv));
         F("object_id", a => ObjectId(S(a[0]), a.Length > 1 ? S(a[1]) : null));
         F("schema_id", a => Scalar("SELECT schema_id FROM \"sys.schemas\" WHERE name = $0", a.Length == 0 ? "dbo" : S(a[0])));
-        F("db_id", a => a.Length == 0 || a[0] == null ? Hash(Session.Current?.DbName ?? Name) : srv.Exists(S(a[0])) ? Hash(S(a[0])) : null);
-        F("db_name", _ => Session.Current?.DbName ?? Name);
+        F("db_id", a => a.Length == 0 || a[0] == null ? Hash(owner.DbName) : srv.Exists(S(a[0])) ? Hash(S(a[0])) : null);
+        F("db_name", _ => owner.DbName);
         F("col_length", a => Scalar("SELECT 1 FROM pragma_table_info($0) WHERE name = $1 COLLATE NOCASE", Norm(S(a[0]).Replace("[", "").Replace("]", "")), S(a[1])));
-        F("error_message", _ => Session.Current?.LastError?.Message);
-        F("error_number", _ => Session.Current?.LastError?.Number);
-        F("error_severity", _ => Session.Current?.LastError?.Class);
+        F("error_message", _ => owner.LastError?.Message);
+        F("error_number", _ => owner.LastError?.Number);
+        F("error_severity", _ => owner.LastError?.Class);
         F("error_state", _ => 1L);
     }
 }

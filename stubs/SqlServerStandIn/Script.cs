@@ -179,7 +179,7 @@ sealed class Parser
 
     St ReadSql()
     {
-        int s = p; string kind = t[p++].U;
+        int s = p; string kind = t[p].Op("(") ? "SELECT" : t[p++].U;
         if (kind == "WITH")
         {
             while (p < t.Count)

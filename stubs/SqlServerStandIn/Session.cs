@@ -24,7 +24,7 @@ sealed class Session
     enum Flow { Next, Break, Continue, Return }
 
     readonly TdsServer srv; readonly Socket sock; readonly NetworkStream ns;
-    readonly List<Database> held = new();
+    readonly Dictionary<string, Database> conns = new(StringComparer.OrdinalIgnoreCase);
     readonly HashSet<Database> temps = new();
     readonly HashSet<string> saves = new(StringComparer.OrdinalIgnoreCase);
     int packet = 4096; string loginDb = "master"; long tranId; Database tranDb; bool cancel;
@@ -37,7 +37,7 @@ sealed class Session
 
     public Session(TdsServer srv, Socket sock) { this.srv = srv; this.sock = sock; ns = new NetworkStream(sock); }
 
-    internal Database Db { get { var d = srv.Db(DbName); Enter(d); return d; } }
+    internal Database Db => (conns.TryGetValue(DbName, out var d) ? d : conns[DbName] = new Database(srv, srv.Cat(DbName), this)).Fresh();
 
     // ---- network ----
     public void Run()
@@ -52,8 +52,8 @@ sealed class Session
         catch (Exception e) when (e is IOException or SocketException or ObjectDisposedException) { }
         finally
         {
-            try { if (TranCount > 0) { TranCount = 0; tranDb.Exec("ROLLBACK"); } } catch (Exception) { }
-            Release(); sock.Close(); srv.Closed(sock);
+            foreach (var d in conns.Values) d.Dispose();
+            sock.Close(); srv.Closed(sock);
         }
     }
 
@@ -104,7 +104,7 @@ sealed class Session
 
     internal bool Cancelled()
     {
-        if (!cancel && sock.Available > 0) cancel = true;
+        try { if (!cancel && sock.Available > 0) cancel = true; } catch (Exception) { cancel = true; }
         return cancel;
     }
 
@@ -130,7 +130,7 @@ sealed class Session
         {
             try { foreach (var d in temps) foreach (var r in d.Query("SELECT name FROM sqlite_temp_master WHERE type = 'table' AND substr(name, 1, 1) IN ('#', '@')")) d.Exec($"DROP TABLE temp.\"{r[0]}\""); }
             catch (Exception) { }
-            temps.Clear(); Release();
+            temps.Clear();
         }
         if (type == 6 || cancel)
         {
@@ -151,7 +151,7 @@ sealed class Session
         var size = BitConverter.ToInt32(d, 8);
         int ib = BitConverter.ToUInt16(d, 68), cc = BitConverter.ToUInt16(d, 70);
         loginDb = DbName = cc > 0 ? Encoding.Unicode.GetString(d, ib, cc * 2) : "master";
-        srv.Db(DbName);
+        _ = Db;
         Out.Env(1, DbName, "master");
         Out.Env(7, TdsOut.Collation, Array.Empty<byte>());
         if (size >= 512) { Out.Env(4, size.ToString(), packet.ToString()); packet = Math.Min(size, 32767); }
@@ -163,19 +163,6 @@ sealed class Session
         NoCount = false;
         if (TranCount > 0) Tran("ROLLBACK", null);
         if (!DbName.Equals(loginDb, StringComparison.OrdinalIgnoreCase)) { Out.Env(1, loginDb, DbName); DbName = loginDb; }
-    }
-
-    void Enter(Database d)
-    {
-        if (held.Contains(d)) return;
-        while (!Monitor.TryEnter(d.Lock, 50)) if (Cancelled()) throw new OperationCanceledException();
-        held.Add(d); d.Owner = this;
-    }
-
-    void Release()
-    {
-        foreach (var d in held.ToList())
-            if (TranCount == 0 || d != tranDb) { d.Owner = null; held.Remove(d); Monitor.Exit(d.Lock); }
     }
 
     SqlErr Map(Exception e)
@@ -296,15 +283,17 @@ sealed class Session
                     return (Database.Fmt(d), "datetime2");
                 }
             case 0x24: { r.ReadByte(); int l = r.ReadByte(); return (l == 0 ? null : new Guid(r.ReadBytes(16)).ToString(), "uniqueidentifier"); }
-            case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD:
+            case 0xE7: case 0xEF: case 0xA7: case 0xAF: case 0xA5: case 0xAD: case 0x63: case 0x23: case 0x22:
                 {
-                    int max = r.ReadUInt16(); bool text = t is not (0xA5 or 0xAD);
+                    bool lng = t is 0x63 or 0x23 or 0x22, text = t is not (0xA5 or 0xAD or 0x22);
+                    int max = lng ? r.ReadInt32() : r.ReadUInt16();
                     if (text) r.ReadBytes(5);
                     byte[] b;
-                    if (max == 0xFFFF) b = Plp(r);
+                    if (lng) { int l = r.ReadInt32(); b = l < 0 ? null : r.ReadBytes(l); }
+                    else if (max == 0xFFFF) b = Plp(r);
                     else { int l = r.ReadUInt16(); b = l == 0xFFFF ? null : r.ReadBytes(l); }
                     if (!text) return (b, "varbinary");
-                    return (b == null ? null : t is 0xE7 or 0xEF ? Encoding.Unicode.GetString(b) : Encoding.Latin1.GetString(b), "nvarchar");
+                    return (b == null ? null : t is 0xE7 or 0xEF or 0x63 ? Encoding.Unicode.GetString(b) : Encoding.Latin1.GetString(b), "nvarchar");
                 }
         }
         throw new SqlErr(50000, $"Parameter type 0x{t:X2} is not supported by the SQL Server stand-in.");
@@ -330,7 +319,7 @@ sealed class Session
         switch (op)
         {
             case "BEGIN":
-                if (TranCount++ == 0) { db.Exec("BEGIN"); tranDb = db; saves.Clear(); Out.Env(8, BitConverter.GetBytes(++tranId), none); }
+                if (TranCount++ == 0) { db.Exec("BEGIN IMMEDIATE"); tranDb = db; saves.Clear(); Out.Env(8, BitConverter.GetBytes(++tranId), none); }
                 break;
             case "COMMIT":
                 if (TranCount == 0) throw new SqlErr(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
@@ -499,7 +488,7 @@ sealed class Session
         var t = new List<Tok>(e.Count + 1) { W("SELECT") }; t.AddRange(e);
         var tr = new Translator(this, c); var sql = tr.Statement(t);
         using var cmd = Cmd(sql, tr.Params, c);
-        var v = cmd.ExecuteScalar();
+        var v = Db.Busy(cmd.ExecuteScalar);
         return v is DBNull ? null : v;
     }
 
@@ -518,7 +507,7 @@ sealed class Session
         if (tr.Temp) temps.Add(db);
         if (tr.Dbs) db.RefreshDatabases();
         using var cmd = Cmd(sql, tr.Params, c);
-        using var r = cmd.ExecuteReader();
+        using var r = db.Busy(cmd.ExecuteReader);
         int n = r.FieldCount;
         if (n == 0)
         {
@@ -568,7 +557,7 @@ sealed class Session
             else if (w == "DATABASE")
             {
                 if (srv.Exists(t[2].Text)) throw new SqlErr(1801, $"Database '{t[2].Text}' already exists. Choose a different database name.");
-                srv.Db(t[2].Text);
+                new Database(srv, srv.Cat(t[2].Text), this).Dispose();
             }
             else if (t.Any(x => x.Is("INDEX"))) db.Exec(tr.CreateIndex(t));
             else throw Parser.Syntax(t[1]);
@@ -597,7 +586,7 @@ sealed class Session
                         if (i + 2 < L.Count && L[i + 1].W("ON")) { full = Translator.TableName(L[i + 2]) + "." + last; i += 2; }
                         else full = n.P == null ? last : Database.Norm(string.Join(".", n.P.SkipLast(1))) + "." + last;
                         db.Exec($"DROP INDEX IF EXISTS \"{full}\""); break;
-                    case "DATABASE": srv.Drop(last); break;
+                    case "DATABASE": if (conns.Remove(last, out var dc)) dc.Dispose(); srv.Drop(last); break;
                     default:
                         var kind = w switch { "PROC" or "PROCEDURE" => "P", "FUNCTION" => "F", "SCHEMA" => "S", _ => throw Parser.Syntax(t[1]) };
                         if (!db.Drop(kind == "S" ? last : full, kind) && !ifx)

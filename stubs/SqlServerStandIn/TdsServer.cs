@@ -11,20 +11,25 @@ namespace SqlServerStandIn;
 
 public sealed class TdsServer : IDisposable
 {
-    readonly int port; readonly string dir;
-    readonly Dictionary<string, Database> dbs = new(StringComparer.OrdinalIgnoreCase);
+    readonly int port; readonly string dir; readonly bool temp;
+    readonly Dictionary<string, Catalog> cats = new(StringComparer.OrdinalIgnoreCase);
     readonly List<Socket> socks = new();
     TcpListener listener;
 
     /// <param name="port">TCP port on 127.0.0.1; 0 takes a free one.</param>
-    /// <param name="dataDirectory">Folder holding one &lt;database&gt;.db file per database; null keeps the databases in memory.</param>
-    public TdsServer(int port = 0, string dataDirectory = null) { this.port = port; dir = dataDirectory; }
+    /// <param name="dataDirectory">Folder holding one &lt;database&gt;.db file per database; null keeps the databases
+    /// in a temporary folder that lives as long as the server.</param>
+    public TdsServer(int port = 0, string dataDirectory = null)
+    {
+        this.port = port; temp = dataDirectory == null;
+        dir = dataDirectory ?? Path.Combine(Path.GetTempPath(), "sqlserver-standin-" + Guid.NewGuid().ToString("N"));
+    }
 
     public int Port { get; private set; }
 
     public void Start()
     {
-        if (dir != null) Directory.CreateDirectory(dir);
+        Directory.CreateDirectory(dir);
         listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
         Port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -50,43 +55,35 @@ public sealed class TdsServer : IDisposable
 
     internal void Closed(Socket s) { lock (socks) socks.Remove(s); }
 
-    string File(string name) => dir == null ? null : Path.Combine(dir, name + ".db");
+    string File(string name) => Path.Combine(dir, name + ".db");
 
-    internal Database Db(string name)
+    internal Catalog Cat(string name)
     {
         if (name.Length == 0 || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || name.Contains(".."))
             throw new SqlErr(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
-        lock (dbs)
+        lock (cats)
         {
-            if (!dbs.TryGetValue(name, out var d)) dbs[name] = d = new Database(this, name, File(name));
-            return d;
+            if (!cats.TryGetValue(name, out var c)) cats[name] = c = new Catalog { Name = name, File = File(name) };
+            return c;
         }
     }
 
-    internal bool Exists(string name) { lock (dbs) return dbs.ContainsKey(name) || dir != null && System.IO.File.Exists(File(name)); }
+    internal bool Exists(string name) => System.IO.File.Exists(File(name));
 
-    internal IEnumerable<string> Names()
-    {
-        lock (dbs)
-            return dbs.Keys.Concat(dir == null ? Array.Empty<string>() : Directory.GetFiles(dir, "*.db").Select(Path.GetFileNameWithoutExtension))
-                .Distinct(StringComparer.OrdinalIgnoreCase).ToList();
-    }
+    internal IEnumerable<string> Names() => Directory.GetFiles(dir, "*.db").Select(Path.GetFileNameWithoutExtension).ToList();
 
     internal void Drop(string name)
     {
-        lock (dbs)
-        {
-            if (dbs.Remove(name, out var d)) d.Dispose();
-            else if (!Exists(name)) throw new SqlErr(3701, $"Cannot drop the database '{name}', because it does not exist or you do not have permission.");
-            if (dir != null) System.IO.File.Delete(File(name));
-        }
+        if (!Exists(name)) throw new SqlErr(3701, $"Cannot drop the database '{name}', because it does not exist or you do not have permission.");
+        lock (cats) cats.Remove(name);
+        foreach (var ext in new[] { "", "-wal", "-shm" }) System.IO.File.Delete(File(name) + ext);
     }
 
     public void Dispose()
     {
         listener?.Stop();
         lock (socks) foreach (var s in socks.ToList()) s.Close();
-        lock (dbs) { foreach (var d in dbs.Values) d.Dispose(); dbs.Clear(); }
+        if (temp) try { Directory.Delete(dir, true); } catch (IOException) { }
     }
 }
 

@@ -132,6 +132,7 @@ sealed class Translator
         toks = AssignSelect(toks);
         Ctes(toks);
         var L = Nodes(toks);
+        while (L.Count == 1 && L[0].G != null) L = L[0].G;
         Strip(L);
         Kind = L.FirstOrDefault(n => n.T?.U is "SELECT" or "INSERT" or "UPDATE" or "DELETE")?.T.U ?? "";
         if (Kind == "SELECT") Hints = SelectHints(L);
