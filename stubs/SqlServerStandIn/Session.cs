@@ -3,10 +3,11 @@
 // Procedure language: DECLARE (incl. @t TABLE), SET @v [op]= expr, SET NOCOUNT ON/OFF (other SET options are
 // ignored), IF/ELSE, WHILE, BREAK, CONTINUE, BEGIN..END, BEGIN TRY..END TRY BEGIN CATCH..END CATCH, RETURN [n],
 // EXEC [@rc =] proc args [OUTPUT], EXEC('sql'), sp_executesql, sp_spaceused, RAISERROR, THROW, BEGIN/COMMIT/ROLLBACK
-// TRAN [savepoint], SAVE TRAN, USE, PRINT (ignored). Expressions are evaluated by SQLite with variables bound as
+// TRAN [savepoint], SAVE TRAN, USE, PRINT and sp_addextendedproperty (ignored). Expressions are evaluated by SQLite with variables bound as
 // parameters. An error ends the request (or jumps to CATCH); the connection stays usable.
 using System.Globalization;
 using System.Net.Sockets;
+using System.Numerics;
 using System.Text;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
@@ -18,7 +19,6 @@ sealed class Ctx { public readonly Dictionary<string, Var> V = new(StringCompare
 
 sealed class Session
 {
-    [ThreadStatic] internal static Session Current;
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     static readonly object Missing = new();
     enum Flow { Next, Break, Continue, Return }
@@ -42,7 +42,6 @@ sealed class Session
     // ---- network ----
     public void Run()
     {
-        Current = this;
         try
         {
             while (Read() is var (type, status, data))
@@ -266,7 +265,7 @@ sealed class Session
                     r.ReadByte(); byte p = r.ReadByte(), s = r.ReadByte(); int l = r.ReadByte();
                     if (l == 0) return (null, $"decimal({p},{s})");
                     bool pos = r.ReadByte() == 1;
-                    var m = (double)new System.Numerics.BigInteger(r.ReadBytes(l - 1), true) / Math.Pow(10, s);
+                    var m = (double)new BigInteger(r.ReadBytes(l - 1), true) / Math.Pow(10, s);
                     return (pos ? m : -m, $"decimal({p},{s})");
                 }
             case 0x28: return (r.ReadByte() == 0 ? null : Database.Fmt(Day(r)), "date");
@@ -562,7 +561,7 @@ sealed class Session
             else if (t.Any(x => x.Is("INDEX"))) db.Exec(tr.CreateIndex(t));
             else throw Parser.Syntax(t[1]);
         }
-        else if (t[0].Is("ALTER")) { if (w != "TABLE") throw Parser.Syntax(t[1]); foreach (var s in tr.AlterTable(t)) db.Exec(s); }
+        else if (t[0].Is("ALTER")) { if (w == "TABLE") foreach (var s in tr.AlterTable(t)) db.Exec(s); else if (w != "DATABASE") throw Parser.Syntax(t[1]); }
         else if (t[0].Is("TRUNCATE"))
         {
             var n = Translator.TableName(Translator.Nodes(t)[2]);
@@ -619,6 +618,7 @@ sealed class Session
             return;
         }
         if (last == "sp_spaceused") { SpaceUsed(c); return; }
+        if (last is "sp_addextendedproperty" or "sp_updateextendedproperty") return;
         var args = s.Args.Select(a => (a.Name, a.Val.Count == 1 && a.Val[0].Is("DEFAULT") ? Missing : Eval(a.Val, c),
             a.Out && a.Val.Count == 1 && a.Val[0].Kind == K.Var ? a.Val[0].Text : null)).ToList();
         int rc = Call(Proc(s.Name), args, c);

@@ -12,7 +12,8 @@
 //   OUTPUT INSERTED.x / DELETED.x (-> RETURNING), table hints WITH (NOLOCK) and OPTION (..) are dropped.
 // - DDL: CREATE/ALTER/DROP TABLE (IDENTITY -> INTEGER PRIMARY KEY AUTOINCREMENT, PRIMARY KEY, UNIQUE, DEFAULT,
 //   NOT NULL; text and uniqueidentifier columns COLLATE NOCASE; FOREIGN KEY and CHECK are ignored), CREATE [UNIQUE]
-//   INDEX (incl. filtered), ALTER TABLE ADD column / ADD CONSTRAINT PRIMARY KEY|UNIQUE / DROP COLUMN, TRUNCATE,
+//   INDEX (incl. filtered), ALTER TABLE ADD column / ADD CONSTRAINT PRIMARY KEY|UNIQUE / ADD DEFAULT .. FOR col /
+//   DROP COLUMN, ALTER DATABASE (ignored), TRUNCATE,
 //   CREATE SCHEMA, CREATE/DROP DATABASE, USE, CREATE [OR ALTER] VIEW / PROCEDURE / FUNCTION (scalar and inline
 //   table-valued; see Session for the procedure language: DECLARE, SET, IF/ELSE, WHILE, BREAK, CONTINUE,
 //   BEGIN..END, BEGIN TRY/CATCH, RETURN, EXEC, RAISERROR, THROW, transactions and savepoints).
@@ -28,8 +29,10 @@
 // - String '+': a '+' becomes '||' when any operand of its '+' chain is a string: a literal, a string variable or
 //   parameter, a column whose declared type is a string type (looked up by column name in the database), a string
 //   function, a CAST/CONVERT to a string type, or a parenthesised concatenation. Otherwise it stays a numeric '+'.
+// - Values: dates are stored as text 'yyyy-MM-dd HH:mm:ss.fff', bit as 0/1, uniqueidentifier as lower-case text,
+//   decimal as SQLite REAL (rounded to the declared scale when sent).
 // Not supported: CROSS/OUTER APPLY, PIVOT, MERGE, cursors, multi-statement table-valued functions, triggers,
-// TOP .. PERCENT / WITH TIES, LIKE [a-z] character classes, cross-database queries.
+// TOP n PERCENT (n < 100) / WITH TIES, LIKE [a-z] character classes, cross-database queries.
 namespace SqlServerStandIn;
 
 sealed class Node
@@ -431,14 +434,15 @@ sealed class Translator
         if (At(L, j)?.W("TOP") == true)
         {
             var lim = L[j + 1]; int rm = 2;
-            if (At(L, j + 2)?.W("PERCENT") == true) rm++;
+            bool pct = At(L, j + 2)?.W("PERCENT") == true;   // TOP 100 PERCENT (views) keeps every row
+            if (pct) rm++;
             if (At(L, j + rm)?.W("WITH") == true) rm += 2;
             if (lim.G != null) X(lim.G);
             var ls = E(lim);
             L.RemoveRange(j, rm);
             int k = j;
             while (k < L.Count && !(L[k].W("UNION") || L[k].W("EXCEPT") || L[k].W("INTERSECT") || L[k].O(";"))) k++;
-            L.Insert(k, R("LIMIT " + ls));
+            if (!pct) L.Insert(k, R("LIMIT " + ls));
         }
         for (int k = j, st = j; k <= L.Count; k++)   // T-SQL "alias = expr" select items
         {
@@ -622,6 +626,11 @@ sealed class Translator
                 int k = el[0].W("CONSTRAINT") ? 2 : 0;
                 if (el[k].W("PRIMARY") || el[k].W("UNIQUE"))
                     r.Add($"CREATE UNIQUE INDEX {Q(name + "." + (k == 2 ? Last(el[1]) : "UQ" + r.Count))} ON {tbl} ({string.Join(", ", ColList(el).Select(Q))})");
+                else if (el[k].W("DEFAULT") && el.FindIndex(x => x.W("FOR")) is var f and > 0)
+                {
+                    var d = el.GetRange(k + 1, f - k - 1); X(d);
+                    r.Add(SetDefault(name, Last(el[f + 1]), E(d)));
+                }
                 else if (!(el[k].W("FOREIGN") || el[k].W("CHECK") || el[k].W("DEFAULT")))
                 {
                     string id = null; List<string> pk = null;
@@ -631,6 +640,19 @@ sealed class Translator
         else if (At(L, i)?.W("DROP") == true && At(L, i + 1)?.W("COLUMN") == true)
             foreach (var el in Split(L.GetRange(i + 2, L.Count - i - 2))) r.Add($"ALTER TABLE {tbl} DROP COLUMN {Q(Last(el[0]))}");
         return r;
+    }
+
+    /// <summary>ALTER TABLE .. ADD DEFAULT .. FOR col: rewrites the column's definition in the stored schema.</summary>
+    string SetDefault(string table, string col, string expr)
+    {
+        var sql = (string)Db.Scalar("SELECT sql FROM sqlite_master WHERE type = 'table' AND name = $0", table);
+        int at = sql.IndexOf(Q(col) + " ", StringComparison.OrdinalIgnoreCase), d = 0, i = at;
+        for (bool q = false; at > 0 && i < sql.Length && !(d == 0 && !q && (sql[i] == ',' || sql[i] == ')')); i++)
+            if (sql[i] == '"' || sql[i] == '\'') q = !q; else if (!q && sql[i] == '(') d++; else if (!q && sql[i] == ')') d--;
+        if (at < 0) throw new SqlErr(207, $"Invalid column name '{col}'.");
+        Db.Exec("PRAGMA writable_schema = ON; UPDATE sqlite_master SET sql = $0 WHERE type = 'table' AND name = $1; PRAGMA writable_schema = OFF",
+            sql.Insert(i, $" DEFAULT ({expr})"), table);
+        return $"PRAGMA schema_version = {Convert.ToInt64(Db.Scalar("PRAGMA schema_version")) + 1}";
     }
 
     public string View(Routine r)
