@@ -2,9 +2,10 @@
 // procedure bodies statement by statement on the session's SQLite database, and answers with TDS tokens.
 // Procedure language: DECLARE (incl. @t TABLE), SET @v [op]= expr, SET NOCOUNT ON/OFF (other SET options are
 // ignored), IF/ELSE, WHILE, BREAK, CONTINUE, BEGIN..END, BEGIN TRY..END TRY BEGIN CATCH..END CATCH, RETURN [n],
-// EXEC [@rc =] proc args [OUTPUT], EXEC('sql'), sp_executesql, sp_spaceused, RAISERROR, THROW, BEGIN/COMMIT/ROLLBACK
-// TRAN [savepoint], SAVE TRAN, USE, PRINT and sp_addextendedproperty (ignored). Expressions are evaluated by SQLite with variables bound as
-// parameters. An error ends the request (or jumps to CATCH); the connection stays usable.
+// EXEC [@rc =] proc args [OUTPUT], EXEC('sql'), sp_executesql, sp_spaceused, RAISERROR, THROW,
+// BEGIN/COMMIT/ROLLBACK TRAN [savepoint], SAVE TRAN, USE, PRINT and sp_addextendedproperty (ignored). Expressions are
+// evaluated by SQLite with variables bound as parameters. An error ends the batch (or jumps to CATCH); the connection
+// stays usable. A transaction takes the database's write lock until it ends (other sessions still read).
 using System.Globalization;
 using System.Net.Sockets;
 using System.Numerics;
