@@ -1,9 +1,12 @@
-CREATE DATABASE [#DataBaseName]
+IF DB_ID('#DataBaseName') IS NULL
+	CREATE DATABASE [#DataBaseName]
 GO
 USE [#DataBaseName]
 GO
-CREATE SCHEMA [Membership]
+IF SCHEMA_ID('Membership') IS NULL
+	EXEC('CREATE SCHEMA [Membership]')
 GO
+IF OBJECT_ID('[Membership].[UserInfo]') IS NULL
 CREATE TABLE [Membership].[UserInfo](
 	[UserId] [uniqueidentifier] NOT NULL PRIMARY KEY,
 	[Username] [nvarchar](256) NOT NULL,
@@ -17,6 +20,7 @@ CREATE TABLE [Membership].[UserInfo](
 	[UpdateDateTime] [datetime] NULL
 )
 GO
+IF OBJECT_ID('[Membership].[UserSystemBranch]') IS NULL
 CREATE TABLE [Membership].[UserSystemBranch](
 	[UserId] [uniqueidentifier] NOT NULL,
 	[BranchId] [int] NOT NULL,
