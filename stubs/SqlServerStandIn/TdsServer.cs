@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Numerics;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Data.SqlClient;
 
 namespace SqlServerStandIn;
 
@@ -38,6 +40,29 @@ public sealed class TdsServer : IDisposable
 
     public string ConnectionString(string database) =>
         $"Data Source=127.0.0.1,{Port};Initial Catalog={database};User ID=sa;Password=sa;Encrypt=false;Connect Timeout=10";
+
+    /// <summary>Creates a database from the .sql files of a folder (in name order, each split on its GO lines), when
+    /// it doesn't exist yet; a script that fails leaves no database behind. Returns whether it was created.</summary>
+    public bool CreateDatabase(string name, string scriptFolder)
+    {
+        if (Exists(name)) return false;
+        using var c = new SqlConnection(ConnectionString(name));
+        try
+        {
+            c.Open();
+            foreach (var file in Directory.GetFiles(scriptFolder, "*.sql").OrderBy(f => f, StringComparer.Ordinal))
+                foreach (var batch in Regex.Split(System.IO.File.ReadAllText(file), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+                    if (batch.Trim().Length > 0)
+                        using (var cmd = new SqlCommand(batch, c) { CommandTimeout = 600 }) cmd.ExecuteNonQuery();
+            return true;
+        }
+        catch
+        {
+            SqlConnection.ClearPool(c); c.Close();
+            if (Exists(name)) Drop(name);
+            throw;
+        }
+    }
 
     void Accept()
     {
