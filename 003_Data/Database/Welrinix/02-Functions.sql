@@ -145,79 +145,97 @@ WITH Items (Item, Rest) AS (
 )
 SELECT LTRIM(RTRIM(Item)) AS Item FROM Items WHERE LTRIM(RTRIM(Item)) <> ''
 GO
--- The teachers of a lesson, comma separated: the first and last name in the given language (Translation
--- keys 1 and 2 on the user's ResourceId), else the user's own names; with @UseUserName 1 a teacher
--- lacking either name is shown by user name, with 0 left out.
+-- The teachers of each lesson (by the teacher role's branch), comma separated, for every language and both ways
+-- of naming: the first and last name in that language (Translation keys 1 and 2 on the user's ResourceId), else
+-- the user's own names (language 0: always the own names); with UseUserName 1 a teacher lacking either name is
+-- shown by user name, with 0 left out.
+CREATE VIEW [dbo].[PresentedLessonTeacherNames] AS
+WITH Named AS (
+    SELECT t.PresentedLessonId, t.BranchId, l.LanguageId, f.UseUserName, t.UserId, t.Username,
+        ISNULL(tf.Value, t.FirstName) AS FirstName, ISNULL(tl.Value, t.LastName) AS LastName
+    FROM (SELECT DISTINCT ur.EntityId AS PresentedLessonId, r.BranchId, u.UserId, u.Username, u.FirstName, u.LastName, u.ResourceId
+            FROM [Membership].[UserRole] ur JOIN [Membership].[Role] r ON r.RoleId = ur.RoleId AND r.IsTeacher = 1
+                JOIN [Membership].[User] u ON u.UserId = ur.UserId
+            WHERE ur.EntityType = 2) t
+        CROSS JOIN (SELECT LanguageId FROM [Language].[Language] UNION SELECT 0) l
+        CROSS JOIN (SELECT 0 AS UseUserName UNION SELECT 1) f
+        LEFT JOIN [Language].[Translation] tf ON tf.ResourceId = t.ResourceId AND tf.LanguageId = l.LanguageId AND tf.TranslateKey = 1
+        LEFT JOIN [Language].[Translation] tl ON tl.ResourceId = t.ResourceId AND tl.LanguageId = l.LanguageId AND tl.TranslateKey = 2
+), Items AS (
+    SELECT PresentedLessonId, BranchId, LanguageId, UseUserName,
+        ROW_NUMBER() OVER (PARTITION BY PresentedLessonId, BranchId, LanguageId, UseUserName ORDER BY UserId) AS N,
+        CASE WHEN ISNULL(FirstName, '') = '' OR ISNULL(LastName, '') = '' THEN Username ELSE FirstName + ' ' + LastName END AS Name
+    FROM Named
+    WHERE UseUserName = 1 OR (ISNULL(FirstName, '') <> '' AND ISNULL(LastName, '') <> '')
+), Joined AS (
+    SELECT PresentedLessonId, BranchId, LanguageId, UseUserName, N, CAST(Name AS nvarchar(max)) AS Names FROM Items WHERE N = 1
+    UNION ALL
+    SELECT i.PresentedLessonId, i.BranchId, i.LanguageId, i.UseUserName, i.N, j.Names + ', ' + i.Name
+    FROM Joined j JOIN Items i ON i.PresentedLessonId = j.PresentedLessonId AND i.BranchId = j.BranchId
+        AND i.LanguageId = j.LanguageId AND i.UseUserName = j.UseUserName AND i.N = j.N + 1
+)
+SELECT PresentedLessonId, BranchId, LanguageId, UseUserName, Names
+FROM Joined j
+WHERE NOT EXISTS (SELECT 1 FROM Items i WHERE i.PresentedLessonId = j.PresentedLessonId AND i.BranchId = j.BranchId
+    AND i.LanguageId = j.LanguageId AND i.UseUserName = j.UseUserName AND i.N > j.N)
+GO
+-- The category titles (in category order) and the tag titles of each lesson, comma separated.
+CREATE VIEW [dbo].[PresentedLessonCategoryTitles] AS
+WITH Items AS (
+    SELECT plc.PresentedLessonId, ROW_NUMBER() OVER (PARTITION BY plc.PresentedLessonId ORDER BY c.OrderId, c.CategoryId) AS N, c.Title
+    FROM [LMS].[PresentedLessonCategory] plc JOIN [LMS].[Category] c ON c.CategoryId = plc.CategoryId
+), Joined AS (
+    SELECT PresentedLessonId, N, CAST(Title AS nvarchar(max)) AS Titles FROM Items WHERE N = 1
+    UNION ALL
+    SELECT i.PresentedLessonId, i.N, j.Titles + ', ' + i.Title FROM Joined j JOIN Items i ON i.PresentedLessonId = j.PresentedLessonId AND i.N = j.N + 1
+)
+SELECT PresentedLessonId, Titles FROM Joined j
+WHERE NOT EXISTS (SELECT 1 FROM Items i WHERE i.PresentedLessonId = j.PresentedLessonId AND i.N > j.N)
+GO
+CREATE VIEW [dbo].[PresentedLessonTagTitles] AS
+WITH Items AS (
+    SELECT plt.PresentedLessonId, ROW_NUMBER() OVER (PARTITION BY plt.PresentedLessonId ORDER BY t.TagId) AS N, t.Title
+    FROM [LMS].[PresentedLessonTag] plt JOIN [LMS].[Tag] t ON t.TagId = plt.TagId
+), Joined AS (
+    SELECT PresentedLessonId, N, CAST(Title AS nvarchar(max)) AS Titles FROM Items WHERE N = 1
+    UNION ALL
+    SELECT i.PresentedLessonId, i.N, j.Titles + ', ' + i.Title FROM Joined j JOIN Items i ON i.PresentedLessonId = j.PresentedLessonId AND i.N = j.N + 1
+)
+SELECT PresentedLessonId, Titles FROM Joined j
+WHERE NOT EXISTS (SELECT 1 FROM Items i WHERE i.PresentedLessonId = j.PresentedLessonId AND i.N > j.N)
+GO
+-- The teachers of a lesson, named in the given language (a language the branch lacks: the users' own names).
 CREATE FUNCTION [dbo].[GetTeachersFullName] (@PresentedLessonId int, @BranchId int, @LanguageId int, @UseUserName bit)
 RETURNS nvarchar(max)
 AS
 BEGIN
-    DECLARE @Names nvarchar(max);
-    WITH Teachers AS (
-        SELECT UserId, CASE WHEN ISNULL(FirstName, '') = '' OR ISNULL(LastName, '') = ''
-            THEN CASE WHEN @UseUserName = 1 THEN Username END ELSE FirstName + ' ' + LastName END AS Name
-        FROM (SELECT u.UserId, u.Username,
-                ISNULL((SELECT MAX(t.Value) FROM [Language].[Translation] t WHERE t.ResourceId = u.ResourceId AND t.LanguageId = @LanguageId AND t.TranslateKey = 1), u.FirstName) AS FirstName,
-                ISNULL((SELECT MAX(t.Value) FROM [Language].[Translation] t WHERE t.ResourceId = u.ResourceId AND t.LanguageId = @LanguageId AND t.TranslateKey = 2), u.LastName) AS LastName
-            FROM [Membership].[User] u
-            WHERE u.UserId IN (SELECT ur.UserId FROM [Membership].[UserRole] ur JOIN [Membership].[Role] r ON r.RoleId = ur.RoleId
-                WHERE ur.EntityType = 2 AND ur.EntityId = @PresentedLessonId AND r.IsTeacher = 1 AND r.BranchId = @BranchId)) u
-    ), Named AS (
-        SELECT ROW_NUMBER() OVER (ORDER BY UserId) AS N, Name FROM Teachers WHERE Name IS NOT NULL
-    ), Joined AS (
-        SELECT N, CAST(Name AS nvarchar(max)) AS Names FROM Named WHERE N = 1
-        UNION ALL
-        SELECT n.N, j.Names + ', ' + n.Name FROM Joined j JOIN Named n ON n.N = j.N + 1
-    )
-    SELECT @Names = Names FROM Joined WHERE N = (SELECT MAX(N) FROM Named);
-    RETURN @Names;
+    RETURN (SELECT Names FROM [dbo].[PresentedLessonTeacherNames]
+        WHERE PresentedLessonId = @PresentedLessonId AND BranchId = @BranchId AND UseUserName = @UseUserName
+            AND LanguageId = CASE WHEN EXISTS (SELECT 1 FROM [Language].[Language] WHERE LanguageId = @LanguageId) THEN @LanguageId ELSE 0 END);
 END
 GO
--- The teachers of a lesson by their own names (no translation), falling back to the user name.
+-- The teachers of a lesson by their own names, falling back to the user name.
 CREATE FUNCTION [dbo].[GetTeacherInfo] (@PresentedLessonId int)
 RETURNS nvarchar(max)
 AS
 BEGIN
-    RETURN [dbo].[GetTeachersFullName](@PresentedLessonId,
-        (SELECT BranchId FROM [LMS].[PresentedLesson] WHERE PresentedLessonId = @PresentedLessonId), 0, 1);
+    RETURN (SELECT n.Names FROM [dbo].[PresentedLessonTeacherNames] n JOIN [LMS].[PresentedLesson] pl
+            ON pl.PresentedLessonId = n.PresentedLessonId AND pl.BranchId = n.BranchId
+        WHERE n.PresentedLessonId = @PresentedLessonId AND n.LanguageId = 0 AND n.UseUserName = 1);
 END
 GO
--- The category titles of a lesson, comma separated in category order.
 CREATE FUNCTION [dbo].[GetPresentedLessonCategory] (@PresentedLessonId int)
 RETURNS nvarchar(max)
 AS
 BEGIN
-    DECLARE @Titles nvarchar(max);
-    WITH Items AS (
-        SELECT ROW_NUMBER() OVER (ORDER BY c.OrderId, c.CategoryId) AS N, c.Title
-        FROM [LMS].[PresentedLessonCategory] plc JOIN [LMS].[Category] c ON c.CategoryId = plc.CategoryId
-        WHERE plc.PresentedLessonId = @PresentedLessonId
-    ), Joined AS (
-        SELECT N, CAST(Title AS nvarchar(max)) AS Titles FROM Items WHERE N = 1
-        UNION ALL
-        SELECT i.N, j.Titles + ', ' + i.Title FROM Joined j JOIN Items i ON i.N = j.N + 1
-    )
-    SELECT @Titles = Titles FROM Joined WHERE N = (SELECT MAX(N) FROM Items);
-    RETURN @Titles;
+    RETURN (SELECT Titles FROM [dbo].[PresentedLessonCategoryTitles] WHERE PresentedLessonId = @PresentedLessonId);
 END
 GO
--- The tag titles of a lesson, comma separated.
 CREATE FUNCTION [dbo].[GetPresentedLessonTags] (@PresentedLessonId int)
 RETURNS nvarchar(max)
 AS
 BEGIN
-    DECLARE @Titles nvarchar(max);
-    WITH Items AS (
-        SELECT ROW_NUMBER() OVER (ORDER BY t.TagId) AS N, t.Title
-        FROM [LMS].[PresentedLessonTag] plt JOIN [LMS].[Tag] t ON t.TagId = plt.TagId
-        WHERE plt.PresentedLessonId = @PresentedLessonId
-    ), Joined AS (
-        SELECT N, CAST(Title AS nvarchar(max)) AS Titles FROM Items WHERE N = 1
-        UNION ALL
-        SELECT i.N, j.Titles + ', ' + i.Title FROM Joined j JOIN Items i ON i.N = j.N + 1
-    )
-    SELECT @Titles = Titles FROM Joined WHERE N = (SELECT MAX(N) FROM Items);
-    RETURN @Titles;
+    RETURN (SELECT Titles FROM [dbo].[PresentedLessonTagTitles] WHERE PresentedLessonId = @PresentedLessonId);
 END
 GO
 -- The lowest price among the lesson's open take courses (0 when none).

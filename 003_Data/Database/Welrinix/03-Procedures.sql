@@ -58,7 +58,8 @@ CREATE PROCEDURE [dbo].[GetUserPresentedLessonListForZendavex] @BranchId int, @U
 AS
 BEGIN
     SELECT z.*,
-        CAST(ISNULL((SELECT SUM(pp.Point) FROM [LMS].[PresentedLessonPoint] pp WHERE pp.PresentedLessonId = z.PresentedLessonId AND pp.UserId = u.UserId), 0) AS float) AS UserPresentedLessonPoint,
+        (SELECT CAST(ISNULL(SUM(pp.Point), 0) AS float) FROM [LMS].[PresentedLessonPoint] pp
+            WHERE pp.PresentedLessonId = z.PresentedLessonId AND pp.UserId = u.UserId) AS UserPresentedLessonPoint,
         p.*
     FROM [Membership].[User] u
         JOIN [Membership].[UserBranch] ub ON ub.UserId = u.UserId AND ub.BranchId = @BranchId
@@ -268,11 +269,8 @@ BEGIN
     SET @Score = (SELECT ISNULL(SUM(CASE
             WHEN q.ChoiceType = 16 THEN ISNULL(a.DescriptiveScore, 0)
             WHEN a.RightCount + a.WrongCount = 0 THEN 0
-            WHEN a.WrongCount = 0 AND a.RightCount = (SELECT COUNT(*) FROM [Exam].[SingleChoice] c WHERE c.QuestionId = q.QuestionId AND c.IsCorrect = 1)
-                + (SELECT COUNT(*) FROM [Exam].[MultipleChoice] c WHERE c.QuestionId = q.QuestionId AND c.IsCorrect = 1)
-            THEN ISNULL(a.PositivePoint, (SELECT ISNULL(SUM(ISNULL(c.Score, 1)), 0) FROM [Exam].[SingleChoice] c WHERE c.QuestionId = q.QuestionId AND c.IsCorrect = 1)
-                + (SELECT ISNULL(SUM(ISNULL(c.Score, 1)), 0) FROM [Exam].[MultipleChoice] c WHERE c.QuestionId = q.QuestionId AND c.IsCorrect = 1))
-            ELSE -ISNULL(a.NegetivePoint, 0) END), 0)
+            WHEN a.WrongCount = 0 AND a.RightCount = q.RightChoiceCount THEN a.PositivePoint
+            ELSE -a.NegetivePoint END), 0)
         FROM (SELECT eq.QuestionId,
                 (SELECT COUNT(*) FROM [Exam].[SingleChoiceAnswer] x JOIN [Exam].[SingleChoice] c ON c.SingleChoiceId = x.SingleChoiceId
                     WHERE x.ExamQuestionId = eq.ExamQuestionId AND x.UserId = @UserId AND c.IsCorrect = 1)
@@ -283,7 +281,9 @@ BEGIN
                 + (SELECT COUNT(*) FROM [Exam].[MultipleChoiceAnswer] x JOIN [Exam].[MultipleChoice] c ON c.MultipleChoiceId = x.MultipleChoiceId
                     WHERE x.ExamQuestionId = eq.ExamQuestionId AND x.UserId = @UserId AND c.IsCorrect = 0) AS WrongCount,
                 (SELECT MAX(x.Score) FROM [Exam].[DescriptiveQuestionAnswer] x WHERE x.ExamQuestionId = eq.ExamQuestionId AND x.UserId = @UserId) AS DescriptiveScore,
-                CAST(NULL AS real) AS PositivePoint, CAST(NULL AS real) AS NegetivePoint
+                (SELECT ISNULL(SUM(ISNULL(c.Score, 1)), 0) FROM [Exam].[SingleChoice] c WHERE c.QuestionId = eq.QuestionId AND c.IsCorrect = 1)
+                + (SELECT ISNULL(SUM(ISNULL(c.Score, 1)), 0) FROM [Exam].[MultipleChoice] c WHERE c.QuestionId = eq.QuestionId AND c.IsCorrect = 1) AS PositivePoint,
+                CAST(0 AS real) AS NegetivePoint
             FROM [Exam].[ExamQuestion] eq
             WHERE eq.ExamId = @ExamId
             UNION ALL
@@ -300,7 +300,10 @@ BEGIN
                 ae.PositivePoint, ae.NegetivePoint
             FROM [Exam].[UserAutoExamQuestion] uq JOIN [Exam].[AutoExam] ae ON ae.AutoExamId = uq.AutoExamId
             WHERE ae.ExamId = @ExamId AND uq.UserId = @UserId) a
-            JOIN [Exam].[Question] q ON q.QuestionId = a.QuestionId);
+            JOIN (SELECT QuestionId, ChoiceType,
+                    (SELECT COUNT(*) FROM [Exam].[SingleChoice] c WHERE c.QuestionId = x.QuestionId AND c.IsCorrect = 1)
+                    + (SELECT COUNT(*) FROM [Exam].[MultipleChoice] c WHERE c.QuestionId = x.QuestionId AND c.IsCorrect = 1) AS RightChoiceCount
+                FROM [Exam].[Question] x) q ON q.QuestionId = a.QuestionId);
     SET @ExamScoreId = (SELECT TOP 1 ExamScoreId FROM [Exam].[ExamScore] WHERE ExamId = @ExamId AND UserId = @UserId ORDER BY Iteration DESC);
     IF @ExamScoreId IS NULL
         INSERT INTO [Exam].[ExamScore] (ExamId, UserId, Score, Iteration, ScoreModifierUserId, IsAutomatic, RealScore, RealUserScore, CreateDateTime)
