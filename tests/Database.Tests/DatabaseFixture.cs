@@ -11,7 +11,7 @@ namespace Database.Tests;
 public sealed class DatabaseFixture : IDisposable
 {
     private readonly IDisposable _server;
-    public string Welrinix { get; }
+    private readonly string _connection;
 
     public DatabaseFixture()
     {
@@ -28,12 +28,12 @@ public sealed class DatabaseFixture : IDisposable
                     if (!string.IsNullOrWhiteSpace(batch))
                         conn.Execute(batch);
         }
-        Welrinix = server + ";Initial Catalog=Welrinix";
+        _connection = server + ";Initial Catalog=";
         using var c = Open();
         c.Execute(Scenario);
     }
 
-    public SqlConnection Open() => new(Welrinix);
+    public SqlConnection Open(string database = "Welrinix") => new(_connection + database);
 
     private static string Root
     {

@@ -38,6 +38,18 @@ public class ProcedureTests(DatabaseFixture db)
     }
 
     [Fact]
+    public void VitaHoldsTheTablesTheLogRepositoriesAndNotificationManagerRead()
+    {
+        using var c = db.Open("Vita");
+        c.Execute("insert into [Log].[ActivityLog] (UserId, BranchId, CreateDateTime, ActivityLogType, TemplateId) values (3, 1, GETDATE(), 1, 2)");
+        c.Execute("insert into [Notification].[Operation] (OperationId, Template, OperationTypeId, LanguageId, SystemTypeId) values (7, 't', 1, 1, 1)");
+        c.Execute("insert into [Notification].[Notification] (BranchId, UserId, NotificationTypeId, OperationId, SystemTypeId, IsRead, CreateDateTime) values (1, 3, 1, 7, 1, 0, GETDATE())");
+        // ActivityLogRepository.GetUserLastSessionList and NotificationManager.FetchNotification
+        Assert.Single(c.Query("select top (5) * from [Log].[ActivityLog] where BranchId=1 and UserId=3 and (ActivityLogType=1 or ActivityLogType=3 or ActivityLogType=202 or ActivityLogType=295) order by ActivityLogId desc"));
+        Assert.Equal(1, c.QuerySingle<int>("select count(*) FROM [Notification].[Notification] N inner join  [Notification].[Operation] O on O.OperationId=N.OperationId where  N.BranchId=1 and N.UserId=3  and N.NotificationTypeId=1 and IsRead=0 "));
+    }
+
+    [Fact]
     public void DuplicateUserNameIsError2601()
     {
         using var c = db.Open();
