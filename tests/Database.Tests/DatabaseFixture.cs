@@ -1,6 +1,6 @@
 using System.Data.SqlClient;
-using System.Text.RegularExpressions;
 using Dapper;
+using SqlServerStandIn;
 
 namespace Database.Tests;
 
@@ -10,25 +10,15 @@ namespace Database.Tests;
 /// </summary>
 public sealed class DatabaseFixture : IDisposable
 {
-    private readonly IDisposable _server;
+    private readonly TdsServer _server = new();
     private readonly string _connection;
 
     public DatabaseFixture()
     {
-        _server = StandIn.Start(out var port);
-        var server = $"Data Source=127.0.0.1,{port};User ID=sa;Password=standin;Encrypt=false;Pooling=false";
+        _server.Start();
         foreach (var db in new[] { "Welrinix", "Vita" })
-        {
-            using (var master = new SqlConnection(server + ";Initial Catalog=master"))
-                master.Execute($"CREATE DATABASE [{db}]");
-            using var conn = new SqlConnection($"{server};Initial Catalog={db}");
-            conn.Open();
-            foreach (var file in Directory.GetFiles(Path.Combine(Root, "003_Data", "Database", db), "*.sql").Order())
-                foreach (var batch in Regex.Split(File.ReadAllText(file), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
-                    if (!string.IsNullOrWhiteSpace(batch))
-                        conn.Execute(batch);
-        }
-        _connection = server + ";Initial Catalog=";
+            _server.CreateDatabase(db, Path.Combine(Root, "003_Data", "Database", db));
+        _connection = $"Data Source=127.0.0.1,{_server.Port};User ID=sa;Password=standin;Encrypt=false;Pooling=false;Initial Catalog=";
         using var c = Open();
         c.Execute(Scenario);
     }
