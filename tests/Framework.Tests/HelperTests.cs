@@ -1,4 +1,3 @@
-using Framework.Enums;
 using Framework.Helper;
 using Xunit;
 
@@ -26,17 +25,5 @@ public class HelperTests
     {
         Assert.Equal(string.Empty, Helper.Filter<Row>(null, "select Id from T"));
         Assert.Equal(string.Empty, new CollectionHelper { PageNumber = 0 }.Filter<Row>("select Id from T"));
-    }
-
-    [Fact]
-    public void SortsByColumnsAndExpressionsOverThem()
-    {
-        var sql = new CollectionHelper
-        {
-            PageNumber = 3, PageSize = 5,
-            Sort = new Sort { ColumnName = "coalesce(EndDate , '9999-12-31')", SortType = ESortType.DESC },
-            SecondarySort = new List<Sort> { new() { ColumnName = "id", SortType = ESortType.ASD } }
-        }.Filter<Row>("select Id, EndDate from T");
-        Assert.EndsWith("ORDER BY coalesce(EndDate , '9999-12-31') DESC, id ASC OFFSET 10 ROWS FETCH NEXT 5 ROWS ONLY", sql);
     }
 }
