@@ -78,7 +78,7 @@ public static class DataMapper
             .AddProjectRepositoryMapper()
             .AddFaqRepositoryMapper()
             .AddQARepositoryMapper()
-            .AddCitraRepositoryMapper()
+            .AddBralenexRepositoryMapper()
             .AddTransient<IUnitOfWork,UnitOfWork.UnitOfWork>();
 
         // Returns the same collection that was passed in, so callers can chain further

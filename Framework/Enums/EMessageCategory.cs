@@ -1,8 +1,12 @@
+// Numbers as 006 MessageCategory.
 namespace Framework.Enums;
 
 /// <summary>
-/// Category of a message. Only the type is used; its values come from the database.
+/// Category of a message: the box it is listed in.
 /// </summary>
 public enum EMessageCategory
 {
+    Sent = 1,
+    Received = 2,
+    Archived = 3,
 }

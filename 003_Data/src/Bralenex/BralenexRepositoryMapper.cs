@@ -7,6 +7,7 @@ using Data.Bralenex.SectionDetailBralenexActivityStatus;
 using Data.Bralenex.DepartmentBralenex;
 using Data.Bralenex.Bralenex;
 using Data.Bralenex.BralenexParticipant;
+using Data.Bralenex.BralenexCompletionCondition;
 
 namespace Data.Bralenex
 {
@@ -27,6 +28,7 @@ namespace Data.Bralenex
             services.AddTransient<ISectionDetailBralenexSessionRepository, SectionDetailBralenexSessionRepository>();
             services.AddTransient<IBralenexRepository, BralenexRepository>();
             services.AddTransient<IBralenexParticipantRepository, BralenexParticipantRepository>();
+            services.AddTransient<IBralenexCompletionConditionRepository, BralenexCompletionConditionRepository>();
             return services;
         }
     }

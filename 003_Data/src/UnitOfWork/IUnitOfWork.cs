@@ -66,9 +66,9 @@ using Data.VirtualClass.Meeting;
 using Data.Membership.Role;
 using Data.Membership.UserRole;
 using Data.LMS.Lesson;
-using Data.Bralenex.CitraParticipant;
+using Data.Bralenex.BralenexParticipant;
 using Data.LMS.LessonType;
-using Data.Bralenex.SectionDetailCitraSession;
+using Data.Bralenex.SectionDetailBralenexSession;
 using System.Data.Common;
 using Data.Membership.UserGroupMember;
 using Data.LMS.Term;
@@ -97,9 +97,10 @@ using Data.LMS.BranchOperationActiveTimeLine;
 using Data.LMS.BranchOperationDisable;
 using Data.LMS.TakeCoursePrerequisite;
 using Data.LMS.TakeCourse;
-using Data.Bralenex.SectionDetailCitraActivityStatus;
+using Data.Bralenex.SectionDetailBralenexActivityStatus;
 using Data.Bralenex.Bralenex;
-using Data.Bralenex.DepartmentCitra;
+using Data.Bralenex.DepartmentBralenex;
+using Data.Bralenex.SectionDetailBralenexScore;
 using Data.H5P.H5P;
 using Data.H5P.H5PActivityStatus;
 using Data.H5P.H5PScore;
@@ -548,7 +549,7 @@ namespace Data.UnitOfWork
         IUserEntranceStatusRepository UserEntranceStatusRepository { get; }
         ISectionDetailTopicRepository SectionDetailTopicRepository { get; }
         /// <summary>
-        /// Skyroom and Citra each have their own participant, department link and section-detail
+        /// Skyroom and Bralenex each have their own participant, department link and section-detail
         /// session/status repositories, in parallel with the Meeting ones.
         /// </summary>
         ISkyroomRepository SkyroomRepository { get; }
@@ -560,11 +561,12 @@ namespace Data.UnitOfWork
         ISectionDetailSkyroomPointRepository SectionDetailSkyroomPointRepository { get; }
         IPresentedLessonDepartmentRepository PresentedLessonDepartmentRepository { get; }
         ISecondaryPresentedLessonDepartmentRepository SecondaryPresentedLessonDepartmentRepository { get; }
-        ICitraRepository CitraRepository { get; }
-        ICitraParticipantRepository CitraParticipantRepository { get; }
-        IDepartmentCitraRepository DepartmentCitraRepository { get; }
-        ISectionDetailCitraSessionRepository SectionDetailCitraSessionRepository { get; }
-        ISectionDetailCitraActivityStatusRepository SectionDetailCitraActivityStatusRepository { get; }
+        IBralenexRepository BralenexRepository { get; }
+        IBralenexParticipantRepository BralenexParticipantRepository { get; }
+        IDepartmentBralenexRepository DepartmentBralenexRepository { get; }
+        ISectionDetailBralenexSessionRepository SectionDetailBralenexSessionRepository { get; }
+        ISectionDetailBralenexActivityStatusRepository SectionDetailBralenexActivityStatusRepository { get; }
+        ISectionDetailBralenexScoreRepository SectionDetailBralenexScoreRepository { get; }
         /// <summary>
         /// Branch operation timeline and disable records, plus module enable/disable members.
         /// </summary>

@@ -223,12 +223,12 @@ using Data.Basic.EducationType;
 using Data.Basic.EducationalCertificate;
 using Data.Basic.CourseEssence;
 using Data.Basic.CourseType;
-using Data.Bralenex.DepartmentCitra;
-using Data.Bralenex.SectionDetailCitraActivityStatus;
-using Data.Bralenex.SectionDetailCitraScore;
-using Data.Bralenex.SectionDetailCitraSession;
+using Data.Bralenex.DepartmentBralenex;
+using Data.Bralenex.SectionDetailBralenexActivityStatus;
+using Data.Bralenex.SectionDetailBralenexScore;
+using Data.Bralenex.SectionDetailBralenexSession;
 using Data.Bralenex.Bralenex;
-using Data.Bralenex.CitraParticipant;
+using Data.Bralenex.BralenexParticipant;
 
 namespace Data.UnitOfWork;
 
@@ -348,9 +348,9 @@ public class UnitOfWork : IUnitOfWork
         ICourseRequestReasonRepository courseRequestReasonRepository, IUnnecessaryCourseReasonRepository unnecessaryCourseReasonRepository, 
         IEducationMethodRepository educationMethodRepository, IEducationTypeRepository educationTypeRepository, 
         IEducationalCertificateRepository educationalCertificateRepository, ICourseEssenceRepository courseEssenceRepository, 
-        ICourseTypeRepository courseTypeRepository, IDepartmentCitraRepository departmentCitraRepository,
-        ISectionDetailCitraActivityStatusRepository sectionDetailCitraActivityStatusRepository, ISectionDetailCitraScoreRepository SsectionDetailCitraScoreRepository,
-        ISectionDetailCitraSessionRepository sectionDetailCitraSessionRepository, ICitraRepository citraRepository, ICitraParticipantRepository citraParticipantRepository)
+        ICourseTypeRepository courseTypeRepository, IDepartmentBralenexRepository departmentBralenexRepository,
+        ISectionDetailBralenexActivityStatusRepository sectionDetailBralenexActivityStatusRepository, ISectionDetailBralenexScoreRepository SsectionDetailBralenexScoreRepository,
+        ISectionDetailBralenexSessionRepository sectionDetailBralenexSessionRepository, IBralenexRepository bralenexRepository, IBralenexParticipantRepository bralenexParticipantRepository)
     {
         // Each assignment stores the injected instance as it is, with no null check. A null
         // reaches callers only when they first use that property. The order of the assignments
@@ -569,9 +569,6 @@ public class UnitOfWork : IUnitOfWork
         OtpCodeLogRepository = otpCodeLogRepository;
         ComponentRepository = componentRepository;
         PointRepository = pointRepository;
-        // SurveyRepository gets the same surveyRepository argument it already received a few lines
-        // earlier, so the property ends with the same value either way.
-        SurveyRepository = surveyRepository;
         SurveyCommentRepository = surveyCommentRepository;
         AgentRepository = agentRepository;
         EmployeeTypeRepository = employeeTypeRepository;
@@ -583,14 +580,14 @@ public class UnitOfWork : IUnitOfWork
         EducationalCertificateRepository = educationalCertificateRepository;
         CourseEssenceRepository = courseEssenceRepository;
         CourseTypeRepository = courseTypeRepository;
-        DepartmentCitraRepository = departmentCitraRepository;
-        SectionDetailCitraActivityStatusRepository = sectionDetailCitraActivityStatusRepository;
+        DepartmentBralenexRepository = departmentBralenexRepository;
+        SectionDetailBralenexActivityStatusRepository = sectionDetailBralenexActivityStatusRepository;
         // The source is the parameter exactly as it is spelled in the constructor signature. If
         // the parameter is renamed, this line has to change with it.
-        SectionDetailCitraScoreRepository = SsectionDetailCitraScoreRepository;
-        SectionDetailCitraSessionRepository = sectionDetailCitraSessionRepository;
-        CitraRepository = citraRepository;
-        CitraParticipantRepository = citraParticipantRepository;
+        SectionDetailBralenexScoreRepository = SsectionDetailBralenexScoreRepository;
+        SectionDetailBralenexSessionRepository = sectionDetailBralenexSessionRepository;
+        BralenexRepository = bralenexRepository;
+        BralenexParticipantRepository = bralenexParticipantRepository;
     }
 
     /// <summary>
@@ -835,10 +832,10 @@ public class UnitOfWork : IUnitOfWork
     public IEducationalCertificateRepository EducationalCertificateRepository { get; }
     public ICourseEssenceRepository CourseEssenceRepository { get; }
     public ICourseTypeRepository CourseTypeRepository { get; }
-    public IDepartmentCitraRepository DepartmentCitraRepository { get; }
-    public ISectionDetailCitraActivityStatusRepository SectionDetailCitraActivityStatusRepository { get; }
-    public ISectionDetailCitraScoreRepository SectionDetailCitraScoreRepository { get; }
-    public ISectionDetailCitraSessionRepository SectionDetailCitraSessionRepository { get; }
-    public ICitraRepository CitraRepository { get; }
-    public ICitraParticipantRepository CitraParticipantRepository { get; }
+    public IDepartmentBralenexRepository DepartmentBralenexRepository { get; }
+    public ISectionDetailBralenexActivityStatusRepository SectionDetailBralenexActivityStatusRepository { get; }
+    public ISectionDetailBralenexScoreRepository SectionDetailBralenexScoreRepository { get; }
+    public ISectionDetailBralenexSessionRepository SectionDetailBralenexSessionRepository { get; }
+    public IBralenexRepository BralenexRepository { get; }
+    public IBralenexParticipantRepository BralenexParticipantRepository { get; }
 }

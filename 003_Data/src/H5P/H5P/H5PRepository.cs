@@ -4,7 +4,7 @@ using Data.H5P.H5P.Dto;
 using Data.Repository;
 using Framework.Helper;
 using Framework.Resource;
-using Model.BaseInformations;
+using Framework.Enums;
 
 namespace Data.H5P.H5P
 {

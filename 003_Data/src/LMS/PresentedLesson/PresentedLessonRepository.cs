@@ -11,6 +11,11 @@ using System.Reflection;
 
 namespace Data.LMS.PresentedLesson
 {
+    // The Dto classes, which the namespaces Data.LMS.TakeCourse, .Category, .Tag and Data.Department would hide.
+    using TakeCourse = Dto.TakeCourse;
+    using Category = Dto.Category;
+    using Tag = Dto.Tag;
+    using Department = Dto.Department;
     /// <summary>
     /// Data access for presented lessons: catalogues, a user's current and past lessons, learning
     /// paths, activities, attendance and point totals. Mixes stored procedures with inline SQL read
@@ -223,7 +228,7 @@ namespace Data.LMS.PresentedLesson
             // The badge is the highest-threshold badge of the branch that the total has reached.
             // For example, with thresholds 100 and 500 and a total of 320, the 100 badge is
             // chosen. If no badge qualifies, MaxBy gives null.
-            var badge = new Data.Gamification.Badge.BadgeRepository().GetList("BranchId=@BranchId and RequiredPoint<=@Point", new { BranchId = branchId, Point = sum }).MaxBy(b => b.RequiredPoint);
+            var badge = new Data.Gamification.Badge.BadgeRepository().GetList("where BranchId=@BranchId and RequiredPoint<=@Point", new { BranchId = branchId, Point = sum }).MaxBy(b => b.RequiredPoint);
 
             // The CDN setting is read even when no badge qualifies, but it is only dereferenced
             // when a badge exists.
@@ -666,7 +671,7 @@ namespace Data.LMS.PresentedLesson
             var result = GetConnection.Query<string>(proc, parameters, commandType: CommandType.StoredProcedure).FirstOrDefault();
             // The procedure returns its value as text. No rows, or a null or empty value, gives
             // null; anything else must parse as an integer, or int.Parse throws.
-            if (result.IsNullOrEmpty())
+            if (string.IsNullOrEmpty(result))
             {
                 return null;
             }

@@ -80,7 +80,7 @@ namespace Data.LMS.TakeCourse
       left join [LearningPath].[SectionDetail] SD on SD.SectionId=S.SectionId
       where  H.SectionDetailId =SD.SectionDetailId) as  H5PCount  , 
       
-     (select count(*) from [Citra].[SectionDetailCitraSession] SDCS
+     (select count(*) from [Bralenex].[SectionDetailBralenexSession] SDCS
      left join [LearningPath].[Section] S on S.PresentedLessonId=PL.PresentedLessonId
       left join [LearningPath].[SectionDetail] SD on SD.SectionId=S.SectionId
     where  SDCS.SectionDetailId =SD.SectionDetailId) as  CitraCount

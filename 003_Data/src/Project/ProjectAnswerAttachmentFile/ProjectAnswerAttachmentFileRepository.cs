@@ -19,7 +19,7 @@ public class ProjectAnswerAttachmentFileRepository : GenericRepository<Model.Pro
     public void AddByParameter(int attachmentId, int projectAnswerId)
     {
         var query =
-            $"INSERT INTO [{nameof(Model.Base.Project)}].[{nameof(Model.Project.ProjectAnswerAttachmentFile)}] ({nameof(Model.Project.ProjectAnswerAttachmentFile.ProjectAnswerId)},{nameof(Model.Project.ProjectAnswerAttachmentFile.AttachmentFileId)})" +
+            $"INSERT INTO [{nameof(Model.Project)}].[{nameof(Model.Project.ProjectAnswerAttachmentFile)}] ({nameof(Model.Project.ProjectAnswerAttachmentFile.ProjectAnswerId)},{nameof(Model.Project.ProjectAnswerAttachmentFile.AttachmentFileId)})" +
             "VALUES (@ProjectAnswerId,@AttachmentFileId)";
         GetConnection.Query(query, new
         {

@@ -192,7 +192,7 @@ public class MeetingRepository : GenericRepository<Model.VirtualClass.Meeting, i
     /// <summary>
     /// Only a session that the user participates in matches. With no match, both values are 0.
     /// </summary>
-    public (int MeetingId, int PresentedLessonId) FindMeetingIdAndPresentedLessonId(int sectionDetailMeetingId, int userId)
+    public (int meetingId, int presentedLessonId) FindMeetingIdAndPresentedLessonId(int sectionDetailMeetingId, int userId)
     {
         string sql = @" SELECT  
         SDMS.MeetingId , 

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Announcement.ClosedAnnouncement;
+
+public interface IClosedAnnouncementRepository : IGenericRepository<Model.Announcement.ClosedAnnouncement, int>
+{
+}

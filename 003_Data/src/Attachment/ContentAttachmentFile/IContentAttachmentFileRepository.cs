@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Attachment.ContentAttachmentFile;
+
+public interface IContentAttachmentFileRepository : IGenericRepository<Model.Attachment.ContentAttachmentFile, int>
+{
+}

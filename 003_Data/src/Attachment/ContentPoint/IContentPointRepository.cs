@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Attachment.ContentPoint;
+
+public interface IContentPointRepository : IGenericRepository<Model.Attachment.ContentPoint, int>
+{
+}

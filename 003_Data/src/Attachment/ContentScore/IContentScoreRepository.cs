@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Attachment.ContentScore;
+
+public interface IContentScoreRepository : IGenericRepository<Model.Attachment.ContentScore, int>
+{
+}

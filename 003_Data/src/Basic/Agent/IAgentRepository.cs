@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Basic.Agent;
+
+public interface IAgentRepository : IGenericRepository<Model.Basic.Agent, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Bralenex.BralenexCompletionCondition;
+
+public interface IBralenexCompletionConditionRepository : IGenericRepository<Model.Bralenex.BralenexCompletionCondition, int>
+{
+}

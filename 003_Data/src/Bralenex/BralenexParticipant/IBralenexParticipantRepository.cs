@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Bralenex.BralenexParticipant;
+
+public interface IBralenexParticipantRepository : IGenericRepository<Model.Bralenex.BralenexParticipant, int>
+{
+}

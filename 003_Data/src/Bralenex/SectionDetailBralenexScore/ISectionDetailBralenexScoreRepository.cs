@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Bralenex.SectionDetailBralenexScore;
+
+public interface ISectionDetailBralenexScoreRepository : IGenericRepository<Model.Bralenex.SectionDetailBralenexScore, int>
+{
+}

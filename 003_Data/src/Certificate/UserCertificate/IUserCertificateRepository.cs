@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Certificate.UserCertificate;
+
+public interface IUserCertificateRepository : IGenericRepository<Model.Certificate.UserCertificate, int>
+{
+}

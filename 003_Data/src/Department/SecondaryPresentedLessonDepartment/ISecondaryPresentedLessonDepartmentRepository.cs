@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Department.SecondaryPresentedLessonDepartment;
+
+public interface ISecondaryPresentedLessonDepartmentRepository : IGenericRepository<Model.Department.SecondaryPresentedLessonDepartment, int>
+{
+}

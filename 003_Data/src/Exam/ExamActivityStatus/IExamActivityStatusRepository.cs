@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Exam.ExamActivityStatus;
+
+public interface IExamActivityStatusRepository : IGenericRepository<Model.Exam.ExamActivityStatus, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Exam.ExamScoreLog;
+
+public interface IExamScoreLogRepository : IGenericRepository<Model.Exam.ExamScoreLog, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Export.ExportType;
+
+public interface IExportTypeRepository : IGenericRepository<Model.Export.ExportType, int>
+{
+}

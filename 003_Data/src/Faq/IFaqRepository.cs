@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Faq;
+
+public interface IFaqRepository : IGenericRepository<Model.Faq.Faq, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Forum.Forum;
+
+public interface IForumRepository : IGenericRepository<Model.Forum.Forum, int>
+{
+}

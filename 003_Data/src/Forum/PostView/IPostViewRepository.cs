@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Forum.PostView;
+
+public interface IPostViewRepository : IGenericRepository<Model.Forum.PostView, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Forum.TopicCompletionCondition;
+
+public interface ITopicCompletionConditionRepository : IGenericRepository<Model.Forum.TopicCompletionCondition, int>
+{
+}

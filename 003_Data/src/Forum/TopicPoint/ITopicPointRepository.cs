@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Forum.TopicPoint;
+
+public interface ITopicPointRepository : IGenericRepository<Model.Forum.TopicPoint, int>
+{
+}

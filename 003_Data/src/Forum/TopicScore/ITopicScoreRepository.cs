@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Forum.TopicScore;
+
+public interface ITopicScoreRepository : IGenericRepository<Model.Forum.TopicScore, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.H5P.H5PActivityStatus;
+
+public interface IH5PActivityStatusRepository : IGenericRepository<Model.H5P.H5PActivityStatus, int>
+{
+}

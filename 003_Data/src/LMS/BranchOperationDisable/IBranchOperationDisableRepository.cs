@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LMS.BranchOperationDisable;
+
+public interface IBranchOperationDisableRepository : IGenericRepository<Model.LMS.BranchOperationDisable, int>
+{
+}

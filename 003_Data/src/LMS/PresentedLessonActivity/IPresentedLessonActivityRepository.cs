@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LMS.PresentedLessonActivity;
+
+public interface IPresentedLessonActivityRepository : IGenericRepository<Model.LMS.PresentedLessonActivity, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LMS.PresentedLessonActivityScoreLog;
+
+public interface IPresentedLessonActivityScoreLogRepository : IGenericRepository<Model.LMS.PresentedLessonActivityScoreLog, int>
+{
+}

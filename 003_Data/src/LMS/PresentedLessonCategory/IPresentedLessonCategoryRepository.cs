@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LMS.PresentedLessonCategory;
+
+public interface IPresentedLessonCategoryRepository : IGenericRepository<Model.LMS.PresentedLessonCategory, int>
+{
+}

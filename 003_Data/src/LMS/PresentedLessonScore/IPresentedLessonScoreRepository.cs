@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LMS.PresentedLessonScore;
+
+public interface IPresentedLessonScoreRepository : IGenericRepository<Model.LMS.PresentedLessonScore, int>
+{
+}

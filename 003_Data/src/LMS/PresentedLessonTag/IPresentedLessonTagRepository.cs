@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LMS.PresentedLessonTag;
+
+public interface IPresentedLessonTagRepository : IGenericRepository<Model.LMS.PresentedLessonTag, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LearningPath.SectionDetailAttachmentFile;
+
+public interface ISectionDetailAttachmentFileRepository : IGenericRepository<Model.LearningPath.SectionDetailAttachmentFile, int>
+{
+}

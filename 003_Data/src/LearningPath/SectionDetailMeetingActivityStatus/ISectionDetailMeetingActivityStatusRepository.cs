@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LearningPath.SectionDetailMeetingActivityStatus;
+
+public interface ISectionDetailMeetingActivityStatusRepository : IGenericRepository<Model.LearningPath.SectionDetailMeetingActivityStatus, int>
+{
+}

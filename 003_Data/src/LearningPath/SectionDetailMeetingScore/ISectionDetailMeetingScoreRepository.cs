@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LearningPath.SectionDetailMeetingScore;
+
+public interface ISectionDetailMeetingScoreRepository : IGenericRepository<Model.LearningPath.SectionDetailMeetingScore, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LearningPath.SectionDetailMeetingSession;
+
+public interface ISectionDetailMeetingSessionRepository : IGenericRepository<Model.LearningPath.SectionDetailMeetingSession, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LearningPath.SectionDetailPractice;
+
+public interface ISectionDetailPracticeRepository : IGenericRepository<Model.LearningPath.SectionDetailPractice, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LearningPath.SectionDetailPrerequisite;
+
+public interface ISectionDetailPrerequisiteRepository : IGenericRepository<Model.LearningPath.SectionDetailPrerequisite, int>
+{
+}

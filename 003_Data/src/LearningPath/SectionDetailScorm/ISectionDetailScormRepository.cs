@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.LearningPath.SectionDetailScorm;
+
+public interface ISectionDetailScormRepository : IGenericRepository<Model.LearningPath.SectionDetailScorm, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.AddAndDelete;
+
+public interface IAddAndDeleteRepository : IGenericRepository<Model.Membership.AddAndDelete, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.ExcelUser;
+
+public interface IExcelUserRepository : IGenericRepository<Model.Membership.ExcelUser, int>
+{
+}

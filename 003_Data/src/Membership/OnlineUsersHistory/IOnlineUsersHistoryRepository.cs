@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.OnlineUsersHistory;
+
+public interface IOnlineUsersHistoryRepository : IGenericRepository<Model.Membership.OnlineUsersHistory, int>
+{
+}

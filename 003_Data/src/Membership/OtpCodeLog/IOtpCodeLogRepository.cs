@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.OtpCodeLog;
+
+public interface IOtpCodeLogRepository : IGenericRepository<Model.Membership.OtpCodeLog, int>
+{
+}

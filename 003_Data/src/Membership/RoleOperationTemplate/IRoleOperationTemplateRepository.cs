@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.RoleOperationTemplate;
+
+public interface IRoleOperationTemplateRepository : IGenericRepository<Model.Membership.RoleOperationTemplate, int>
+{
+}

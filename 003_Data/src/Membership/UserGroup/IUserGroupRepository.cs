@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.UserGroup;
+
+public interface IUserGroupRepository : IGenericRepository<Model.Membership.UserGroup, int>
+{
+}

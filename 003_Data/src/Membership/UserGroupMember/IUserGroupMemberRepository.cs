@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.UserGroupMember;
+
+public interface IUserGroupMemberRepository : IGenericRepository<Model.Membership.UserGroupMember, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.UserInformation;
+
+public interface IUserInformationRepository : IGenericRepository<Model.Membership.UserInformation, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.UserStatus;
+
+public interface IUserStatusRepository : IGenericRepository<Model.Membership.UserStatus, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.UserStatus;
+
+public class UserStatusRepository : GenericRepository<Model.Membership.UserStatus, int>, IUserStatusRepository
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Membership.UserStatusType;
+
+public class UserStatusTypeRepository : GenericRepository<Model.Membership.UserStatusType, int>, IUserStatusTypeRepository
+{
+}

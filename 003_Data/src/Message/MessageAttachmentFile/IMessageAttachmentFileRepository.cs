@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Message.MessageAttachmentFile;
+
+public interface IMessageAttachmentFileRepository : IGenericRepository<Model.Message.MessageAttachmentFile, int>
+{
+}

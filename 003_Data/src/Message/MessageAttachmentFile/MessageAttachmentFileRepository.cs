@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Message.MessageAttachmentFile;
+
+public class MessageAttachmentFileRepository : GenericRepository<Model.Message.MessageAttachmentFile, int>, IMessageAttachmentFileRepository
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Message.MessageTag;
+
+public class MessageTagRepository : GenericRepository<Model.Message.MessageTag, int>, IMessageTagRepository
+{
+}

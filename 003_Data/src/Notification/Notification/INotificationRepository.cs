@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Notification.Notification;
+
+public interface INotificationRepository : IGenericRepository<Model.Notification.Notification, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Notification.Notification;
+
+public class NotificationRepository : GenericRepository<Model.Notification.Notification, int>, INotificationRepository
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Notification.NotificationReciever;
+
+public interface INotificationRecieverRepository : IGenericRepository<Model.Notification.NotificationReciever, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Practice.PracticeAnswerScore;
+
+public interface IPracticeAnswerScoreRepository : IGenericRepository<Model.Practice.PracticeAnswerScore, int>
+{
+}

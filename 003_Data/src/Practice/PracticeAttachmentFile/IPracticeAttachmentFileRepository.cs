@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Practice.PracticeAttachmentFile;
+
+public interface IPracticeAttachmentFileRepository : IGenericRepository<Model.Practice.PracticeAttachmentFile, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Practice.PracticeCompletionCondition;
+
+public interface IPracticeCompletionConditionRepository : IGenericRepository<Model.Practice.PracticeCompletionCondition, int>
+{
+}

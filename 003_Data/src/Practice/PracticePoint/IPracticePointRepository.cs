@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Practice.PracticePoint;
+
+public interface IPracticePointRepository : IGenericRepository<Model.Practice.PracticePoint, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Project.ProjectActivityStatus;
+
+public interface IProjectActivityStatusRepository : IGenericRepository<Model.Project.ProjectActivityStatus, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Project.ProjectAnswerFeedBack;
+
+public interface IProjectAnswerFeedBackRepository : IGenericRepository<Model.Project.ProjectAnswerFeedback, int>
+{
+}

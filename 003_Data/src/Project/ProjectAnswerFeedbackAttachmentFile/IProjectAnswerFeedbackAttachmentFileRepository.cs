@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Project.ProjectAnswerFeedbackAttachmentFile;
+
+public interface IProjectAnswerFeedbackAttachmentFileRepository : IGenericRepository<Model.Project.ProjectAnswerFeedbackAttachmentFile, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Project.ProjectAttachmentFile;
+
+public interface IProjectAttachmentFileRepository : IGenericRepository<Model.Project.ProjectAttachmentFile, int>
+{
+}

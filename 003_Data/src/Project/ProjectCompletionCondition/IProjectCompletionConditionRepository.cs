@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Project.ProjectCompletionCondition;
+
+public interface IProjectCompletionConditionRepository : IGenericRepository<Model.Project.ProjectCompletionCondition, int>
+{
+}

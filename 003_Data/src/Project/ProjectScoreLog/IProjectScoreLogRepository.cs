@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Project.ProjectScoreLog;
+
+public interface IProjectScoreLogRepository : IGenericRepository<Model.Project.ProjectScoreLog, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.QA.QuestionAnswer;
+
+public interface IQuestionAnswerRepository : IGenericRepository<Model.QA.QuestionAnswer, int>
+{
+}

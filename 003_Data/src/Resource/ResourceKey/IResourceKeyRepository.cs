@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Resource.ResourceKey;
+
+public interface IResourceKeyRepository : IGenericRepository<Model.Resource.ResourceKey, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Scorm.ScormPoint;
+
+public interface IScormPointRepository : IGenericRepository<Model.Scorm.ScormPoint, int>
+{
+}

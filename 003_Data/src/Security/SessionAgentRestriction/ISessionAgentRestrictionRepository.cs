@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Security.SessionAgentRestriction;
+
+public interface ISessionAgentRestrictionRepository : IGenericRepository<Model.Security.SessionAgentRestriction, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Security.SessionTimeRestriction;
+
+public interface ISessionTimeRestrictionRepository : IGenericRepository<Model.Security.SessionTimeRestriction, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Setting.Definition;
+
+public interface IDefinitionRepository : IGenericRepository<Model.Setting.Definition, int>
+{
+}

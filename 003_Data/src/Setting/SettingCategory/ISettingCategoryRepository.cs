@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Setting.SettingCategory;
+
+public interface ISettingCategoryRepository : IGenericRepository<Model.Setting.SettingCategory, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Skyroom.SectionDetailSkyroomPoint;
+
+public interface ISectionDetailSkyroomPointRepository : IGenericRepository<Model.Skyroom.SectionDetailSkyroomPoint, int>
+{
+}

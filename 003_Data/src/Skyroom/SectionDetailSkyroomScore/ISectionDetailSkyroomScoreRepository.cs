@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Skyroom.SectionDetailSkyroomScore;
+
+public interface ISectionDetailSkyroomScoreRepository : IGenericRepository<Model.Skyroom.SectionDetailSkyroomScore, int>
+{
+}

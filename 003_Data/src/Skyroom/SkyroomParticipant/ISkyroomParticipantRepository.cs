@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Skyroom.SkyroomParticipant;
+
+public interface ISkyroomParticipantRepository : IGenericRepository<Model.Skyroom.SkyroomParticipant, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Survey.MatrixSurveyChoice;
+
+public interface IMatrixSurveyChoiceRepository : IGenericRepository<Model.Survey.MatrixSurveyChoice, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Survey.SurveyAnswer;
+
+public interface ISurveyAnswerRepository : IGenericRepository<Model.Survey.SurveyAnswer, int>
+{
+}

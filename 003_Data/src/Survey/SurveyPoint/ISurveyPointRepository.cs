@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Survey.SurveyPoint;
+
+public interface ISurveyPointRepository : IGenericRepository<Model.Survey.SurveyPoint, int>
+{
+}

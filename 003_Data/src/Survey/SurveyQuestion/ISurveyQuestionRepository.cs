@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Survey.SurveyQuestion;
+
+public interface ISurveyQuestionRepository : IGenericRepository<Model.Survey.SurveyQuestion, int>
+{
+}

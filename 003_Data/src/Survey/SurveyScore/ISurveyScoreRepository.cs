@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Survey.SurveyScore;
+
+public interface ISurveyScoreRepository : IGenericRepository<Model.Survey.SurveyScore, int>
+{
+}

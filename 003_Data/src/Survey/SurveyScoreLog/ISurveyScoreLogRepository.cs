@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.Survey.SurveyScoreLog;
+
+public interface ISurveyScoreLogRepository : IGenericRepository<Model.Survey.SurveyScoreLog, int>
+{
+}

@@ -1,0 +1,7 @@
+using Data.Repository;
+
+namespace Data.VirtualClass.MeetingParticipant;
+
+public interface IMeetingParticipantRepository : IGenericRepository<Model.VirtualClass.MeetingParticipant, int>
+{
+}
