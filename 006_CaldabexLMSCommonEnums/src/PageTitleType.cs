@@ -69,5 +69,13 @@ namespace Caldabex.LMS.Common.Enums
         /// اعلانات
         /// </summary>
         Notification = 16,
+        EvaluationType = 17,
+        NoticePage = 18,
+        CourseDetail = 19,
+        ExamClassTitle = 20,
+        ExamReport = 21,
+        SurveyTitle = 22,
+        SurveyReport = 23,
+        EvaluationTitle = 24,
     }
 }

@@ -1,3 +1,5 @@
+using Operator = Caldabex.LMS.Framework.KendoUI.Grid.Implementation.Filtering.FilterOperator;
+
 namespace Caldabex.LMS.Framework.KendoUI
 {
     public class FilterExpression

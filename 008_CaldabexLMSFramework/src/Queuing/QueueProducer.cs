@@ -10,7 +10,7 @@ namespace Caldabex.LMS.Framework.Queuing
     /// These statics are per closed generic type, so all producers of one TEntity share one
     /// connection and channel for the process lifetime.
     /// </summary>
-    class QueueProducer<TEntity> : IQueueProducer<TEntity> where TEntity : class
+    public class QueueProducer<TEntity> : IQueueProducer<TEntity> where TEntity : class
     {
         private static IConnection connection;
         private static IModel channel;
@@ -75,7 +75,7 @@ namespace Caldabex.LMS.Framework.Queuing
         /// </summary>
         public void ExecuteCommand(RabbitmqExcuteCommand ExcuteCommand, RabitMQConnectionViewModel conection)
         {
-            string messag = JsonHelper.Serialize(ExcuteCommand);
+            string messag = Encoding.UTF8.GetString(JsonHelper.Serialize(ExcuteCommand));
             using (var connection = RabitMQConnection.GetConnection(conection))
             using (var model = connection.CreateModel())
             {

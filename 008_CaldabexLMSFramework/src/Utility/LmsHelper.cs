@@ -15,13 +15,13 @@ namespace Caldabex.LMS.Framework.Utility
             var Now = DateTime.Now;
 
             if ((StartDate <= Now && EndDate >= Now && StartDate.HasValue) || !EndDate.HasValue)
-                return PresentedLessonTimeStatus.Active;
+                return PresentedLessonTimeStatus.LessonActive;
 
             if (StartDate > Now && StartDate.HasValue)
-                return PresentedLessonTimeStatus.Timing;
+                return PresentedLessonTimeStatus.LessonNotStarted;
 
             if (EndDate < Now && EndDate.HasValue)
-                return PresentedLessonTimeStatus.Passed;
+                return PresentedLessonTimeStatus.LessonExpire;
 
             return null;
         }

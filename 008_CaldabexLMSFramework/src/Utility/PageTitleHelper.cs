@@ -20,12 +20,12 @@ namespace Caldabex.LMS.Framework.Utility
 
             switch (client)
             {
-                case ProjectClient.LMSStudent:
+                case ProjectClient.StudentClient:
                     // Both clients use a bare "{0}", so the result is just the built title with
                     // nothing added.
                     appName = "{0}";
                     break;
-                case ProjectClient.LMSInstructor:
+                case ProjectClient.AdminClient:
                     appName = "{0}";
                     break;
             }
@@ -48,17 +48,17 @@ namespace Caldabex.LMS.Framework.Utility
                     title = titles[0];
                     break;
 
-                case PageTitleType.ExamTitle:
+                case PageTitleType.Exam:
                     title = WebResource.Exam + " " + titles[0];
                     break;
 
-                case PageTitleType.ScormTitle:
+                case PageTitleType.Scorm:
                     // No separator precedes the second resource text, so it runs straight onto
                     // titles[0]; the same holds for the video and practice titles.
                     title = WebResource.PresentedLesson + " : " + titles[0] + WebResource.Scorm + " : " + titles[1];
                     break;
 
-                case PageTitleType.VideoTitle:
+                case PageTitleType.Video:
                     title = WebResource.PresentedLesson + " : " + titles[0] + WebResource.Video + " : " + titles[1];
                     break;
 
@@ -68,7 +68,7 @@ namespace Caldabex.LMS.Framework.Utility
 
 
 
-                case PageTitleType.PracticeTitle:
+                case PageTitleType.Practice:
                     title = WebResource.PresentedLesson + " : " + titles[0] + WebResource.Practice + " : " + titles[1];
                     break;
 

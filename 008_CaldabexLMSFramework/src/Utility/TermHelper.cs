@@ -19,20 +19,20 @@ namespace Caldabex.LMS.Framework.Utility
             //درخواست
             if (StartDate > Now && StartDate != null)
             {
-                return TermStatus.Request;
+                return TermStatus.BeginStartTerm;
             }
 
             //'در حال اجرا
             if (StartDate <= Now && EndDate >= Now && StartDate != null && EndDate != null)
             {
-                return TermStatus.Running;
+                return TermStatus.RuningTerm;
             }
 
 
             //پایان یافته
             if (EndDate < Now && EndDate != null)
             {
-                return TermStatus.Finished;
+                return TermStatus.EndTerm;
             }
 
             return null;

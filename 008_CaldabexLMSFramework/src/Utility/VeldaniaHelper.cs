@@ -1,4 +1,3 @@
-using DotNetOpenAuth.OpenId.RelyingParty;
 using Newtonsoft.Json;
 using System;
 using System.Net;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Caldabex.LMS.Framework.Log.Model;
 using Caldabex.LMS.Common.Enums;
+using EntityType = Caldabex.LMS.Common.Enums.EntityType;
 
 namespace Caldabex.LMS.Framework.Sms.MessagingModel
 {

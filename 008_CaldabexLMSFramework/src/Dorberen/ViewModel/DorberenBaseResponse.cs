@@ -1,0 +1,6 @@
+namespace Caldabex.LMS.Framework.Dorberen.ViewModel
+{
+    public class DorberenBaseResponse
+    {
+    }
+}

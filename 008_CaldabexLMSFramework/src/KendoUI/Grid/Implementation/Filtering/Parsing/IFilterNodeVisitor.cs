@@ -1,0 +1,6 @@
+namespace Caldabex.LMS.Framework.KendoUI.Grid.Implementation.Filtering.Parsing
+{
+    public interface IFilterNodeVisitor
+    {
+    }
+}

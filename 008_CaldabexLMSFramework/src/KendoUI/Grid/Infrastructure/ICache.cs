@@ -1,0 +1,6 @@
+namespace Caldabex.LMS.Framework.KendoUI.Grid.Infrastructure
+{
+    public interface ICache
+    {
+    }
+}

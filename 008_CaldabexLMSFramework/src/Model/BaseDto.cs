@@ -1,0 +1,7 @@
+namespace Caldabex.LMS.Framework.Model
+{
+    public abstract class BaseDto<TId>
+    {
+        public TId Id { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Caldabex.LMS.Framework.Module
+{
+    public class PluginDescriptor
+    {
+    }
+}
