@@ -40,7 +40,7 @@ namespace Caldabex.LMS.Framework.Queuing
             using (var model = connection.CreateModel())
             {
                 QueueDeclareOk queue = model.QueueDeclare(queue: queueName,
-                                     durable: false,
+                                     durable: true,
                                      exclusive: false,
                                      autoDelete: false,
                                      arguments: null);

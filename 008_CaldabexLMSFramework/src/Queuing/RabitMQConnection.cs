@@ -14,8 +14,7 @@ namespace Caldabex.LMS.Framework.Queuing
                  HostName = connection.HostName,
                  Port = System.Convert.ToInt32(connection.Port),
                  UserName = connection.UserName,
-                 Password = connection.Password,
-                DispatchConsumersAsync = true
+                 Password = connection.Password
             };
 
             // CreateConnection throws if the broker cannot be reached or rejects the credentials.
