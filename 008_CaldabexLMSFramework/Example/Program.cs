@@ -61,6 +61,8 @@ namespace Caldabex.LMS.Framework.Example
                 received = consumer.BasicConsume(queueName, QueuingHelper.GetRabitMQConnectionModel());
             foreach (var item in received)
                 Console.WriteLine($"received: branch {item.BranchId} sender {item.SenderUserId} operation {item.OperationId} to {string.Join(",", item.ReciveUserIds)}");
+            // QueueProducer keeps its broker connection for the life of the process, so end it here.
+            Environment.Exit(0);
         }
 
         private static void Scorm()

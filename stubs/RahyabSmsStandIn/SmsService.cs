@@ -66,6 +66,7 @@ public sealed class SmsService : IDisposable
         answer.Add(new XElement(Ns + "messageResponse", ok ? "CHECK_OK " + string.Join(",", ids) : "Rejected"));
         var body = Encoding.UTF8.GetBytes(new XDocument(new XElement(Soap + "Envelope", new XElement(Soap + "Body", answer))).ToString());
         context.Response.ContentType = "text/xml; charset=utf-8";
+        context.Response.KeepAlive = false;
         context.Response.OutputStream.Write(body);
     }
 
