@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Web;
 using File = System.IO.File;
+using Caldabex.LMS.Framework.Aras;
+using Caldabex.LMS.Framework.Aras.Request;
 using Caldabex.LMS.Framework.Caching;
+using Caldabex.LMS.Framework.Data;
 using Caldabex.LMS.Framework.Notification;
 using Caldabex.LMS.Framework.Notification.Enum;
 using Caldabex.LMS.Framework.Notification.MessagingModel;
@@ -20,7 +24,7 @@ namespace Caldabex.LMS.Framework.Example
 {
     /// <summary>
     /// Calls one of 008's jobs with input it makes and prints what comes back:
-    /// mono Caldabex.LMS.Framework.Example.exe redis|queue|scorm|sms|paginate|cdnurl|picture
+    /// mono Caldabex.LMS.Framework.Example.exe aras|redis|queue|notification|scorm|sms|paginate|cdnurl|picture|basedata
     /// </summary>
     public static class Program
     {
@@ -29,7 +33,8 @@ namespace Caldabex.LMS.Framework.Example
             var jobs = new Dictionary<string, Action>
             {
                 { "redis", Redis }, { "queue", Queue }, { "scorm", Scorm }, { "sms", Sms },
-                { "paginate", Paginate }, { "cdnurl", CdnUrl }, { "picture", Picture }
+                { "paginate", Paginate }, { "cdnurl", CdnUrl }, { "picture", Picture },
+                { "aras", Aras }, { "notification", Notification }, { "basedata", BaseData }
             };
             if (args.Length != 1 || !jobs.ContainsKey(args[0]))
             {
@@ -38,6 +43,97 @@ namespace Caldabex.LMS.Framework.Example
             }
             jobs[args[0]]();
             return 0;
+        }
+
+        private static void Aras()
+        {
+            var aras = new ArasProvider(AppSettingHelper.GetSetting("ArasAddress"), 1, 3);
+            var userName = "example" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var added = aras.AddUser(new ArasAdduserRequest { Username = userName, Password = "Secret#123", IsActive = true });
+            Console.WriteLine($"add: {added.StatusCode} {(added.UserId != Guid.Empty ? "with id" : "no id")}");
+            Console.WriteLine("add again: " + aras.AddUser(new ArasAdduserRequest { Username = userName, Password = "x", IsActive = true }).StatusCode);
+            Console.WriteLine("login: " + aras.Login(userName, "Secret#123").StatusCode);
+            Console.WriteLine("wrong password: " + aras.Login(userName, "nope").StatusCode);
+            Console.WriteLine("update password: " + aras.UpdatePassword(new ArasUpdatePasswordRequest { UserId = added.UserId, Password = "Other#456" }).StatusCode);
+            Console.WriteLine("login with new: " + aras.Login(userName, "Other#456").StatusCode);
+            Console.WriteLine("delete: " + aras.DeleteUser(new ArasDeleteUserRequest { UserId = added.UserId }).StatusCode);
+            Console.WriteLine("login after delete: " + aras.Login(userName, "Other#456").StatusCode);
+        }
+
+        private static void Notification()
+        {
+            Execute(@"DROP TABLE IF EXISTS [Notification].[Notification]; DROP TABLE IF EXISTS [Notification].[Operation];
+DROP TABLE IF EXISTS [Notification].[OperationTemplateOrder]; DROP TABLE IF EXISTS [Notification].[Link];
+DROP TABLE IF EXISTS [log].[EntityType]; DROP TABLE IF EXISTS [dbo].[Lesson];
+CREATE TABLE [Notification].[Notification] (NotificationId INT IDENTITY(1,1) PRIMARY KEY, BranchId INT, UserId INT, NotificationTypeId INT,
+  OperationId INT, JsonParams NVARCHAR(MAX), SystemTypeId INT, IsRead BIT, CreateDateTime DATETIME);
+CREATE TABLE [Notification].[Operation] (OperationId INT PRIMARY KEY, Template NVARCHAR(MAX), OperationTypeId INT, LanguageId INT, SystemTypeId INT);
+CREATE TABLE [Notification].[OperationTemplateOrder] (OperationTemplateOrderId INT PRIMARY KEY, OperationId INT, OrderNumber INT,
+  EntityTypeId INT, FilterByColumnName NVARCHAR(100), ShowByColumnName NVARCHAR(100), DefaultValue NVARCHAR(100));
+CREATE TABLE [Notification].[Link] (LinkId INT PRIMARY KEY, LinkTemplate NVARCHAR(400), Description NVARCHAR(400));
+CREATE TABLE [log].[EntityType] (EntityTypeId INT PRIMARY KEY, TableName NVARCHAR(100));
+CREATE TABLE [dbo].[Lesson] (LessonId INT PRIMARY KEY, Title NVARCHAR(100));
+INSERT INTO [dbo].[Lesson] VALUES (7, N'Algebra');
+INSERT INTO [log].[EntityType] VALUES (1, N'[dbo].[Lesson]');
+INSERT INTO [Notification].[Link] VALUES (1, N'/Lessons/Detail/{LessonId}', N'lesson page');
+INSERT INTO [Notification].[Operation] VALUES (5, N'New lesson {1} is ready: |link-1|', 2, 1, 1);
+INSERT INTO [Notification].[OperationTemplateOrder] VALUES (1, 5, 1, 1, N'LessonId', N'Title', NULL);
+INSERT INTO [Notification].[Notification] (BranchId, UserId, NotificationTypeId, OperationId, JsonParams, SystemTypeId, IsRead, CreateDateTime)
+  VALUES (3, 21, 2, 5, N'[{""OrderNumber"":1,""Value"":7}]', 1, 0, GETDATE()), (3, 21, 2, 5, N'[{""OrderNumber"":1,""Value"":8}]', 1, 0, GETDATE());");
+            var manager = new NotificationManager(new QueueProducer<QueueRequest>());
+            var page = manager.FetchNotification(ENotificationType.Student, 3, 21, 10, 1);
+            Console.WriteLine($"fetched: {page.TotalCount} total, {page.UnReadCount} unread, {page.PageCount} page");
+            foreach (var item in page.Items)
+                Console.WriteLine($"item {item.NotificationId}: {item.Template}");
+            var info = manager.GetNotificationInfo(3, page.Items.Last().NotificationId, 21);
+            Console.WriteLine($"info {info.NotificationId}: {info.Template} read={info.IsRead}");
+            Console.WriteLine("unread after reading one: " + manager.FetchNotification(ENotificationType.Student, 3, 21, 10, 1).UnReadCount);
+        }
+
+        private static void BaseData()
+        {
+            Execute(@"DROP TABLE IF EXISTS [dbo].[Sample];
+CREATE TABLE [dbo].[Sample] (SampleId INT IDENTITY(1,1) PRIMARY KEY, Title NVARCHAR(200), CreateDateTime DATETIME NOT NULL, UpdateDateTime DATETIME NULL);");
+            int id;
+            using (var context = new ExampleContext())
+            {
+                var sample = new Sample { Title = "Algebra" };
+                new BaseData<Sample, int>(context).Create(sample);
+                context.Commit(null);
+                id = sample.Id;
+                Console.WriteLine($"created: {id}");
+            }
+            using (var context = new ExampleContext())
+            {
+                var data = new BaseData<Sample, int>(context);
+                var sample = data.GetById(id);
+                Console.WriteLine($"read: {sample.Title} created {(sample.CreateDateTime > DateTime.Now.AddMinutes(-5) ? "now" : "?")}");
+                sample.Title = "Algebra II";
+                data.Update(sample);
+                context.Commit(null);
+            }
+            using (var context = new ExampleContext())
+            {
+                var data = new BaseData<Sample, int>(context);
+                Console.WriteLine("updated: " + data.GetById(id).Title);
+                var bulk = new[] { new Sample { Title = "Geometry", CreateDateTime = DateTime.Now }, new Sample { Title = "Physics", CreateDateTime = DateTime.Now } };
+                data.CreateBulk(bulk, "dbo");
+                Console.WriteLine("bulk ids: " + string.Join(",", bulk.Select(s => s.Id)));
+                Console.WriteLine("all: " + string.Join(",", data.GetAll().OrderBy(s => s.Id).Select(s => s.Title)));
+                data.Delete(id);
+                context.Commit(null);
+                Console.WriteLine("exists after delete: " + data.Exist(id));
+            }
+        }
+
+        private static void Execute(string sql)
+        {
+            using (var connection = new SqlConnection(AppSettingHelper.GetConnectionString("CaldabexConnection")))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
         }
 
         private static void Redis()

@@ -161,7 +161,7 @@ namespace SqlBulkTools
                 if (async) await connection.OpenAsync(); else connection.Open();
             }
             var table = "[" + _table.Schema + "].[" + _table.Table + "]";
-            var columns = _table.Columns.Where(c => c != _identity && c != _match).Distinct().ToList();
+            var columns = _table.Columns.Where(c => c.Name != _identity?.Name && c.Name != _match?.Name).GroupBy(c => c.Name).Select(g => g.First()).ToList();
             string sql;
             switch (_kind)
             {
