@@ -3,16 +3,9 @@ using System;
 namespace Caldabex.LMS.Framework.Exceptions
 {
     /// <summary>
-    /// The project's own exception, caught by the SCORM parser and the CDN services.
+    /// Base of the library's own exceptions; the SCORM parser and the CDN's unzip service catch it.
     /// </summary>
     public class BaseException : Exception
     {
-        public BaseException(string message) : base(message)
-        {
-        }
-
-        public BaseException(string message, Exception innerException) : base(message, innerException)
-        {
-        }
     }
 }
