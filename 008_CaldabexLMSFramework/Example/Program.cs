@@ -216,11 +216,16 @@ CREATE TABLE [dbo].[Sample] (SampleId INT IDENTITY(1,1) PRIMARY KEY, Title NVARC
             // Mono's System.Web maps config paths against the application's virtual root.
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-            HttpContext.Current = new HttpContext(new Request("10.1.2.3"));
-            var url = CaldabexHtmlHelper.GetFile(null, "http://cdn.example/File/Browse/", "7", ".pdf", "intro.doc").ToString();
-            Console.WriteLine("url: " + url);
-            var token = url.Substring("http://cdn.example/File/Browse/".Length);
-            Console.WriteLine("decrypted: " + Cryptography.Decrypt(token, "10.1.2.3" + "FILE-KEY-PLACEHOLDER"));
+            const string cdn = "http://cdn.example/File/Browse/";
+            string token = null;
+            foreach (var client in new[] { "127.0.0.1", "10.9.9.9" })
+            {
+                HttpContext.Current = new HttpContext(new Request(client));
+                var url = CaldabexHtmlHelper.GetFile(null, cdn, "7", ".pdf", "intro.doc").ToString();
+                Console.WriteLine($"url for {client}: {url}");
+                token = token ?? url.Substring(cdn.Length);
+            }
+            Console.WriteLine("decrypted: " + Cryptography.Decrypt(token, "127.0.0.1" + "FILE-KEY-PLACEHOLDER"));
             try
             {
                 Console.WriteLine("other ip: " + Cryptography.Decrypt(token, "10.9.9.9" + "FILE-KEY-PLACEHOLDER"));

@@ -54,7 +54,7 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
     public void CaldabexHtmlHelper_makes_an_encrypted_cdn_url()
     {
         var output = _example.Run("cdnurl");
-        Assert.Contains("url: http://cdn.example/File/Browse/", output);
+        Assert.Contains("url for 127.0.0.1: http://cdn.example/File/Browse/", output);
         Assert.Contains("decrypted: /Branch-7/pdf/intro.pdf", output);
     }
 

@@ -13,11 +13,11 @@ namespace Caldabex.Distributed.Cdn.Controllers
         {
             try
             {
-                HttpRequest request = HttpContext.Current.Request;
+                HttpRequest request = System.Web.HttpContext.Current.Request;
 
                 var userIpAddress = request.UserHostAddress;
 
-                var cdnKey = "CDN_KEY_PLACEHOLDER";
+                var cdnKey = "FILE-KEY-PLACEHOLDER";
 
                 var _decrypedtedDate = Cryptography.Decrypt(encryptedDate, userIpAddress + cdnKey);
 

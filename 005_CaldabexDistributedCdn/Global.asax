@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Caldabex.Distributed.Cdn.MvcApplication" Language="C#" %>
