@@ -2,19 +2,22 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Net.Sockets;
 using RahyabSmsStandIn;
+using SqlServerStandIn;
 using Xunit;
 
 namespace CaldabexLMSFramework.Tests;
 
 /// <summary>
 /// Starts what the example's App.config points at and is not running yet (redis-server with the
-/// password 008 sends, RabbitMQ, the SMS stand-in), then runs each example job once under Mono.
+/// password 008 sends, RabbitMQ, the SMS stand-in, the SQL Server stand-in on 14330), then runs each example job
+/// once under Mono.
 /// </summary>
 public sealed class ExampleFixture : IDisposable
 {
     private readonly List<Process> _started = new();
     private readonly bool _startedRabbit;
     private readonly SmsService _sms = new(5091);
+    private readonly TdsServer _sql = new(14330);
     private readonly ConcurrentDictionary<string, Lazy<string>> _outputs = new();
     private readonly string _example;
 
@@ -25,6 +28,7 @@ public sealed class ExampleFixture : IDisposable
             root = Path.GetDirectoryName(root)!;
         var configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent!.Name;
         _example = Path.Combine(root, "008_CaldabexLMSFramework", "Example", "bin", configuration, "net48", "Caldabex.LMS.Framework.Example.exe");
+        _sql.Start();
         if (!Listening(16379))
             _started.Add(Start("redis-server", "--port 16379 --bind 127.0.0.1 --requirepass REDIS_PASSWORD_PLACEHOLDER --save \"\" --appendonly no"));
         if (!Listening(5672))
@@ -73,6 +77,7 @@ public sealed class ExampleFixture : IDisposable
     public void Dispose()
     {
         _sms.Dispose();
+        _sql.Dispose();
         if (_startedRabbit)
             Start("rabbitmqctl", "shutdown").WaitForExit(60_000);
         foreach (var process in _started)

@@ -28,6 +28,26 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
     }
 
     [Fact]
+    public void NotificationManager_fetches_filled_templates_and_marks_one_read()
+    {
+        var output = _example.Run("notification");
+        Assert.Contains("fetched: 2 total, 2 unread, 1 page", output);
+        Assert.Contains("item 1: new lesson  algebra  is ready: /lessons/detail/7", output);
+        Assert.Contains("unread after reading one: 1", output);
+    }
+
+    [Fact]
+    public void BaseData_creates_reads_updates_bulk_inserts_and_deletes()
+    {
+        var output = _example.Run("basedata");
+        Assert.Contains("read: Algebra created now", output);
+        Assert.Contains("updated: Algebra II", output);
+        Assert.Contains("bulk ids: 2,3", output);
+        Assert.Contains("all: Algebra II,Geometry,Physics", output);
+        Assert.Contains("exists after delete: False", output);
+    }
+
+    [Fact]
     public void ScormParser_reads_a_manifest()
     {
         var output = _example.Run("scorm");
