@@ -12,48 +12,41 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
 
     public FrameworkJobTests(ExampleFixture example) => _example = example;
 
+    private void Prints(string job, params string[] lines)
+    {
+        var output = _example.Run(job);
+        foreach (var line in lines)
+            Assert.Contains(line, output);
+    }
+
     [Fact]
     public void RedisCacheManager_stores_reads_and_removes()
     {
-        var output = _example.Run("redis");
-        Assert.Contains("stored: Algebra", output);
-        Assert.Contains("contains: True", output);
-        Assert.Contains("after remove: null", output);
+        Prints("redis", "stored: Algebra", "contains: True", "after remove: null");
     }
 
     [Fact]
     public void NotificationManager_enqueues_and_QueueConsumer_reads_it_back()
     {
-        Assert.Contains("received: branch 3 sender 11 operation 5 to 21,22", _example.Run("queue"));
+        Prints("queue", "received: branch 3 sender 11 operation 5 to 21,22");
     }
 
     [Fact]
     public void NotificationManager_fetches_filled_templates_and_marks_one_read()
     {
-        var output = _example.Run("notification");
-        Assert.Contains("fetched: 2 total, 2 unread, 1 page", output);
-        Assert.Contains("item 1: new lesson  algebra  is ready: /lessons/detail/7", output);
-        Assert.Contains("unread after reading one: 1", output);
+        Prints("notification", "fetched: 2 total, 2 unread, 1 page", "item 1: new lesson  algebra  is ready: /lessons/detail/7", "unread after reading one: 1");
     }
 
     [Fact]
     public void BaseData_creates_reads_updates_bulk_inserts_and_deletes()
     {
-        var output = _example.Run("basedata");
-        Assert.Contains("read: Algebra created now", output);
-        Assert.Contains("updated: Algebra II", output);
-        Assert.Contains("bulk ids: 2,3", output);
-        Assert.Contains("all: Algebra II,Geometry,Physics", output);
-        Assert.Contains("exists after delete: False", output);
+        Prints("basedata", "read: Algebra created now", "updated: Algebra II", "bulk ids: 2,3", "all: Algebra II,Geometry,Physics", "exists after delete: False");
     }
 
     [Fact]
     public void ScormParser_reads_a_manifest()
     {
-        var output = _example.Run("scorm");
-        Assert.Contains("organization: Algebra", output);
-        Assert.Contains("item: Lesson one -> r1", output);
-        Assert.Contains("resource: r1 one/index.html", output);
+        Prints("scorm", "organization: Algebra", "item: Lesson one -> r1", "resource: r1 one/index.html");
     }
 
     [Fact]
@@ -67,38 +60,36 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
     [Fact]
     public void PaginateService_sorts_and_pages()
     {
-        Assert.Contains("page 3 of 3, 45 records: 5,4,3,2,1", _example.Run("paginate"));
+        Prints("paginate", "page 3 of 3, 45 records: 5,4,3,2,1");
     }
 
     [Fact]
     public void CaldabexHtmlHelper_makes_an_encrypted_cdn_url()
     {
-        var output = _example.Run("cdnurl");
-        Assert.Contains("url for 127.0.0.1: http://cdn.example/File/Browse/", output);
-        Assert.Contains("decrypted: /Branch-7/pdf/intro.pdf", output);
+        Prints("cdnurl", "url for 127.0.0.1: http://cdn.example/File/Browse/", "decrypted: /Branch-7/pdf/intro.pdf");
     }
 
     [Fact]
     public void PictureProcessor_crops_to_the_box_in_the_save_paths_format()
     {
-        Assert.Contains("resized: 100x100 jpeg", _example.Run("picture"));
+        Prints("picture", "resized: 100x100 jpeg");
     }
 
     [Fact]
     public void Cdn_token_does_not_decrypt_for_another_client_address()
     {
-        Assert.Contains("other ip: CryptographicException", _example.Run("cdnurl"));
+        Prints("cdnurl", "other ip: CryptographicException");
     }
 
     [Fact]
     public void Malformed_manifest_is_an_xml_error()
     {
-        Assert.Contains("malformed: XmlException", _example.Run("scorm"));
+        Prints("scorm", "malformed: XmlException");
     }
 
     [Fact]
     public void Rahyab_reports_a_rejected_send()
     {
-        Assert.Contains("no password: False Rejected", _example.Run("sms"));
+        Prints("sms", "no password: False Rejected");
     }
 }
