@@ -6,8 +6,8 @@ namespace Caldabex.LMS.Framework.Utility
     public class LmsHelper
     {
         /// <summary>
-        /// Active when now is inside [StartDate, EndDate], or whenever EndDate is missing even if
-        /// the start lies in the future; Timing when it starts later; Passed when it ended; null
+        /// LessonActive when now is inside [StartDate, EndDate], or whenever EndDate is missing even if
+        /// the start lies in the future; LessonNotStarted when it starts later; LessonExpire when it ended; null
         /// when only StartDate is missing and EndDate is today or later.
         /// </summary>
         public static PresentedLessonTimeStatus? GetPresentedLessonTimeStatus(DateTime? StartDate, DateTime? EndDate)
