@@ -23,7 +23,7 @@ namespace ARAS.Controllers
         public IActionResult AddUser([FromBody] AddUserRequest request)
         {
             return BaseResult(_userService.AddUser(new AddUserRequest(request.Username, request.Password, request.BranchId, request.SystemTypeId)
-            { IsActive = request.IsActive }));
+            { IsActive = request.IsActive, FirstName = request.FirstName, LastName = request.LastName }));
 
         }
 
