@@ -9,8 +9,8 @@ namespace CaldabexLMSFramework.Tests;
 
 /// <summary>
 /// Starts what the example's App.config points at and is not running yet (redis-server with the
-/// password 008 sends, RabbitMQ, the SMS stand-in, the SQL Server stand-in on 14330), then runs each example job
-/// once under Mono.
+/// password 008 sends, RabbitMQ, the SMS stand-in, the SQL Server stand-in on 14330, 002_ARAS on 5090 over it),
+/// then runs each example job once under Mono.
 /// </summary>
 public sealed class ExampleFixture : IDisposable
 {
@@ -29,14 +29,16 @@ public sealed class ExampleFixture : IDisposable
         var configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent!.Name;
         _example = Path.Combine(root, "008_CaldabexLMSFramework", "Example", "bin", configuration, "net48", "Caldabex.LMS.Framework.Example.exe");
         _sql.Start();
+        _started.Add(Service("dotnet", $"\"{Path.Combine(root, "002_ARAS", "bin", configuration, "net10.0", "ARAS.dll")}\" --urls http://127.0.0.1:5090 " +
+            $"--ConnectionStrings:DataBaseConnection=\"{_sql.ConnectionString("Aras")}\""));
         if (!Listening(16379))
-            _started.Add(Start("redis-server", "--port 16379 --bind 127.0.0.1 --requirepass REDIS_PASSWORD_PLACEHOLDER --save \"\" --appendonly no"));
+            _started.Add(Service("redis-server", "--port 16379 --bind 127.0.0.1 --requirepass REDIS_PASSWORD_PLACEHOLDER --save \"\" --appendonly no"));
         if (!Listening(5672))
         {
-            _started.Add(Start("rabbitmq-server", ""));
+            _started.Add(Service("rabbitmq-server", ""));
             _startedRabbit = true;
         }
-        for (var i = 0; i < 120 && !(Listening(16379) && Listening(5672)); i++)
+        for (var i = 0; i < 120 && !(Listening(16379) && Listening(5672) && Listening(5090)); i++)
             Thread.Sleep(500);
     }
 
@@ -52,6 +54,17 @@ public sealed class ExampleFixture : IDisposable
         Assert.True(mono.ExitCode == 0, $"{j} ended with {mono.ExitCode}: {output.Result}{error.Result}");
         return output.Result;
     })).Value;
+
+    /// <summary>
+    /// A program left running: its output is read and dropped so that it never blocks on a full pipe.
+    /// </summary>
+    private static Process Service(string file, string arguments)
+    {
+        var process = Start(file, arguments);
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
+        return process;
+    }
 
     private static Process Start(string file, string arguments) => Process.Start(new ProcessStartInfo(file, arguments)
     {

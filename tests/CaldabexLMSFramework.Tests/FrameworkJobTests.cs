@@ -20,6 +20,18 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
     }
 
     [Fact]
+    public void ArasProvider_adds_signs_in_changes_the_password_and_deletes_a_user()
+    {
+        Prints("aras", "add: Success with id", "login: Success", "update password: Success", "login with new: Success", "delete: Success");
+    }
+
+    [Fact]
+    public void ArasProvider_reports_the_services_refusals()
+    {
+        Prints("aras", "add again: DublicateUser", "wrong password: InvalidPassword", "login after delete: NotFound");
+    }
+
+    [Fact]
     public void RedisCacheManager_stores_reads_and_removes()
     {
         Prints("redis", "stored: Algebra", "contains: True", "after remove: null");
