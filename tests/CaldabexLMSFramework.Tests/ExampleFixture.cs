@@ -38,7 +38,7 @@ public sealed class ExampleFixture : IDisposable
             _started.Add(Service("rabbitmq-server", ""));
             _startedRabbit = true;
         }
-        for (var i = 0; i < 120 && !(Listening(16379) && Listening(5672) && Listening(5090)); i++)
+        for (var i = 0; i < 240 && !(Listening(16379) && Listening(5672) && Listening(5090)); i++)
             Thread.Sleep(500);
     }
 
