@@ -10,6 +10,7 @@ using Framework.Cookie;
 using Framework.Cookie.Request;
 using Framework.Enums;
 using Framework.Security;
+using Api.Security;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Controllers;
@@ -19,6 +20,7 @@ using Microsoft.Extensions.DependencyInjection;
 namespace Api
 {
     [ApiController]
+    [MiddlewareFilter(typeof(JwtMiddlewareAnnotation))]
     public abstract class BaseApi : Controller
     {
         private ICurrentUserManager _currentUserManager;
@@ -80,7 +82,7 @@ namespace Api
             base.OnActionExecuted(context);
         }
 
-        protected BaseMessage GenerateMessageResponse(EBaseMessageStatusCode baseMessageStatusCode)
+        protected BaseMessage GenerateMessageResponse(EBaseMessageStatusCode baseMessageStatusCode = EBaseMessageStatusCode.DefaultSuccess)
         {
             var resourceLanguageUtility = HttpContext.RequestServices.GetService<IResource>();
             return resourceLanguageUtility.GenerateMessageResponse(BaseRequest, baseMessageStatusCode);
@@ -107,6 +109,8 @@ namespace Api
             return new JsonResult(getResponse);
         }
 
+        protected IActionResult BaseResult(BaseResponse getResponse) => BaseResult((object) getResponse);
+
         protected IActionResult AccessDenyResult()
         {
             if (BaseRequest.CurrentUser == null)
@@ -126,6 +130,10 @@ namespace Api
         {
             return _currentUserManager.HasAccess(BaseRequest, entityId, entityType, operation);
         }
+
+        protected bool HasAccess(int entityId, EEntityType entityType, int operation) => HasAccess(entityId, entityType, (EOperation) operation);
+
+        protected bool HasAccess(int entityId, int entityType, int operation) => HasAccess(entityId, (EEntityType) entityType, (EOperation) operation);
 
         protected bool IsModuleDisabled(EModules module, int branchId)
         {

@@ -89,8 +89,8 @@ internal class Program
                 app.UseMiddleware<ExceptionMiddleware>();
             try
             {
-                if (File.Exists(@"Sandbox\LOG\WelrinixApi_LOG.txt"))
-                    File.Move(@"Sandbox\LOG\WelrinixAPI_LOG.txt", @"Sandbox\LOG\WelrinixAPI_LOG_" + PersianDateTime.PersianDateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".txt");
+                if (File.Exists(Logger.LogFile))
+                    File.Move(Logger.LogFile, Path.Combine(Path.GetDirectoryName(Logger.LogFile), "WelrinixAPI_LOG_" + PersianDateTime.PersianDateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".txt"));
             }
             catch (Exception ex)
             {

@@ -3,7 +3,9 @@ using System.IdentityModel.Tokens.Jwt;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using Framework.Attributes;
 using Framework.Base;
+using Framework.Setting;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.IdentityModel.Tokens;
@@ -21,13 +23,13 @@ namespace Api.Security
 
         public async Task InvokeAsync(HttpContext context)
         {
-            var token = context.Request.Cookies["token"] ?? (string) context.Request.Query["token"];
+            var token = context.Request.Cookies["Token"] ?? (string) context.Request.Query["token"];
             if (!string.IsNullOrEmpty(token))
             {
                 try
                 {
                     var tokenHandler = new JwtSecurityTokenHandler();
-                    var key = Encoding.ASCII.GetBytes("REPLACE_WITH_JWT_SIGNING_KEY_AT_LEAST_32_BYTES_LONG");
+                    var key = Encoding.UTF8.GetBytes(SandBoxManager.GetSettingInfo.JwtSecretKey);
                     tokenHandler.ValidateToken(token, new TokenValidationParameters
                     {
                         ValidateIssuerSigningKey = true,
@@ -41,8 +43,8 @@ namespace Api.Security
                     var jwtToken = (JwtSecurityToken) validatedToken;
 
 
-                    context.Items["username"] = jwtToken.Claims.First(x => x.Type == "nameid").Value;
-                    context.Items["branchId"] = jwtToken.Claims.First(x => x.Type == "role").Value;
+                    context.Items["username"] = jwtToken.Claims.First(x => x.Type == "UserName").Value;
+                    context.Items["branchId"] = jwtToken.Claims.FirstOrDefault(x => x.Type == "role")?.Value;
                 }
                 catch
                 {
@@ -71,7 +73,8 @@ namespace Api.Security
     {
         public void Configure(IApplicationBuilder app)
         {
-            app.UseMiddleware<JwtMiddleware>();
+            // Anonymous actions are let through: the middleware guards the others.
+            app.UseWhen(c => c.GetEndpoint()?.Metadata.GetMetadata<AnonymousAttribute>() == null, a => a.UseMiddleware<JwtMiddleware>());
         }
     }
 }

@@ -1,0 +1,13 @@
+using Microsoft.Extensions.DependencyInjection;
+using Service.Department.DepartmentVc;
+
+namespace Service.Department;
+
+public static class DepartmentServiceMapper
+{
+    public static IServiceCollection AddDepartmentServiceMapper(this IServiceCollection services)
+    {
+        services.AddTransient<IDepartmentVcService, DepartmentVcService>();
+        return services;
+    }
+}

@@ -1,0 +1,10 @@
+using Framework.Base;
+
+namespace Service.Language.Language.Request;
+
+public class LanguageRequest : BaseServiceRequest
+{
+    public LanguageRequest(BaseRequest baseRequest) : base(baseRequest)
+    {
+    }
+}

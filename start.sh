@@ -1,0 +1,59 @@
+#!/usr/bin/env bash
+# Starts a program of this repository on this machine, in the foreground, with what it needs:
+#   ./start.sh api        the Api on http://127.0.0.1:5000, after starting the SQL Server stand-in and RabbitMQ
+#                         (when installed) unless they are running
+#   ./start.sh sqlserver  the SQL Server stand-in on 127.0.0.1:1433 (data in ./run/sqlserver; the databases
+#                         Welrinix and Vita are made from 003_Data/Database when absent)
+#   ./start.sh aras       002_ARAS on http://127.0.0.1:5010, after starting the SQL Server stand-in unless running
+#   ./start.sh cdn        the CDN (005) on http://127.0.0.1:5020 with ./run/cdn as its content folder
+# Programs started in the background log to ./run/<name>.log.
+set -euo pipefail
+cd "$(dirname "$0")"
+root=$(pwd)
+mkdir -p run
+
+listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+
+sqlserver_command=(dotnet run --project stubs/SqlServerStandIn -- --port 1433 --data ./run/sqlserver
+  --init Welrinix=003_Data/Database/Welrinix --init Vita=003_Data/Database/Vita)
+
+# The stand-in listens at once but says "listening on" only when the databases are made.
+need_sqlserver() {
+  listening 1433 && return 0
+  echo "starting the SQL Server stand-in (log: run/sqlserver.log)"
+  nohup "${sqlserver_command[@]}" > run/sqlserver.log 2>&1 &
+  for _ in $(seq 1 300); do
+    grep -q 'listening on' run/sqlserver.log 2>/dev/null && return 0
+    kill -0 $! 2>/dev/null || { cat run/sqlserver.log >&2; exit 1; }
+    sleep 1
+  done
+  echo "the SQL Server stand-in did not start" >&2; exit 1
+}
+
+# Without RabbitMQ the Api writes its logs to its log file instead.
+need_rabbitmq() {
+  listening 5672 && return 0
+  command -v rabbitmq-server >/dev/null || { echo "RabbitMQ is not installed: logs go to the Api's log file"; return 0; }
+  echo "starting RabbitMQ"
+  rabbitmq-server -detached || true
+  for _ in $(seq 1 60); do listening 5672 && return 0; sleep 1; done
+  echo "RabbitMQ did not start: logs go to the Api's log file"
+}
+
+case "${1:-}" in
+  api)
+    need_sqlserver
+    need_rabbitmq
+    cd 001_Api
+    exec dotnet run -- --urls http://127.0.0.1:5000 ;;
+  sqlserver)
+    exec "${sqlserver_command[@]}" ;;
+  aras)
+    need_sqlserver
+    exec dotnet run --project 002_ARAS -- --urls http://127.0.0.1:5010 ;;
+  cdn)
+    dotnet build 005_CaldabexDistributedCdn
+    exec 005_CaldabexDistributedCdn/run-cdn.sh 5020 "$root/run/cdn" ;;
+  *)
+    echo "usage: $0 api|sqlserver|aras|cdn" >&2; exit 2 ;;
+esac
