@@ -75,7 +75,7 @@ public sealed class TdsServer : IDisposable
                 new Thread(() => new Session(this, s).Run()) { IsBackground = true, Name = "tds-session" }.Start();
             }
         }
-        catch (Exception e) when (e is SocketException or ObjectDisposedException) { }
+        catch (Exception e) when (e is SocketException or ObjectDisposedException or InvalidOperationException) { }
     }
 
     internal void Closed(Socket s) { lock (socks) socks.Remove(s); }
