@@ -19,5 +19,6 @@ namespace Data.LMS.PresentedLesson.Dto
         public EEntityType EntityType { get; set; }
         public DateTime? EndDate { get; set; }
         public DateTime? StartDate { get; set; }
+        public DateTime? CreateDateTime { get; set; }
     }
 }

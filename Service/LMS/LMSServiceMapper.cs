@@ -1,0 +1,13 @@
+using Microsoft.Extensions.DependencyInjection;
+using Service.LMS.PresentedLesson;
+
+namespace Service.LMS;
+
+public static class LMSServiceMapper
+{
+    public static IServiceCollection AddLMSServiceMapper(this IServiceCollection services)
+    {
+        services.AddTransient<IPresentedLessonService, PresentedLessonService>();
+        return services;
+    }
+}
