@@ -1,10 +1,14 @@
 using Data;
 using Microsoft.Extensions.DependencyInjection;
 using Service.AccessLevel;
+using Service.Announcement;
 using Service.Basic;
 using Service.Department;
 using Service.Faq;
+using Service.Forum;
 using Service.Language;
+using Service.Message;
+using Service.QA;
 using Service.Resources;
 using Service.Setting;
 
@@ -21,10 +25,14 @@ public static class ServiceMapper
         services.AddDataMapper();
         services.AddTransient<IServiceUtility, ServiceUtility>();
         services.AddAccessLevelServiceMapper();
+        services.AddAnnouncementServiceMapper();
         services.AddBasicServiceMapper();
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
+        services.AddForumServiceMapper();
         services.AddLanguageServiceMapper();
+        services.AddMessageServiceMapper();
+        services.AddQAServiceMapper();
         services.AddResourcesServiceMapper();
         services.AddSettingServiceMapper();
         return services;

@@ -1,8 +1,11 @@
 namespace Framework.Enums;
 
 /// <summary>
-/// Kind of a message. Only the type is used; its values come from the database.
+/// The box a message is opened from (MessageController.GetMessageDetail); numbers as EMessageCategory.
 /// </summary>
 public enum EMessageType
 {
+    Sent = 1,
+    Received = 2,
+    Archived = 3,
 }

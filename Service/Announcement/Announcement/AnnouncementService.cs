@@ -1,0 +1,18 @@
+using Data.UnitOfWork;
+using Service.Announcement.Announcement.Request;
+using Service.Announcement.Announcement.Response;
+
+namespace Service.Announcement.Announcement;
+
+public class AnnouncementService : BaseService, IAnnouncementService
+{
+    public AnnouncementService(IUnitOfWork unitOfWork, IServiceUtility serviceUtility) : base(unitOfWork, serviceUtility)
+    {
+    }
+
+    public GetUserAnnouncementResponse GetUserAnnouncement(GetUserAnnouncementRequest request) => new()
+    {
+        MessageResponse = GenerateMessageResponse(request),
+        Items = UnitOfWork.AnnouncementRepository.GetUserAnnouncement(request.BranchId, request.CurrentUser.UserId)?.ToList() ?? new()
+    };
+}

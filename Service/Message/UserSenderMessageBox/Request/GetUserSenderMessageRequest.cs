@@ -1,0 +1,10 @@
+using Framework.Base;
+
+namespace Service.Message.UserSenderMessageBox.Request;
+
+public class GetUserSenderMessageRequest : MessageBoxRequest
+{
+    public GetUserSenderMessageRequest(BaseRequest baseRequest) : base(baseRequest)
+    {
+    }
+}
