@@ -8,8 +8,8 @@ namespace Api.Tests;
 [Collection(ApiCollection.Name)]
 public class MessageTests(ApiFixture api)
 {
-    private static async Task<int> Send(HttpClient from, int toUserId, string subject, int? parentId = null) =>
-        (await Post(from, "/api/Message/SendMessage", new { entityType = 1, entityId = 1, recipientUserId = toUserId, subject, body = "Body", parentId }))
+    private static async Task<int> Send(HttpClient from, int toUserId, string subject, int? parentId = null, int[] attachmentFileIds = null) =>
+        (await Post(from, "/api/Message/SendMessage", new { entityType = 1, entityId = 1, recipientUserId = toUserId, subject, body = "Body", parentId, attachmentFileIds }))
         .GetProperty("messageId").GetInt32();
 
     private static async Task<int[]> Box(HttpClient client, string box) =>
@@ -57,10 +57,12 @@ public class MessageTests(ApiFixture api)
         var (senderId, sender) = User(api, "Student");
         var (recipientId, recipient) = User(api, "Student");
         var messageId = await Send(sender, recipientId, "Question");
-        await Send(recipient, senderId, "Answer", messageId);
+        var answerId = await Send(recipient, senderId, "Answer", messageId, [7, 8]);
 
         var detail = await ApiFixture.GetJson(recipient, $"/api/Message/GetMessageDetail?messageId={messageId}&messageType={(int)EMessageType.Received}");
         Assert.Equal(new[] { "Question", "Answer" }, Items(detail).Select(a => a.GetProperty("subject").GetString()));
+        Assert.Equal(new[] { (answerId, 7), (answerId, 8) }, Items(detail, "attachments")
+            .Select(a => (a.GetProperty("messageId").GetInt32(), a.GetProperty("attachmentFileId").GetInt32())).Order());
         Assert.Equal(0, await UnreadCount(recipient));
         var stranger = User(api, "Student").Client;
         Assert.Equal((int)EBaseMessageStatusCode.RecordNotFound,
