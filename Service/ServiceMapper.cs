@@ -5,6 +5,8 @@ using Service.Basic;
 using Service.Department;
 using Service.Faq;
 using Service.Language;
+using Service.LMS;
+using Service.Membership;
 using Service.Resources;
 using Service.Setting;
 
@@ -25,6 +27,8 @@ public static class ServiceMapper
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
         services.AddLanguageServiceMapper();
+        services.AddLMSServiceMapper();
+        services.AddMembershipServiceMapper();
         services.AddResourcesServiceMapper();
         services.AddSettingServiceMapper();
         return services;

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
+using Service.Department.Department;
 using Service.Department.DepartmentVc;
 
 namespace Service.Department;
@@ -7,6 +8,7 @@ public static class DepartmentServiceMapper
 {
     public static IServiceCollection AddDepartmentServiceMapper(this IServiceCollection services)
     {
+        services.AddTransient<IDepartmentService, DepartmentService>();
         services.AddTransient<IDepartmentVcService, DepartmentVcService>();
         return services;
     }
