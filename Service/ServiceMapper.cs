@@ -7,6 +7,8 @@ using Service.Department;
 using Service.Faq;
 using Service.Forum;
 using Service.Language;
+using Service.LMS;
+using Service.Membership;
 using Service.Message;
 using Service.QA;
 using Service.Resources;
@@ -31,6 +33,8 @@ public static class ServiceMapper
         services.AddFaqServiceMapper();
         services.AddForumServiceMapper();
         services.AddLanguageServiceMapper();
+        services.AddLMSServiceMapper();
+        services.AddMembershipServiceMapper();
         services.AddMessageServiceMapper();
         services.AddQAServiceMapper();
         services.AddResourcesServiceMapper();
