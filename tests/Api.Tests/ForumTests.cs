@@ -44,7 +44,7 @@ public class ForumTests(ApiFixture api)
                 VALUES ('notes.pdf', 'Notes', 10, 1, 0, GETDATE());
                 SELECT CAST(SCOPE_IDENTITY() AS int);
                 """);
-        var postId = (await CreatePost(writer, lessonId, topicId, "First post", attachmentFileIds: [fileId])).GetProperty("postId").GetInt32();
+        var postId = (await CreatePost(writer, lessonId, topicId, "First post", attachmentFileIds: [fileId])).GetProperty("id").GetInt32();
         var reply = await CreatePost(reader, lessonId, topicId, "A reply", postId);
         Assert.Equal((int)EBaseMessageStatusCode.Success, Status(reply));
 
@@ -71,7 +71,7 @@ public class ForumTests(ApiFixture api)
         var topicId = Topic(api, forumId, "Voted topic", 5);
         var (likerId, liker) = User(api, "Student", lessonId);
         var (dislikerId, disliker) = User(api, "Student", lessonId);
-        var postId = (await CreatePost(liker, lessonId, topicId, "Vote on me")).GetProperty("postId").GetInt32();
+        var postId = (await CreatePost(liker, lessonId, topicId, "Vote on me")).GetProperty("id").GetInt32();
 
         await Post(liker, "/api/Post/LikeAndDisLikePost", new { postId, presentedLessonId = lessonId, like = true });
         await Post(disliker, "/api/Post/LikeAndDisLikePost", new { postId, presentedLessonId = lessonId, like = false });
@@ -91,7 +91,7 @@ public class ForumTests(ApiFixture api)
         var (lessonId, forumId) = Lesson(api);
         var topicId = Topic(api, forumId, "Twice topic", 5);
         var voter = User(api, "Student", lessonId).Client;
-        var postId = (await CreatePost(voter, lessonId, topicId, "Like me twice")).GetProperty("postId").GetInt32();
+        var postId = (await CreatePost(voter, lessonId, topicId, "Like me twice")).GetProperty("id").GetInt32();
         async Task<(int, int)> vote(bool like)
         {
             var post = (await Post(voter, "/api/Post/LikeAndDisLikePost", new { postId, presentedLessonId = lessonId, like })).GetProperty("post");
@@ -111,7 +111,7 @@ public class ForumTests(ApiFixture api)
         var topicId = Topic(api, forumId, "Deleted topic", 5);
         var writer = User(api, "Student", lessonId).Client;
         var other = User(api, "Student", lessonId).Client;
-        var postId = (await CreatePost(writer, lessonId, topicId, "Delete me")).GetProperty("postId").GetInt32();
+        var postId = (await CreatePost(writer, lessonId, topicId, "Delete me")).GetProperty("id").GetInt32();
         await Post(other, "/api/Post/LikeAndDisLikePost", new { postId, presentedLessonId = lessonId, like = true });
         var delete = (HttpClient client) => Post(client, "/api/Post/Delete", new { postId, presentedLessonId = lessonId, topicId });
 

@@ -10,7 +10,7 @@ public class MessageTests(ApiFixture api)
 {
     private static async Task<int> Send(HttpClient from, int toUserId, string subject, int? parentId = null, int[] attachmentFileIds = null) =>
         (await Post(from, "/api/Message/SendMessage", new { entityType = 1, entityId = 1, recipientUserId = toUserId, subject, body = "Body", parentId, attachmentFileIds }))
-        .GetProperty("messageId").GetInt32();
+        .GetProperty("id").GetInt32();
 
     private static async Task<int[]> Box(HttpClient client, string box) =>
         Items(await ApiFixture.GetJson(client, $"/api/Message/{box}")).Select(a => a.GetProperty("messageId").GetInt32()).ToArray();
@@ -41,7 +41,7 @@ public class MessageTests(ApiFixture api)
         var students = new[] { User(api, "Student", lessonId), User(api, "Student", lessonId) };
         var toAll = new { entityType = 2, entityId = lessonId, subject = "To all", body = "Body" };
 
-        var messageId = (await Post(teacher, "/api/Message/SendMessage", toAll)).GetProperty("messageId").GetInt32();
+        var messageId = (await Post(teacher, "/api/Message/SendMessage", toAll)).GetProperty("id").GetInt32();
         foreach (var (_, student) in students)
         {
             Assert.Equal(new[] { messageId }, await Box(student, "FetchUserReceiveMessage"));

@@ -16,7 +16,7 @@ public class UserQuestionAndAnnouncementTests(ApiFixture api)
         var questions = async (HttpClient client) => Items(await ApiFixture.GetJson(client, "/api/UserQuestion/GetUserQuestionList"))
             .Select(a => (a.GetProperty("qusetionId").GetInt32(), a.GetProperty("questionText").GetString())).ToArray();
 
-        var id = (await Post(writer, "/api/UserQuestion/Create", new { questionText = "How?" })).GetProperty("userQuestionId").GetInt32();
+        var id = (await Post(writer, "/api/UserQuestion/Create", new { questionText = "How?" })).GetProperty("id").GetInt32();
         Assert.Equal(new[] { (id, "How?") }, await questions(writer));
         Assert.Empty(await questions(other));
 

@@ -1,6 +1,5 @@
 using Data.UnitOfWork;
 using Service.Announcement.Announcement.Request;
-using Service.Announcement.Announcement.Response;
 
 namespace Service.Announcement.Announcement;
 
@@ -10,7 +9,7 @@ public class AnnouncementService : BaseService, IAnnouncementService
     {
     }
 
-    public GetUserAnnouncementResponse GetUserAnnouncement(GetUserAnnouncementRequest request) => new()
+    public ListResponse<Model.Announcement.Announcement> GetUserAnnouncement(GetUserAnnouncementRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = UnitOfWork.AnnouncementRepository.GetUserAnnouncement(request.BranchId, request.CurrentUser.UserId)?.ToList() ?? new()

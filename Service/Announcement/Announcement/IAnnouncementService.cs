@@ -1,5 +1,4 @@
 using Service.Announcement.Announcement.Request;
-using Service.Announcement.Announcement.Response;
 
 namespace Service.Announcement.Announcement;
 
@@ -9,5 +8,5 @@ public interface IAnnouncementService
     /// The branch's announcements shown now to the user (his roles and departments), less those he closed unless
     /// they are permanent.
     /// </summary>
-    GetUserAnnouncementResponse GetUserAnnouncement(GetUserAnnouncementRequest request);
+    ListResponse<Model.Announcement.Announcement> GetUserAnnouncement(GetUserAnnouncementRequest request);
 }

@@ -1,3 +1,4 @@
+using Data.Forum.PostLike.Dtos;
 using Framework.Base;
 using Service.Forum.Post.Request;
 using Service.Forum.Post.Response;
@@ -14,12 +15,12 @@ public interface IPostService
     /// <summary>
     /// One page of the users who liked the post.
     /// </summary>
-    GetUsersLikedPostResponse GetUsersLikedPost(GetUsersLikedPostRequest request);
+    ListResponse<UsersLikedDto> GetUsersLikedPost(GetUsersLikedPostRequest request);
 
     /// <summary>
     /// One page of the users who disliked the post.
     /// </summary>
-    GetUsersLikedPostResponse GetUsersDislikedPost(GetUsersLikedPostRequest request);
+    ListResponse<UsersLikedDto> GetUsersDislikedPost(GetUsersLikedPostRequest request);
 
     /// <summary>
     /// Likes (or dislikes) the post for the user, replacing an opposite vote; a second like (dislike) takes the
@@ -30,7 +31,7 @@ public interface IPostService
     /// <summary>
     /// Adds the user's post (or reply) to a topic of the presented lesson's forum, with its attachments.
     /// </summary>
-    CreatePostResponse CreatePost(CreatePostRequest request);
+    RowResponse CreatePost(CreatePostRequest request);
 
     /// <summary>
     /// Deletes the user's own post with its likes, dislikes, views and attachment links.

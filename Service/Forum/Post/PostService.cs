@@ -1,3 +1,4 @@
+using Data.Forum.PostLike.Dtos;
 using Data.Repository;
 using Data.UnitOfWork;
 using Framework.Base;
@@ -33,10 +34,10 @@ public class PostService : BaseService, IPostService
         };
     }
 
-    public GetUsersLikedPostResponse GetUsersLikedPost(GetUsersLikedPostRequest request) =>
+    public ListResponse<UsersLikedDto> GetUsersLikedPost(GetUsersLikedPostRequest request) =>
         Users(request, () => UnitOfWork.PostLikeRepository.GetUsersLikedPost(request.PostId, request.PageNumber, request.PageSize));
 
-    public GetUsersLikedPostResponse GetUsersDislikedPost(GetUsersLikedPostRequest request) =>
+    public ListResponse<UsersLikedDto> GetUsersDislikedPost(GetUsersLikedPostRequest request) =>
         Users(request, () => UnitOfWork.PostDisLikeRepository.GetUsersDislikedPost(request.PostId, request.PageNumber, request.PageSize));
 
     public GetPostStatisticsResponse LikeAndDisLikePost(LikeAndDisLikePostRequest request)
@@ -53,12 +54,12 @@ public class PostService : BaseService, IPostService
         return GetPostStatistics(new GetPostStatisticsRequest(request) { PostId = request.PostId, PresentedLessonId = request.PresentedLessonId });
     }
 
-    public CreatePostResponse CreatePost(CreatePostRequest request)
+    public RowResponse CreatePost(CreatePostRequest request)
     {
         var post = request.Post;
         if (!UnitOfWork.TopicRepository.Exist($"where TopicId=@TopicId and TopicId in ({TopicService.PresentedLessonTopicIds})", new { post.TopicId, post.PresentedLessonId })
             || post.ParentId != null && !UnitOfWork.PostRepository.Exist("where PostId=@ParentId and TopicId=@TopicId", new { post.ParentId, post.TopicId }))
-            return new CreatePostResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound) };
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound) };
 
         var postId = UnitOfWork.PostRepository.Add(new Model.Forum.Post
         {
@@ -72,7 +73,7 @@ public class PostService : BaseService, IPostService
         }).GetValueOrDefault();
         foreach (var attachmentFileId in post.AttachmentFileIds ?? new List<int>())
             UnitOfWork.PostAttachmentFileRepository.AddByParameter(attachmentFileId, postId);
-        return new CreatePostResponse { MessageResponse = GenerateMessageResponse(request), PostId = postId };
+        return new RowResponse { MessageResponse = GenerateMessageResponse(request), Id = postId };
     }
 
     public BaseResponse DeletePost(DeletePostRequest request)
@@ -98,10 +99,10 @@ public class PostService : BaseService, IPostService
         UnitOfWork.PostRepository.Exist($"where PostId=@postId and TopicId in ({TopicService.PresentedLessonTopicIds})",
             new { postId, PresentedLessonId = presentedLessonId });
 
-    private GetUsersLikedPostResponse Users(GetUsersLikedPostRequest request, Func<List<Data.Forum.PostLike.Dtos.UsersLikedDto>> users) =>
+    private ListResponse<UsersLikedDto> Users(GetUsersLikedPostRequest request, Func<List<UsersLikedDto>> users) =>
         InPresentedLesson(request.PostId, request.PresentedLessonId)
-            ? new GetUsersLikedPostResponse { MessageResponse = GenerateMessageResponse(request), Items = users() }
-            : new GetUsersLikedPostResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound), Items = new() };
+            ? new ListResponse<UsersLikedDto> { MessageResponse = GenerateMessageResponse(request), Items = users() }
+            : new ListResponse<UsersLikedDto> { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound), Items = new() };
 
     /// <summary>
     /// A second vote of the same kind takes the first back; otherwise the opposite vote gives way to this one.

@@ -1,3 +1,4 @@
+using Data.Forum.Topic.Dtos;
 using Service.Forum.Topic.Request;
 using Service.Forum.Topic.Response;
 
@@ -8,17 +9,17 @@ public interface ITopicService
     /// <summary>
     /// The open topics of the user's active presented lessons in the branch, soonest ending first (at most 10).
     /// </summary>
-    GetTopicWidgetResponse GetTopicWidget(GetTopicWidgetRequest request);
+    ListResponse<TopicWidgetItemDto> GetTopicWidget(GetTopicWidgetRequest request);
 
     /// <summary>
     /// One page of the user's topics that have not ended.
     /// </summary>
-    GetTopicWidgetResponse GetCurrentTopicList(GetTopicWidgetRequest request);
+    ListResponse<TopicWidgetItemDto> GetCurrentTopicList(GetTopicWidgetRequest request);
 
     /// <summary>
     /// One page of the user's topics that have ended.
     /// </summary>
-    GetTopicWidgetResponse GetPastTopicList(GetTopicWidgetRequest request);
+    ListResponse<TopicWidgetItemDto> GetPastTopicList(GetTopicWidgetRequest request);
 
     /// <summary>
     /// A topic of the presented lesson's forum with its posts and their attachments; the user has viewed its posts

@@ -1,3 +1,4 @@
+using Data.Forum.Topic.Dtos;
 using Data.UnitOfWork;
 using Framework.Enums;
 using Framework.Utility;
@@ -20,13 +21,13 @@ public class TopicService : BaseService, ITopicService
     {
     }
 
-    public GetTopicWidgetResponse GetTopicWidget(GetTopicWidgetRequest request) =>
+    public ListResponse<TopicWidgetItemDto> GetTopicWidget(GetTopicWidgetRequest request) =>
         List(request, UnitOfWork.TopicRepository.GetTopicWidget(request.BranchId, request.CurrentUser.UserId));
 
-    public GetTopicWidgetResponse GetCurrentTopicList(GetTopicWidgetRequest request) =>
+    public ListResponse<TopicWidgetItemDto> GetCurrentTopicList(GetTopicWidgetRequest request) =>
         List(request, UnitOfWork.TopicRepository.GetCurrentTopicList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
-    public GetTopicWidgetResponse GetPastTopicList(GetTopicWidgetRequest request) =>
+    public ListResponse<TopicWidgetItemDto> GetPastTopicList(GetTopicWidgetRequest request) =>
         List(request, UnitOfWork.TopicRepository.GetPastTopicList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
     public GetTopicResponse GetTopic(GetTopicRequest request)
@@ -67,7 +68,7 @@ public class TopicService : BaseService, ITopicService
     /// <summary>
     /// The repository answers null for no topic (or a sort it refuses).
     /// </summary>
-    private GetTopicWidgetResponse List(GetTopicWidgetRequest request, IEnumerable<Data.Forum.Topic.Dtos.TopicWidgetItemDto> items) => new()
+    private ListResponse<TopicWidgetItemDto> List(GetTopicWidgetRequest request, IEnumerable<TopicWidgetItemDto> items) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = items?.ToList() ?? new()

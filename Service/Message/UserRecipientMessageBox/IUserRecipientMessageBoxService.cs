@@ -1,3 +1,4 @@
+using Data.Message.UserRecipientMessageBox.Dtos;
 using Service.Message.UserRecipientMessageBox.Request;
 using Service.Message.UserRecipientMessageBox.Response;
 
@@ -10,7 +11,7 @@ public interface IUserRecipientMessageBoxService
     /// <summary>
     /// The user's newest unread received messages of the branch.
     /// </summary>
-    GetUnReadMessageResponse GetUnReadMessage(GetUnReadMessageRequest request);
+    ListResponse<GetUnReadMessageItemDto> GetUnReadMessage(GetUnReadMessageRequest request);
 
     GetUserMessageResponse GetUserArchivedMessage(GetUserArchivedMessageRequest request);
 
@@ -20,5 +21,5 @@ public interface IUserRecipientMessageBoxService
     /// Sends the message: the sender's copy (read) in his sent box, an unread copy in each recipient's box, and
     /// the attachments.
     /// </summary>
-    SendMessageResponse SendMessage(SendMessageRequest request);
+    RowResponse SendMessage(SendMessageRequest request);
 }

@@ -1,3 +1,4 @@
+using Data.Message.UserRecipientMessageBox.Dtos;
 using Data.UnitOfWork;
 using Framework.Enums;
 using Model.Message;
@@ -18,7 +19,7 @@ public class UserRecipientMessageBoxService : MessageBoxService, IUserRecipientM
         UnReadMessageCount = UnitOfWork.UserRecipientMessageBoxRepository.UserUnReadMessageCount(request.BranchId, request.CurrentUser.UserId)
     };
 
-    public GetUnReadMessageResponse GetUnReadMessage(GetUnReadMessageRequest request) => new()
+    public ListResponse<GetUnReadMessageItemDto> GetUnReadMessage(GetUnReadMessageRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = UnitOfWork.UserRecipientMessageBoxRepository.GetUnReadMessage(request.BranchId, request.CurrentUser.UserId, request.Take)
@@ -30,7 +31,7 @@ public class UserRecipientMessageBoxService : MessageBoxService, IUserRecipientM
     public GetUserMessageResponse GetUserReceiveMessage(GetUserReceiveMessageRequest request) =>
         Box(request, UnitOfWork.UserRecipientMessageBoxRepository.GetUserReceiveMessage);
 
-    public SendMessageResponse SendMessage(SendMessageRequest request)
+    public RowResponse SendMessage(SendMessageRequest request)
     {
         var senderId = request.CurrentUser.UserId;
         var recipients = (request.EntityType == (int)EEntityType.PresentedLesson
@@ -40,7 +41,7 @@ public class UserRecipientMessageBoxService : MessageBoxService, IUserRecipientM
                     : Enumerable.Empty<int>())
             .Where(a => a != senderId).Distinct().ToList();
         if (!recipients.Any())
-            return new SendMessageResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound) };
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound) };
 
         var now = DateTime.Now;
         var messageId = UnitOfWork.MessageRepository.Add(new Model.Message.Message
@@ -57,6 +58,6 @@ public class UserRecipientMessageBoxService : MessageBoxService, IUserRecipientM
             { UserId = a, MessageId = messageId, CreateDateTime = now }).ToList());
         UnitOfWork.MessageAttachmentFileRepository.Add((request.AttachmentFileIds ?? new List<int>()).Distinct()
             .Select(a => new MessageAttachmentFile { MessageId = messageId, AttachmentFileId = a }).ToList());
-        return new SendMessageResponse { MessageResponse = GenerateMessageResponse(request), MessageId = messageId };
+        return new RowResponse { MessageResponse = GenerateMessageResponse(request), Id = messageId };
     }
 }

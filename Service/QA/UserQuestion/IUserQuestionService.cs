@@ -1,6 +1,6 @@
+using Data.QA.UserQuestion.Dto;
 using Framework.Base;
 using Service.QA.UserQuestion.Request;
-using Service.QA.UserQuestion.Response;
 
 namespace Service.QA.UserQuestion;
 
@@ -9,9 +9,9 @@ public interface IUserQuestionService
     /// <summary>
     /// The user's questions in the branch with their answers, newest first.
     /// </summary>
-    GetUserQuestionListResponse GetUserQuestionList(GetUserQuestionListRequest request);
+    ListResponse<UserQuestionDto> GetUserQuestionList(GetUserQuestionListRequest request);
 
-    CreateUserQuestionResponse CreateUserQuestion(CreateUserQuestionRequest request);
+    RowResponse CreateUserQuestion(CreateUserQuestionRequest request);
 
     /// <summary>
     /// Changes the text of one of the user's questions in the branch.

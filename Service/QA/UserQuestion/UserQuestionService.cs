@@ -1,8 +1,8 @@
+using Data.QA.UserQuestion.Dto;
 using Data.UnitOfWork;
 using Framework.Base;
 using Framework.Enums;
 using Service.QA.UserQuestion.Request;
-using Service.QA.UserQuestion.Response;
 
 namespace Service.QA.UserQuestion;
 
@@ -12,16 +12,16 @@ public class UserQuestionService : BaseService, IUserQuestionService
     {
     }
 
-    public GetUserQuestionListResponse GetUserQuestionList(GetUserQuestionListRequest request) => new()
+    public ListResponse<UserQuestionDto> GetUserQuestionList(GetUserQuestionListRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = UnitOfWork.UserQuestionRepository.GetUserQuestionList(request.BranchId, request.CurrentUser.UserId)
     };
 
-    public CreateUserQuestionResponse CreateUserQuestion(CreateUserQuestionRequest request) => new()
+    public RowResponse CreateUserQuestion(CreateUserQuestionRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
-        UserQuestionId = UnitOfWork.UserQuestionRepository.Add(new Model.QA.UserQuestion
+        Id = UnitOfWork.UserQuestionRepository.Add(new Model.QA.UserQuestion
         {
             QuestionText = request.QuestionText,
             UserCreatorId = request.CurrentUser.UserId,

@@ -1,8 +1,0 @@
-using Framework.Base;
-
-namespace Service.Announcement.Announcement.Response;
-
-public class GetUserAnnouncementResponse : BaseResponse
-{
-    public List<Model.Announcement.Announcement> Items { get; set; }
-}

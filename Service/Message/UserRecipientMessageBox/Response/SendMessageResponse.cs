@@ -1,8 +1,0 @@
-using Framework.Base;
-
-namespace Service.Message.UserRecipientMessageBox.Response;
-
-public class SendMessageResponse : BaseResponse
-{
-    public int MessageId { get; set; }
-}
