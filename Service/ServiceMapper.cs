@@ -1,12 +1,16 @@
 using Data;
 using Microsoft.Extensions.DependencyInjection;
 using Service.AccessLevel;
+using Service.Announcement;
 using Service.Basic;
 using Service.Department;
 using Service.Faq;
+using Service.Forum;
 using Service.Language;
 using Service.LMS;
 using Service.Membership;
+using Service.Message;
+using Service.QA;
 using Service.Resources;
 using Service.Setting;
 
@@ -23,12 +27,16 @@ public static class ServiceMapper
         services.AddDataMapper();
         services.AddTransient<IServiceUtility, ServiceUtility>();
         services.AddAccessLevelServiceMapper();
+        services.AddAnnouncementServiceMapper();
         services.AddBasicServiceMapper();
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
+        services.AddForumServiceMapper();
         services.AddLanguageServiceMapper();
         services.AddLMSServiceMapper();
         services.AddMembershipServiceMapper();
+        services.AddMessageServiceMapper();
+        services.AddQAServiceMapper();
         services.AddResourcesServiceMapper();
         services.AddSettingServiceMapper();
         return services;

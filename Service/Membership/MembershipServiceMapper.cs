@@ -1,4 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
+using Service.Membership.Role;
 using Service.Membership.UserRole;
 
 namespace Service.Membership;
@@ -7,6 +8,7 @@ public static class MembershipServiceMapper
 {
     public static IServiceCollection AddMembershipServiceMapper(this IServiceCollection services)
     {
+        services.AddTransient<IRoleService, RoleService>();
         services.AddTransient<IUserRoleService, UserRoleService>();
         return services;
     }
