@@ -27,7 +27,7 @@ public class PresentedLessonManagementTests(ApiFixture api)
         var id = added.GetProperty("presentedLessonId").GetInt32();
         Assert.Equal(EBaseMessageStatusCode.Success, Status(added));
         Assert.Equal(EBaseMessageStatusCode.DuplicatedRecord, Status(await Post(admin, Url + "AddPresentedLesson", lesson)));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, Status(await Post(admin, Url + "AddPresentedLesson", lesson with { presentedLessonCode = $"D{s.Tag}", termId = -1 })));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, Status(await Post(admin, Url + "AddPresentedLesson", lesson with { presentedLessonCode = $"D{s.Tag}", termId = -1 })));
         var found = Items(await ApiFixture.GetJson(admin, Url + $"GetPresentedLessonList?presentedLessonCode={code}")).Single();
         Assert.Equal((id, "New", 12f, true), (found.GetProperty("presentedLessonId").GetInt32(), found.GetProperty("presentedLessonTitle").GetString(),
             found.GetProperty("passScore").GetSingle(), found.GetProperty("isActive").GetBoolean()));
@@ -37,11 +37,11 @@ public class PresentedLessonManagementTests(ApiFixture api)
         Assert.Equal(EBaseMessageStatusCode.Success, Status(await Post(admin, Url + "UpdatePresentedLesson", update)));
         Assert.Equal("Renamed", Items(await ApiFixture.GetJson(admin, Url + $"GetPresentedLessonList?presentedLessonCode={code}")).Single().GetProperty("presentedLessonTitle").GetString());
         Assert.Equal(EBaseMessageStatusCode.DuplicatedRecord, Status(await Post(admin, Url + "UpdatePresentedLesson", update with { presentedLessonCode = $"Alpha {s.Tag}" })));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, Status(await Post(admin, Url + "UpdatePresentedLesson", update with { presentedLessonId = int.MaxValue })));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, Status(await Post(admin, Url + "UpdatePresentedLesson", update with { presentedLessonId = int.MaxValue })));
 
         Assert.Equal(EBaseMessageStatusCode.Success, Status(await Post(admin, Url + "DeletePresentedLesson", new { presentedLessonId = id })));
         Assert.Empty(Items(await ApiFixture.GetJson(admin, Url + $"GetPresentedLessonList?presentedLessonCode={code}")));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, Status(await Post(admin, Url + "DeletePresentedLesson", new { presentedLessonId = id })));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, Status(await Post(admin, Url + "DeletePresentedLesson", new { presentedLessonId = id })));
     }
 
     [Fact]
@@ -69,7 +69,7 @@ public class PresentedLessonManagementTests(ApiFixture api)
         var enrol = new { presentedLessonId = s.Open, userId = user, roleId = RoleId("Student") };
         Assert.Equal(EBaseMessageStatusCode.Success, Status(await Post(admin, Url + "AddUserToPresentedLesson", enrol)));
         Assert.Equal(EBaseMessageStatusCode.DuplicatedRecord, Status(await Post(admin, Url + "AddUserToPresentedLesson", enrol)));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, Status(await Post(admin, Url + "AddUserToPresentedLesson", enrol with { userId = int.MaxValue })));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, Status(await Post(admin, Url + "AddUserToPresentedLesson", enrol with { userId = int.MaxValue })));
         Assert.Equal(EBaseMessageStatusCode.AccessDenied, Status(await Post(admin, Url + "AddUserToPresentedLesson", enrol with { roleId = 0 })));
         Assert.Equal(EBaseMessageStatusCode.Success, Status(await Post(admin, Url + "UpdateUserRoleToPresentedLesson", enrol with { roleId = RoleId("Teacher") })));
 
@@ -79,12 +79,12 @@ public class PresentedLessonManagementTests(ApiFixture api)
         var info = Items(await ApiFixture.GetJson(admin, Url + $"GetPresentedLessonUsersInfo?presentedLessonCode=Alpha {s.Tag}")).ToList();
         Assert.Equal(new[] { ($"s{s.Tag}", "Student", 40f), ($"t{s.Tag}", "Teacher", 0f) },
             info.Select(a => (a.GetProperty("username").GetString(), a.GetProperty("title").GetString(), a.GetProperty("progress").GetSingle())));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, Status(await ApiFixture.GetJson(admin, Url + "GetPresentedLessonUsersInfo?presentedLessonCode=none")));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, Status(await ApiFixture.GetJson(admin, Url + "GetPresentedLessonUsersInfo?presentedLessonCode=none")));
 
         Assert.Equal(EBaseMessageStatusCode.Success, Status(await Post(admin, Url + "DeleteUserFromPresentedLesson", new { presentedLessonId = s.Open, userId = user })));
         Assert.Empty(Items(await ApiFixture.GetJson(admin, Url + $"GetPresentedLessonUserRoleList?presentedLessonId={s.Open}")));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, Status(await Post(admin, Url + "DeleteUserFromPresentedLesson", new { presentedLessonId = s.Open, userId = user })));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, Status(await Post(admin, Url + "UpdateUserRoleToPresentedLesson", enrol)));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, Status(await Post(admin, Url + "DeleteUserFromPresentedLesson", new { presentedLessonId = s.Open, userId = user })));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, Status(await Post(admin, Url + "UpdateUserRoleToPresentedLesson", enrol)));
     }
 
     [Fact]
@@ -93,9 +93,9 @@ public class PresentedLessonManagementTests(ApiFixture api)
         var s = new LessonScenario(api);
         var users = new object[] { new { username = $"t{s.Tag}", roleId = RoleId("Teacher") }, new { username = "nobody", roleId = RoleId("Student") } };
         var added = await Post(api.Admin(), Url + "AddUserToPresentedLessons", new { presentedLessonCode = $"Open {s.Tag}", userItems = users });
-        Assert.Equal(new[] { EBaseMessageStatusCode.Success, EBaseMessageStatusCode.NOT_FOUND }, Items(added).Select(Status));
+        Assert.Equal(new[] { EBaseMessageStatusCode.Success, EBaseMessageStatusCode.RecordNotFound }, Items(added).Select(Status));
         Assert.Equal(new[] { s.Teacher }, Ids(await ApiFixture.GetJson(api.Admin(), Url + $"GetPresentedLessonUserRoleList?presentedLessonId={s.Open}"), "userId"));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, Status(await Post(api.Admin(), Url + "AddUserToPresentedLessons", new { presentedLessonCode = "none", userItems = users })));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, Status(await Post(api.Admin(), Url + "AddUserToPresentedLessons", new { presentedLessonCode = "none", userItems = users })));
     }
 
     [Fact]

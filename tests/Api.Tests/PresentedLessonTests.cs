@@ -229,8 +229,8 @@ public class PresentedLessonTests(ApiFixture api)
         // The student's branch role opens every lesson, but a lesson he is not enrolled in shows him nothing.
         var student = api.SignedIn(s.Student, s.StudentName);
         Assert.Empty(LessonScenario.Items(await ApiFixture.GetJson(student, Url + $"GetLearningPath?presentedLessonId={s.Open}")));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, LessonScenario.Status(await ApiFixture.GetJson(student, Url + $"GetPresentedLessonMinimalDetail?presentedLessonId={s.Open}")));
-        Assert.Equal(EBaseMessageStatusCode.NOT_FOUND, LessonScenario.Status(await ApiFixture.GetJson(api.Anonymous(), Url + $"GetPresentedLessonInformation?presentedLessonId={s.Open}")));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, LessonScenario.Status(await ApiFixture.GetJson(student, Url + $"GetPresentedLessonMinimalDetail?presentedLessonId={s.Open}")));
+        Assert.Equal(EBaseMessageStatusCode.RecordNotFound, LessonScenario.Status(await ApiFixture.GetJson(api.Anonymous(), Url + $"GetPresentedLessonInformation?presentedLessonId={s.Open}")));
         Assert.Equal("err_Access_Denied", (await ApiFixture.GetJson(api.Anonymous(), Url + "GetPresentedLessonWidget")).GetProperty("message").GetString());
     }
 }

@@ -18,17 +18,17 @@ public interface IPresentedLessonService
     /// <summary>
     /// A page of the signed-in user's active lessons that have not ended, newest enrolment first.
     /// </summary>
-    ItemsResponse<GetUserPresentedLessonDto> GetCurrentPresentedLessonList(GetUserPresentedLessonListServiceRequest request);
+    ListResponse<GetUserPresentedLessonDto> GetCurrentPresentedLessonList(GetUserPresentedLessonListServiceRequest request);
 
     /// <summary>
     /// A page of the signed-in user's active lessons that have ended, latest end first.
     /// </summary>
-    ItemsResponse<GetUserPresentedLessonDto> GetPastPresentedLessonList(GetUserPresentedLessonListServiceRequest request);
+    ListResponse<GetUserPresentedLessonDto> GetPastPresentedLessonList(GetUserPresentedLessonListServiceRequest request);
 
     /// <summary>
     /// Up to 8 of the signed-in user's current lessons, soonest end first.
     /// </summary>
-    ItemsResponse<GetUserPresentedLessonDto> GetPresentedLessonWidget(GetPresentedLessonWidgetRequest request);
+    ListResponse<GetUserPresentedLessonDto> GetPresentedLessonWidget(GetPresentedLessonWidgetRequest request);
 
     /// <summary>
     /// The signed-in user's tasks open in the coming seven days.
@@ -46,64 +46,64 @@ public interface IPresentedLessonService
     GetIntegrationWeeklyActivitiesRespose GetIntegrationCartableActivities(FetchCartableActivitiesRequest request);
 
     /// <summary>
-    /// Title, term, department, end date, image and description of the lesson (NOT_FOUND without a department).
+    /// Title, term, department, end date, image and description of the lesson (RecordNotFound without a department).
     /// </summary>
     ItemResponse<PresentedLessonInformationDto> GetPresentedLessonInformation(GetPresentedLessonInformationRequest request);
 
     /// <summary>
-    /// Title, image and the signed-in user's progress, for a lesson he is enrolled in (else NOT_FOUND).
+    /// Title, image and the signed-in user's progress, for a lesson he is enrolled in (else RecordNotFound).
     /// </summary>
     ItemResponse<GetPresentedLessonMinimalDetailDto> GetPresentedLessonMinimalDetail(GetPresentedLessonMinimalDetailRequest request);
 
-    ItemsResponse<GetPresentedLessonTeacherItemDto> GetPresentedLessonTeacher(GetPresentedLessonTeacherRequest request);
+    ListResponse<GetPresentedLessonTeacherItemDto> GetPresentedLessonTeacher(GetPresentedLessonTeacherRequest request);
 
     /// <summary>
     /// The lesson's scored items with the signed-in user's scores.
     /// </summary>
-    ItemsResponse<PresentedLessonWorkbookDto> GetPresentedLessonWorkbook(GetPresentedLessonWorkbookRequest request);
+    ListResponse<PresentedLessonWorkbookDto> GetPresentedLessonWorkbook(GetPresentedLessonWorkbookRequest request);
 
     /// <summary>
     /// The lesson's visible steps, with the signed-in user's status and whether he may open each.
     /// </summary>
-    ItemsResponse<LerningPathDto> GetLearningPath(GetLearningPathRequest request);
+    ListResponse<LerningPathDto> GetLearningPath(GetLearningPathRequest request);
 
     /// <summary>
     /// GetLearningPath's active steps.
     /// </summary>
-    ItemsResponse<LerningPathDto> GetSideBarLearningPath(GetSideBarLearningPathRequest request);
+    ListResponse<LerningPathDto> GetSideBarLearningPath(GetSideBarLearningPathRequest request);
 
     /// <summary>
     /// The lesson's visible steps before enrolment; IsFree marks the samples.
     /// </summary>
-    ItemsResponse<TakeCourseLerningPathDto> GetTakeCourseLearningPath(GetTakeCourseLearningPathRequest request);
+    ListResponse<TakeCourseLerningPathDto> GetTakeCourseLearningPath(GetTakeCourseLearningPathRequest request);
 
     GetPresentedLessonProgressResponse GetPresentedLessonProgress(GetPresentedLessonProgressRequest request);
 
     /// <summary>
     /// A page of the branch's public learning content that has started.
     /// </summary>
-    ItemsResponse<ContentRepositoryDto> GetContentRepository(GetContentRepositoryRequest request);
+    ListResponse<ContentRepositoryDto> GetContentRepository(GetContentRepositoryRequest request);
 
     /// <summary>
     /// A page of the lessons one can take now, without the signed-in user's own.
     /// </summary>
-    ItemsResponse<FetchObtainablePresentedLessonListDto> FetchObtainablePresentedLessonList(FetchObtainablePresentedLessonListRequest request);
+    ListResponse<FetchObtainablePresentedLessonListDto> FetchObtainablePresentedLessonList(FetchObtainablePresentedLessonListRequest request);
 
-    ItemsResponse<SearchPresentedLessonDto> SearchPresentedLesson(SearchPresentedLessonServiceRequest request);
+    ListResponse<SearchPresentedLessonDto> SearchPresentedLesson(SearchPresentedLessonServiceRequest request);
 
     /// <summary>
     /// The branch's categories in their order.
     /// </summary>
-    ItemsResponse<Model.LMS.Category> GetCategoryList(BaseRequest request);
+    ListResponse<Model.LMS.Category> GetCategoryList(BaseRequest request);
 
     CheckActivityPresentedLessonResponse CheckActivityPresentedLesson(CheckActivityPresentedLessonRequest request);
 
     /// <summary>
     /// The branch's active lessons with their teachers, take courses, categories, tags and departments.
     /// </summary>
-    ItemsResponse<GetPresentedLessonListForZendavexModel> GetPresentedLessonListForZendavex(GetPresentedLessonListForZendavexRequest request);
+    ListResponse<GetPresentedLessonListForZendavexModel> GetPresentedLessonListForZendavex(GetPresentedLessonListForZendavexRequest request);
 
-    ItemsResponse<GetSelectedPresentedLessonListForZendavexModel> GetSelectedPresentedLessonListForZendavex(GetSelectedPresentedLessonListForZendavexRequest request);
+    ListResponse<GetSelectedPresentedLessonListForZendavexModel> GetSelectedPresentedLessonListForZendavex(GetSelectedPresentedLessonListForZendavexRequest request);
 
     /// <summary>
     /// The user's lessons with his points, their sum and the badge it reached.
@@ -117,10 +117,10 @@ public interface IPresentedLessonService
     /// <summary>
     /// The branch's presented lessons, only the one with the code when a code is given.
     /// </summary>
-    ItemsResponse<Model.LMS.PresentedLesson> GetPresentedLessonList(BaseRequest request, string presentedLessonCode);
+    ListResponse<Model.LMS.PresentedLesson> GetPresentedLessonList(BaseRequest request, string presentedLessonCode);
 
     /// <summary>
-    /// Adds an active lesson: DuplicatedRecord when its code is taken in the branch, NOT_FOUND for an unknown term
+    /// Adds an active lesson: DuplicatedRecord when its code is taken in the branch, RecordNotFound for an unknown term
     /// or lesson.
     /// </summary>
     AddPresentedLessonResponse AddPresentedLesson(AddPresentedLessonRequest request);
@@ -128,7 +128,7 @@ public interface IPresentedLessonService
     /// <summary>
     /// AddPresentedLesson for each item.
     /// </summary>
-    ItemsResponse<AddPresentedLessonResponse> CreatePresentedLesson(CreatePresentedLessonRequest request);
+    ListResponse<AddPresentedLessonResponse> CreatePresentedLesson(CreatePresentedLessonRequest request);
 
     /// <summary>
     /// AddPresentedLesson on the branch's lesson of the same code, made when there is none.
@@ -136,7 +136,7 @@ public interface IPresentedLessonService
     AddPresentedLessonResponse IntegrationAddPresentedLesson(IntegrationAddPresentedLessonRequest request);
 
     /// <summary>
-    /// AddPresentedLesson's rules on an existing lesson of the branch (NOT_FOUND when there is none).
+    /// AddPresentedLesson's rules on an existing lesson of the branch (RecordNotFound when there is none).
     /// </summary>
     BaseResponse UpdatePresentedLesson(UpdatePresentedLessonRequest request);
 
@@ -154,12 +154,12 @@ public interface IPresentedLessonService
     /// <summary>
     /// Gives each user (by user name) his role on the lesson with the code, one result each, as AddUserRole does.
     /// </summary>
-    ItemsResponse<AddUserToPresentedLessonResponse> AddUserToPresentedLesson(AddUserToPresentedLessonRequest request);
+    ListResponse<AddUserToPresentedLessonResponse> AddUserToPresentedLesson(AddUserToPresentedLessonRequest request);
 
     /// <summary>
     /// The users of the lesson with the code, their roles and progress.
     /// </summary>
-    ItemsResponse<PresentedLessonUserInfoDto> GetAllPresentedLessonUserInfo(GetAllPresentedLessonUserInfoRequest request);
+    ListResponse<PresentedLessonUserInfoDto> GetAllPresentedLessonUserInfo(GetAllPresentedLessonUserInfoRequest request);
 
     #endregion
 }

@@ -12,14 +12,14 @@ namespace Service.LMS.PresentedLesson;
 /// </summary>
 public partial class PresentedLessonService
 {
-    public ItemsResponse<Model.LMS.PresentedLesson> GetPresentedLessonList(BaseRequest request, string presentedLessonCode) =>
+    public ListResponse<Model.LMS.PresentedLesson> GetPresentedLessonList(BaseRequest request, string presentedLessonCode) =>
         List(request, string.IsNullOrEmpty(presentedLessonCode)
             ? UnitOfWork.PresentedLessonRepository.GetList("where BranchId=@BranchId", new { request.BranchId }).OrderBy(a => a.PresentedLessonId)
             : new[] { UserRoleService.FindPresentedLesson(UnitOfWork, request.BranchId, presentedLessonCode) }.Where(a => a != null));
 
     public AddPresentedLessonResponse AddPresentedLesson(AddPresentedLessonRequest request) => Insert(request, request);
 
-    public ItemsResponse<AddPresentedLessonResponse> CreatePresentedLesson(CreatePresentedLessonRequest request) =>
+    public ListResponse<AddPresentedLessonResponse> CreatePresentedLesson(CreatePresentedLessonRequest request) =>
         List(request, (request.Items ?? new List<AddPresentedLessonRequest>()).Select(item => Insert(request, item)));
 
     public AddPresentedLessonResponse IntegrationAddPresentedLesson(IntegrationAddPresentedLessonRequest request)
@@ -80,7 +80,7 @@ public partial class PresentedLessonService
     {
         var presentedLesson = Find(request, request.PresentedLessonId);
         if (presentedLesson == null)
-            return new BaseResponse(GenerateMessageResponse(request, EBaseMessageStatusCode.NOT_FOUND));
+            return new BaseResponse(GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound));
         var parameters = new { request.PresentedLessonId, EntityType = (int)EEntityType.PresentedLesson };
         UnitOfWork.PresentedLessonDepartmentRepository.DeleteList("where PresentedLessonId=@PresentedLessonId", parameters);
         UnitOfWork.UserRoleRepository.DeleteList("where EntityType=@EntityType and EntityId=@PresentedLessonId", parameters);
@@ -88,26 +88,32 @@ public partial class PresentedLessonService
         return new BaseResponse(GenerateMessageResponse(request));
     }
 
-    public ItemsResponse<AddUserToPresentedLessonResponse> AddUserToPresentedLesson(AddUserToPresentedLessonRequest request)
+    public ListResponse<AddUserToPresentedLessonResponse> AddUserToPresentedLesson(AddUserToPresentedLessonRequest request)
     {
         var presentedLesson = UserRoleService.FindPresentedLesson(UnitOfWork, request.BranchId, request.PresentedLessonCode);
         if (presentedLesson == null)
-            return new ItemsResponse<AddUserToPresentedLessonResponse> { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.NOT_FOUND) };
+            return new ListResponse<AddUserToPresentedLessonResponse>
+            {
+                MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound), Items = new()
+            };
         return List(request, (request.UserItems ?? new List<PresentedLessonUserItem>()).Select(item => new AddUserToPresentedLessonResponse
         {
             Username = item.Username,
             MessageResponse = GenerateMessageResponse(request,
                 UnitOfWork.UserRepository.GetUserByUsername(request.BranchId, item.Username) is { } user
                     ? UserRoleService.AddUserRole(UnitOfWork, request.BranchId, user.UserId, item.RoleId, EEntityType.PresentedLesson, presentedLesson.PresentedLessonId)
-                    : EBaseMessageStatusCode.NOT_FOUND)
+                    : EBaseMessageStatusCode.RecordNotFound)
         }));
     }
 
-    public ItemsResponse<PresentedLessonUserInfoDto> GetAllPresentedLessonUserInfo(GetAllPresentedLessonUserInfoRequest request)
+    public ListResponse<PresentedLessonUserInfoDto> GetAllPresentedLessonUserInfo(GetAllPresentedLessonUserInfoRequest request)
     {
         var presentedLesson = UserRoleService.FindPresentedLesson(UnitOfWork, request.BranchId, request.PresentedLessonCode);
         if (presentedLesson == null)
-            return new ItemsResponse<PresentedLessonUserInfoDto> { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.NOT_FOUND) };
+            return new ListResponse<PresentedLessonUserInfoDto>
+            {
+                MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound), Items = new()
+            };
         var progress = UnitOfWork.PresentedLessonProgressRepository.GetList("where PresentedLessonId=@PresentedLessonId", new { presentedLesson.PresentedLessonId })
             .GroupBy(a => a.UserId).ToDictionary(a => a.Key, a => a.Max(b => b.Progress));
         return List(request, UserRoleService.EntityUserRoles<PresentedLessonUserInfoDto>(UnitOfWork, request.BranchId, EEntityType.PresentedLesson,
@@ -147,11 +153,11 @@ public partial class PresentedLessonService
     }
 
     /// <summary>
-    /// Saves the branch's lesson when change, which sets its fields, answers Success; NOT_FOUND without a lesson.
+    /// Saves the branch's lesson when change, which sets its fields, answers Success; RecordNotFound without a lesson.
     /// </summary>
     private BaseResponse Update(BaseRequest request, Model.LMS.PresentedLesson presentedLesson, Func<Model.LMS.PresentedLesson, EBaseMessageStatusCode> change)
     {
-        var statusCode = presentedLesson == null ? EBaseMessageStatusCode.NOT_FOUND : change(presentedLesson);
+        var statusCode = presentedLesson == null ? EBaseMessageStatusCode.RecordNotFound : change(presentedLesson);
         if (statusCode == EBaseMessageStatusCode.Success)
         {
             presentedLesson.UpdateDateTime = DateTime.Now;
@@ -161,7 +167,7 @@ public partial class PresentedLessonService
     }
 
     /// <summary>
-    /// DuplicatedRecord when another lesson of the branch has the code; NOT_FOUND when the term or the lesson is
+    /// DuplicatedRecord when another lesson of the branch has the code; RecordNotFound when the term or the lesson is
     /// neither the branch's nor global.
     /// </summary>
     private EBaseMessageStatusCode Validate(Model.LMS.PresentedLesson presentedLesson)
@@ -172,7 +178,7 @@ public partial class PresentedLessonService
             return EBaseMessageStatusCode.DuplicatedRecord;
         var found = UnitOfWork.TermRepository.Exist("where TermId=@TermId and (BranchId=@BranchId or IsGlobal=1)", new { presentedLesson.TermId, presentedLesson.BranchId })
                     && UnitOfWork.LessonRepository.Exist("where LessonId=@LessonId and (BranchId=@BranchId or IsGlobal=1)", new { presentedLesson.LessonId, presentedLesson.BranchId });
-        return found ? EBaseMessageStatusCode.Success : EBaseMessageStatusCode.NOT_FOUND;
+        return found ? EBaseMessageStatusCode.Success : EBaseMessageStatusCode.RecordNotFound;
     }
 
     private Model.LMS.PresentedLesson Find(BaseRequest request, int presentedLessonId) =>

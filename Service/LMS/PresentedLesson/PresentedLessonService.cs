@@ -18,15 +18,15 @@ public partial class PresentedLessonService : BaseService, IPresentedLessonServi
     {
     }
 
-    public ItemsResponse<GetUserPresentedLessonDto> GetCurrentPresentedLessonList(GetUserPresentedLessonListServiceRequest request) =>
+    public ListResponse<GetUserPresentedLessonDto> GetCurrentPresentedLessonList(GetUserPresentedLessonListServiceRequest request) =>
         UserLessons(request, request.CdnUrl, UnitOfWork.PresentedLessonRepository.GetCurrentPresentedLessonList(request.BranchId,
             request.CurrentUser.UserId, request.Search, request.PageSize, request.PageNumber));
 
-    public ItemsResponse<GetUserPresentedLessonDto> GetPastPresentedLessonList(GetUserPresentedLessonListServiceRequest request) =>
+    public ListResponse<GetUserPresentedLessonDto> GetPastPresentedLessonList(GetUserPresentedLessonListServiceRequest request) =>
         UserLessons(request, request.CdnUrl, UnitOfWork.PresentedLessonRepository.GetPastPresentedLessonList(request.BranchId,
             request.CurrentUser.UserId, request.Search, request.PageSize, request.PageNumber));
 
-    public ItemsResponse<GetUserPresentedLessonDto> GetPresentedLessonWidget(GetPresentedLessonWidgetRequest request) =>
+    public ListResponse<GetUserPresentedLessonDto> GetPresentedLessonWidget(GetPresentedLessonWidgetRequest request) =>
         UserLessons(request, request.CdnUrl, UnitOfWork.PresentedLessonRepository.GetPresentedLessonWidget(request.BranchId, request.CurrentUser.UserId));
 
     public GetWeeklyActivitiesResponse GetWeeklyActivities(GetWeeklyActivitesRequest request) => new()
@@ -57,19 +57,19 @@ public partial class PresentedLessonService : BaseService, IPresentedLessonServi
         return Item(request, detail);
     }
 
-    public ItemsResponse<GetPresentedLessonTeacherItemDto> GetPresentedLessonTeacher(GetPresentedLessonTeacherRequest request) =>
+    public ListResponse<GetPresentedLessonTeacherItemDto> GetPresentedLessonTeacher(GetPresentedLessonTeacherRequest request) =>
         List(request, UnitOfWork.PresentedLessonRepository.GetPresentedLessonTeacher(request.PresentedLessonId));
 
-    public ItemsResponse<PresentedLessonWorkbookDto> GetPresentedLessonWorkbook(GetPresentedLessonWorkbookRequest request) =>
+    public ListResponse<PresentedLessonWorkbookDto> GetPresentedLessonWorkbook(GetPresentedLessonWorkbookRequest request) =>
         List(request, UnitOfWork.PresentedLessonRepository.GetPresentedLessonWorkbook(request.BranchId, request.CurrentUser.UserId, request.PresentedLessonId));
 
-    public ItemsResponse<LerningPathDto> GetLearningPath(GetLearningPathRequest request) =>
+    public ListResponse<LerningPathDto> GetLearningPath(GetLearningPathRequest request) =>
         List(request, UnitOfWork.PresentedLessonRepository.GetLearningPath(request.BranchId, request.PresentedLessonId, request.CurrentUser.UserId));
 
-    public ItemsResponse<LerningPathDto> GetSideBarLearningPath(GetSideBarLearningPathRequest request) =>
+    public ListResponse<LerningPathDto> GetSideBarLearningPath(GetSideBarLearningPathRequest request) =>
         List(request, UnitOfWork.PresentedLessonRepository.GetSideBarLearningPath(request.BranchId, request.PresentedLessonId, request.CurrentUser.UserId));
 
-    public ItemsResponse<TakeCourseLerningPathDto> GetTakeCourseLearningPath(GetTakeCourseLearningPathRequest request) =>
+    public ListResponse<TakeCourseLerningPathDto> GetTakeCourseLearningPath(GetTakeCourseLearningPathRequest request) =>
         List(request, UnitOfWork.PresentedLessonRepository.GetTakeCourseLearningPath(request.PresentedLessonId));
 
     public GetPresentedLessonProgressResponse GetPresentedLessonProgress(GetPresentedLessonProgressRequest request)
@@ -87,10 +87,10 @@ public partial class PresentedLessonService : BaseService, IPresentedLessonServi
         };
     }
 
-    public ItemsResponse<ContentRepositoryDto> GetContentRepository(GetContentRepositoryRequest request) =>
+    public ListResponse<ContentRepositoryDto> GetContentRepository(GetContentRepositoryRequest request) =>
         List(request, UnitOfWork.PresentedLessonRepository.GetContentRepository(request.BranchId, request.Search, request.PageSize, request.PageNumber));
 
-    public ItemsResponse<FetchObtainablePresentedLessonListDto> FetchObtainablePresentedLessonList(FetchObtainablePresentedLessonListRequest request)
+    public ListResponse<FetchObtainablePresentedLessonListDto> FetchObtainablePresentedLessonList(FetchObtainablePresentedLessonListRequest request)
     {
         var items = UnitOfWork.PresentedLessonRepository.FetchObtainablePresentedLessonList(new Data.LMS.PresentedLesson.Dto.FetchObtainablePresentedLessonListRequest
         {
@@ -107,7 +107,7 @@ public partial class PresentedLessonService : BaseService, IPresentedLessonServi
         return List(request, items);
     }
 
-    public ItemsResponse<SearchPresentedLessonDto> SearchPresentedLesson(SearchPresentedLessonServiceRequest request)
+    public ListResponse<SearchPresentedLessonDto> SearchPresentedLesson(SearchPresentedLessonServiceRequest request)
     {
         var items = UnitOfWork.PresentedLessonRepository.SearchPresentedLesson(new Data.LMS.PresentedLesson.Dto.SearchPresentedLessonRequest
         {
@@ -123,7 +123,7 @@ public partial class PresentedLessonService : BaseService, IPresentedLessonServi
         return List(request, items);
     }
 
-    public ItemsResponse<Model.LMS.Category> GetCategoryList(BaseRequest request) =>
+    public ListResponse<Model.LMS.Category> GetCategoryList(BaseRequest request) =>
         List(request, UnitOfWork.CategoryRepository.GetList("where BranchId=@BranchId", new { request.BranchId }).OrderBy(a => a.OrderId).ThenBy(a => a.CategoryId));
 
     public CheckActivityPresentedLessonResponse CheckActivityPresentedLesson(CheckActivityPresentedLessonRequest request) => new()
@@ -132,10 +132,10 @@ public partial class PresentedLessonService : BaseService, IPresentedLessonServi
         IsPresent = UnitOfWork.PresentedLessonRepository.CheckPresence(request.BranchId, request.CurrentUser.UserId, request.PresentedLessonId)
     };
 
-    public ItemsResponse<GetPresentedLessonListForZendavexModel> GetPresentedLessonListForZendavex(GetPresentedLessonListForZendavexRequest request) =>
+    public ListResponse<GetPresentedLessonListForZendavexModel> GetPresentedLessonListForZendavex(GetPresentedLessonListForZendavexRequest request) =>
         List(request, UnitOfWork.PresentedLessonRepository.GetPresentedLessonListForZendavex(request.BranchId));
 
-    public ItemsResponse<GetSelectedPresentedLessonListForZendavexModel> GetSelectedPresentedLessonListForZendavex(GetSelectedPresentedLessonListForZendavexRequest request) =>
+    public ListResponse<GetSelectedPresentedLessonListForZendavexModel> GetSelectedPresentedLessonListForZendavex(GetSelectedPresentedLessonListForZendavexRequest request) =>
         List(request, UnitOfWork.PresentedLessonRepository.GetSelectedPresentedLessonListForZendavex(request.BranchId, request.RowCount));
 
     public ItemResponse<GetUserPresentedLessonListForZendavexModel> GetUserPresentedLessonListForZendavex(GetUserPresentedLessonListForZendavexRequest request) =>
@@ -153,7 +153,7 @@ public partial class PresentedLessonService : BaseService, IPresentedLessonServi
         };
     }
 
-    private ItemsResponse<GetUserPresentedLessonDto> UserLessons(BaseRequest request, string cdnUrl, List<GetUserPresentedLessonDto> items)
+    private ListResponse<GetUserPresentedLessonDto> UserLessons(BaseRequest request, string cdnUrl, List<GetUserPresentedLessonDto> items)
     {
         items.ForEach(a => a.ImageName = ImageUrl(request, cdnUrl, a.ImageName));
         return List(request, items);
@@ -165,12 +165,12 @@ public partial class PresentedLessonService : BaseService, IPresentedLessonServi
     private static string ImageUrl(BaseRequest request, string cdnUrl, string imageName) =>
         string.IsNullOrEmpty(imageName) ? imageName : Converter.GenerateUrlByCdnUrlAndBranchId(request.BranchId, cdnUrl, imageName);
 
-    private ItemsResponse<T> List<T>(BaseRequest request, IEnumerable<T> items) =>
+    private ListResponse<T> List<T>(BaseRequest request, IEnumerable<T> items) =>
         new() { MessageResponse = GenerateMessageResponse(request), Items = items?.ToList() ?? new List<T>() };
 
     private ItemResponse<T> Item<T>(BaseRequest request, T item) where T : class => new()
     {
-        MessageResponse = GenerateMessageResponse(request, item == null ? EBaseMessageStatusCode.NOT_FOUND : EBaseMessageStatusCode.Success),
+        MessageResponse = GenerateMessageResponse(request, item == null ? EBaseMessageStatusCode.RecordNotFound : EBaseMessageStatusCode.Success),
         Item = item
     };
 }

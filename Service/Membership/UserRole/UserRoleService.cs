@@ -3,7 +3,6 @@ using Data.UnitOfWork;
 using Framework.Base;
 using Framework.Enums;
 using Service.Membership.UserRole.Request;
-using Service.Membership.UserRole.Response;
 
 namespace Service.Membership.UserRole;
 
@@ -13,7 +12,7 @@ public class UserRoleService : BaseService, IUserRoleService
     {
     }
 
-    public GetUserRoleListResponse GetAllUserRoleList(GetUserRoleListRequest request)
+    public ListResponse<UserRoleDto> GetAllUserRoleList(GetUserRoleListRequest request)
     {
         var roles = BranchRoleNames(UnitOfWork, request.BranchId);
         var operations = UnitOfWork.RoleRepository.GetAllBranchRoleOperationList(request.BranchId).ToLookup(a => a.RoleId, a => a.OperationId);
@@ -26,7 +25,7 @@ public class UserRoleService : BaseService, IUserRoleService
             })));
     }
 
-    public GetUserRoleListResponse GetUserRoleList(GetUserRoleListRequest request) =>
+    public ListResponse<UserRoleDto> GetUserRoleList(GetUserRoleListRequest request) =>
         List(request, EntityUserRoles<UserRoleDto>(UnitOfWork, request.BranchId, request.EntityType, request.EntityId));
 
     public BaseResponse AddUserRole(SetUserRoleRequest request) =>
@@ -36,7 +35,7 @@ public class UserRoleService : BaseService, IUserRoleService
     {
         var userRole = UnitOfWork.UserRoleRepository.GetUserRole(request.UserId, request.EntityType, request.EntityId);
         if (userRole == null || !BranchRoleNames(UnitOfWork, request.BranchId).ContainsKey(request.RoleId))
-            return Message(request, EBaseMessageStatusCode.NOT_FOUND);
+            return Message(request, EBaseMessageStatusCode.RecordNotFound);
         userRole.RoleId = request.RoleId;
         userRole.UpdateDateTime = DateTime.Now;
         UnitOfWork.UserRoleRepository.Update(userRole);
@@ -49,23 +48,26 @@ public class UserRoleService : BaseService, IUserRoleService
     public BaseResponse IntegrationAddUserToPresentedLesson(IntegrationAddUserToPresentedLessonRequest request)
     {
         var (userId, presentedLessonId) = FindUserAndPresentedLesson(request);
-        return Message(request, userId == 0 || presentedLessonId == 0 ? EBaseMessageStatusCode.NOT_FOUND
+        return Message(request, userId == 0 || presentedLessonId == 0 ? EBaseMessageStatusCode.RecordNotFound
             : AddUserRole(UnitOfWork, request.BranchId, userId, request.RoleId, EEntityType.PresentedLesson, presentedLessonId));
     }
 
     public BaseResponse RemoveUserFromPresentedLesson(RemoveUserFromPresentedLessonRequest request)
     {
         var (userId, presentedLessonId) = FindUserAndPresentedLesson(request);
-        return Message(request, userId == 0 || presentedLessonId == 0 ? EBaseMessageStatusCode.NOT_FOUND
+        return Message(request, userId == 0 || presentedLessonId == 0 ? EBaseMessageStatusCode.RecordNotFound
             : DeleteUserRole(userId, EEntityType.PresentedLesson, presentedLessonId));
     }
 
-    public GetUserRoleListResponse JamGetUserRoleList(JamGetUserRoleListRequest request)
+    public ListResponse<UserRoleDto> JamGetUserRoleList(JamGetUserRoleListRequest request)
     {
         var presentedLesson = FindPresentedLesson(UnitOfWork, request.BranchId, request.PresentedLessonCode);
         var hasUser = string.IsNullOrEmpty(request.UserName) || UnitOfWork.UserRepository.GetUserByUsername(request.BranchId, request.UserName) != null;
         if (presentedLesson == null || !hasUser)
-            return new GetUserRoleListResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.NOT_FOUND) };
+            return new ListResponse<UserRoleDto>
+            {
+                MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound), Items = new()
+            };
         return List(request, EntityUserRoles<UserRoleDto>(UnitOfWork, request.BranchId, EEntityType.PresentedLesson, presentedLesson.PresentedLessonId)
             .Where(a => string.IsNullOrEmpty(request.UserName) || string.Equals(a.Username, request.UserName, StringComparison.OrdinalIgnoreCase)));
     }
@@ -87,7 +89,7 @@ public class UserRoleService : BaseService, IUserRoleService
         if (unitOfWork.UserRepository.GetUser(branchId, userId) == null || !BranchRoleNames(unitOfWork, branchId).ContainsKey(roleId)
             || entityType == EEntityType.PresentedLesson && !unitOfWork.PresentedLessonRepository.Exist(
                 "where PresentedLessonId=@PresentedLessonId and BranchId=@BranchId", new { PresentedLessonId = entityId, BranchId = branchId }))
-            return EBaseMessageStatusCode.NOT_FOUND;
+            return EBaseMessageStatusCode.RecordNotFound;
         if (unitOfWork.UserRoleRepository.HasUserRole(userId, entityType, entityId))
             return EBaseMessageStatusCode.DuplicatedRecord;
         unitOfWork.UserRoleRepository.AddUserRole(userId, roleId, entityType, entityId, ESource.External);
@@ -128,7 +130,7 @@ public class UserRoleService : BaseService, IUserRoleService
     private EBaseMessageStatusCode DeleteUserRole(int userId, EEntityType entityType, int entityId)
     {
         if (!UnitOfWork.UserRoleRepository.HasUserRole(userId, entityType, entityId))
-            return EBaseMessageStatusCode.NOT_FOUND;
+            return EBaseMessageStatusCode.RecordNotFound;
         UnitOfWork.UserRoleRepository.DeleteList("where UserId=@UserId and EntityType=@EntityType and EntityId=@EntityId",
             new { UserId = userId, EntityType = (int)entityType, EntityId = entityId });
         return EBaseMessageStatusCode.Success;
@@ -136,6 +138,6 @@ public class UserRoleService : BaseService, IUserRoleService
 
     private BaseResponse Message(BaseRequest request, EBaseMessageStatusCode statusCode) => new(GenerateMessageResponse(request, statusCode));
 
-    private GetUserRoleListResponse List(BaseRequest request, IEnumerable<UserRoleDto> items) =>
+    private ListResponse<UserRoleDto> List(BaseRequest request, IEnumerable<UserRoleDto> items) =>
         new() { MessageResponse = GenerateMessageResponse(request), Items = items.ToList() };
 }

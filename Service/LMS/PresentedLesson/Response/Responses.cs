@@ -11,7 +11,7 @@ public class GetWeeklyActivitiesResponse : BaseResponse
 /// <summary>
 /// A page of the cartable and the count of all its tasks.
 /// </summary>
-public class GetCartableActivitiesResponse : ItemsResponse<WeeklyActivityDto>
+public class GetCartableActivitiesResponse : ListResponse<WeeklyActivityDto>
 {
     public int TotalCount { get; set; }
 }
