@@ -59,11 +59,3 @@ public class AddUserToPresentedLessonResponse : BaseResponse
 {
     public string Username { get; set; }
 }
-
-/// <summary>
-/// Built by IntegrationController.SSO: the link to go to once signed in.
-/// </summary>
-public class SSOResponse : BaseResponse
-{
-    public string Link { get; set; }
-}
