@@ -2,3 +2,5 @@
 // assembly only through a type, so each holds an empty marker.
 namespace Service.Common { internal static class NamespaceMarker { } }
 namespace Service.Department.DepartmentVc.Request { internal static class NamespaceMarker { } }
+namespace Service.QA.UserAssistance { internal static class NamespaceMarker { } }
+namespace Service.QA.UserQuestion.Request { internal static class NamespaceMarker { } }

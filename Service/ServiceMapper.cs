@@ -3,6 +3,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Service.AccessLevel;
 using Service.Basic;
 using Service.Department;
+using Service.Exam;
 using Service.Faq;
 using Service.Language;
 using Service.Resources;
@@ -23,6 +24,7 @@ public static class ServiceMapper
         services.AddAccessLevelServiceMapper();
         services.AddBasicServiceMapper();
         services.AddDepartmentServiceMapper();
+        services.AddExamServiceMapper();
         services.AddFaqServiceMapper();
         services.AddLanguageServiceMapper();
         services.AddResourcesServiceMapper();

@@ -1,4 +1,4 @@
-// Database number: Descriptive 16, as 006 QuestionChoiceType.
+// Database numbers: MultipleChoice 1, SingleChoice 8, Descriptive 16, as 006 QuestionChoiceType.
 namespace Framework.Enums;
 
 /// <summary>
@@ -6,5 +6,7 @@ namespace Framework.Enums;
 /// </summary>
 public enum EQuestionChoiceType
 {
+    MultipleChoice = 1,
+    SingleChoice = 8,
     Descriptive = 16,
 }

@@ -1,4 +1,4 @@
-// Database number: Start 1 (Exam.ExamParticipantStatus.UserExamStatus), as 006 UserExamStatus.Started.
+// Database numbers: Start 1, Finished 2 (Exam.ExamParticipantStatus.UserExamStatus), as 006 UserExamStatus.Started, Finished.
 namespace Framework.Enums;
 
 /// <summary>
@@ -7,4 +7,5 @@ namespace Framework.Enums;
 public enum EUserExamStatus
 {
     Start = 1,
+    Finished = 2,
 }

@@ -1,0 +1,9 @@
+using Framework.Base;
+using Service.Exam.ExamObjection.Dto;
+
+namespace Service.Exam.ExamObjection.Response;
+
+public class GetExamObjectionResponse : BaseResponse
+{
+    public List<ExamObjectionItemDto> Items { get; set; }
+}
