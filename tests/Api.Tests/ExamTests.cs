@@ -166,4 +166,136 @@ public class ExamTests(ApiFixture api)
         var right = sheet.GetProperty("items").EnumerateArray().SelectMany(q => q.GetProperty("choices").EnumerateArray()).Where(a => a.GetProperty("isCorrect").GetBoolean());
         Assert.Equal(new[] { lesson.C["A"], lesson.C["C"], lesson.C["D"] }.Order(), right.Select(a => a.GetProperty("choiceId").GetInt32()).Order());
     }
+
+    [Fact]
+    public async Task An_auto_exam_draws_the_learners_questions_scores_right_wrong_and_unanswered_ones_and_is_reset_after_a_failure()
+    {
+        using var c = api.Open();
+        var lesson = NewLesson(c);
+        var examId = AddExam(c, lesson, new ExamRow(lesson.Id, IsAutoExam: true, ScoreViewDate: Now.AddDays(-1), ResetOnFailure: true));
+        var (client, userId) = Learner("auto-exam-taker", lesson);
+        var query = $"examId={examId}&presentedLessonId={lesson.Id}";
+
+        Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(await Get(client, "Exam/GetStartExam?" + query)));
+        var ids = ExamQuestionIds(await Get(client, "Exam/GetExamQuestion?" + query));
+        Assert.Equal(new[] { lesson.Q["S1"], lesson.Q["S2"], lesson.Q["M"] }.Order(), ids.Keys.Order());
+        Assert.Equal(3, (await Get(client, "Exam/GetExamInformation?" + query)).GetProperty("item").GetProperty("qusetionCount").GetInt32());
+
+        // Positive point 2, negative point 1: S1 right +2, S2 wrong -1, M unanswered 0.
+        await Answer(client, examId, lesson.Q["S1"], ids[lesson.Q["S1"]], lesson.C["A"]);
+        await Answer(client, examId, lesson.Q["S2"], ids[lesson.Q["S2"]], lesson.C["G"]);
+        var end = await Post(client, "Exam/EndOfExam", new { examId });
+        Assert.Equal((1f, -1), (end.GetProperty("score").GetSingle(), end.GetProperty("scoreStatus").GetInt32()));
+
+        // A failure may be reset: the score goes to the reset log, the answers and the draw are cleared, the next score is the second iteration.
+        Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(await Post(client, "Exam/ExamReset", new { examId })));
+        Assert.Equal(1f, c.QuerySingle<float>("SELECT Score FROM Exam.ExamResetLog WHERE ExamId = @examId AND UserId = @userId", new { examId, userId }));
+        Assert.Equal(0, (await Get(client, "Exam/GetExamInformation?" + query)).GetProperty("item").GetProperty("qusetionCount").GetInt32());
+        Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(await Get(client, "Exam/GetStartExam?" + query)));
+        var questions = await Get(client, "Exam/GetExamQuestion?" + query);
+        ids = ExamQuestionIds(questions);
+        Assert.DoesNotContain("\"isSelected\":true", questions.GetRawText());
+        foreach (var (question, choice) in new[] { ("S1", "A"), ("S2", "F"), ("M", "C"), ("M", "D") })
+            await Answer(client, examId, lesson.Q[question], ids[lesson.Q[question]], lesson.C[choice]);
+        Assert.Equal(6f, (await Post(client, "Exam/EndOfExam", new { examId })).GetProperty("score").GetSingle());
+        Assert.Equal((6f, 2), c.QuerySingle<(float, int)>("SELECT Score, Iteration FROM Exam.ExamScore WHERE ExamId = @examId AND UserId = @userId", new { examId, userId }));
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Post(client, "Exam/ExamReset", new { examId })));
+    }
+
+    [Fact]
+    public async Task An_exam_is_taken_only_between_its_dates_within_its_entries_and_time_and_not_answered_after_its_end()
+    {
+        using var c = api.Open();
+        var lesson = NewLesson(c);
+        var (client, userId) = Learner("exam-rules", lesson);
+        Task<JsonElement> Start(int examId) => Get(client, $"Exam/GetStartExam?examId={examId}&presentedLessonId={lesson.Id}");
+
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Start(AddExam(c, lesson, new ExamRow(lesson.Id, StartDate: Now.AddDays(1), EndDate: Now.AddDays(2))))));
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Start(AddExam(c, lesson, new ExamRow(lesson.Id, StartDate: Now.AddDays(-2), EndDate: Now.AddDays(-1))))));
+
+        var examId = AddExam(c, lesson, new ExamRow(lesson.Id, NumberOfEnter: 2, Editable: false));
+        Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(await Start(examId)));
+        var ids = ExamQuestionIds(await Get(client, $"Exam/GetExamQuestion?examId={examId}&presentedLessonId={lesson.Id}"));
+        Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(await Answer(client, examId, lesson.Q["S1"], ids[lesson.Q["S1"]], lesson.C["B"])));
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Answer(client, examId, lesson.Q["S1"], ids[lesson.Q["S1"]], lesson.C["A"])));
+        Assert.Equal(EBaseMessageStatusCode.AccessDenied, Status(await Answer(client, examId, lesson.Q["S2"], ids[lesson.Q["S1"]], lesson.C["F"])));
+        Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(await Start(examId)));
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Start(examId)));
+
+        c.Execute("UPDATE Exam.ExamParticipantTime SET CreateDateTime = DATEADD(minute, -31, GETDATE()) WHERE ExamId = @examId AND UserId = @userId", new { examId, userId });
+        Assert.Equal(0, (await Get(client, $"Exam/GetExamDuration?examId={examId}")).GetProperty("remainingTime").GetInt32());
+        Assert.Equal(EBaseMessageStatusCode.TimeOut, Status(await Answer(client, examId, lesson.Q["M"], ids[lesson.Q["M"]], lesson.C["C"])));
+        Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(await Post(client, "Exam/EndOfExam", new { examId })));
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Answer(client, examId, lesson.Q["M"], ids[lesson.Q["M"]], lesson.C["C"])));
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Post(client, "Exam/EndOfExam", new { examId })));
+        // Its answer sheet date is not set.
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Get(client, $"Exam/GetExamAnswer?examId={examId}")));
+    }
+
+    [Fact]
+    public async Task A_self_exam_is_added_listed_answered_ended_and_its_result_and_answer_sheet_read()
+    {
+        using var c = api.Open();
+        var lesson = NewLesson(c);
+        var (client, _) = Learner("self-examiner", lesson);
+        var added = await Post(client, "Exam/AddSelfExam", new { title = "Practice", presentedLessonId = lesson.Id, duration = 10, examDisplayType = 1, questionCount = 5 });
+        var examId = added.GetProperty("examId").GetInt32();
+        var query = $"presentedLessonId={lesson.Id}&examId={examId}";
+        Assert.Equal(new[] { examId }, Ids((await Get(client, $"Exam/GetSelfExamList?presentedLessonId={lesson.Id}")).GetProperty("items"), "examId"));
+        Assert.InRange((await Get(client, "Exam/GetSelfExamRemainingTime?" + query)).GetProperty("remainingTime").GetInt32(), 590, 600);
+
+        // The bank's single and multiple choice questions, without their right choices.
+        var questions = await Get(client, "Exam/GetSelfExamQuestionList?" + query);
+        Assert.Equal(new[] { lesson.Q["S1"], lesson.Q["S2"], lesson.Q["M"] }.Order(), Ids(questions.GetProperty("items"), "questionId").Order());
+        Assert.DoesNotContain("\"isCorrect\":true", questions.GetRawText());
+
+        foreach (var (question, choices) in new[] { ("S1", new[] { "A" }), ("M", new[] { "C" }), ("M", new[] { "C", "E" }) })
+            Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(await Post(client, "Exam/AnswerSelfExamQuestion",
+                new { presentedLessonId = lesson.Id, examId, questionId = lesson.Q[question], choiceIdList = choices.Select(a => lesson.C[a]) })));
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Post(client, "Exam/AnswerSelfExamQuestion",
+            new { presentedLessonId = lesson.Id, examId, questionId = lesson.Q["S2"], choiceIdList = new[] { lesson.C["F"], lesson.C["G"] } })));
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Get(client, "Exam/GetSelfExamQuestionAnswerSheet?" + query)));
+
+        // Each right answer scores 1, a wrong one 0.
+        var end = await Post(client, "Exam/EndSelfExam", new { presentedLessonId = lesson.Id, examId });
+        var result = (end.GetProperty("score").GetSingle(), end.GetProperty("rightCount").GetInt32(), end.GetProperty("wrongCount").GetInt32(), end.GetProperty("unansweredCount").GetInt32());
+        Assert.Equal((1f, 1, 1, 1), result);
+        var information = await Get(client, "Exam/GetEndSelfExamInformation?" + query);
+        Assert.Equal(result, (information.GetProperty("score").GetSingle(), information.GetProperty("rightCount").GetInt32(),
+            information.GetProperty("wrongCount").GetInt32(), information.GetProperty("unansweredCount").GetInt32()));
+        Assert.Equal(0, (await Get(client, "Exam/GetSelfExamRemainingTime?" + query)).GetProperty("remainingTime").GetInt32());
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Post(client, "Exam/AnswerSelfExamQuestion",
+            new { presentedLessonId = lesson.Id, examId, questionId = lesson.Q["S2"], choiceIdList = new[] { lesson.C["F"] } })));
+
+        var sheet = (await Get(client, "Exam/GetSelfExamQuestionAnswerSheet?" + query)).GetProperty("items").EnumerateArray().SelectMany(q => q.GetProperty("choices").EnumerateArray()).ToList();
+        Assert.Equal(new[] { lesson.C["A"], lesson.C["C"], lesson.C["D"], lesson.C["F"] }.Order(), sheet.Where(a => a.GetProperty("isCorrect").GetBoolean()).Select(a => a.GetProperty("choiceId").GetInt32()).Order());
+        Assert.Equal(new[] { lesson.C["A"], lesson.C["C"], lesson.C["E"] }.Order(), sheet.Where(a => a.GetProperty("isSelected").GetBoolean()).Select(a => a.GetProperty("choiceId").GetInt32()).Order());
+    }
+
+    [Fact]
+    public async Task An_objection_to_an_ended_exam_is_made_and_read_until_its_expiry()
+    {
+        using var c = api.Open();
+        var lesson = NewLesson(c);
+        var examId = AddExam(c, lesson, new ExamRow(lesson.Id, IsObjectionable: true));
+        var closedId = AddExam(c, lesson, new ExamRow(lesson.Id));
+        var (client, _) = Learner("objector", lesson);
+        foreach (var id in new[] { examId, closedId })
+        {
+            await Get(client, $"Exam/GetStartExam?examId={id}&presentedLessonId={lesson.Id}");
+            await Post(client, "Exam/EndOfExam", new { examId = id });
+        }
+
+        var created = await Post(client, "ExamObjection/Create", new { examId, presentedLessonId = lesson.Id, objection = "Question 2 had two right answers." });
+        Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(created));
+        c.Execute("INSERT INTO Exam.ExamObjectionFeedBack (FeedBack, UserId, ExamObjectionId, CreateDateTime) VALUES ('Checked.', @AdminId, @id, GETDATE())",
+            new { api.AdminId, id = created.GetProperty("examObjectionId").GetInt32() });
+        var item = (await Get(client, $"ExamObjection/GetExamObjection?examId={examId}&presentedLessonId={lesson.Id}")).GetProperty("items").EnumerateArray().Single();
+        Assert.Equal(("Question 2 had two right answers.", "Checked."), (item.GetProperty("objection").GetProperty("objection").GetString(),
+            item.GetProperty("feedBacks").EnumerateArray().Single().GetProperty("feedBack").GetString()));
+
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Post(client, "ExamObjection/Create", new { examId = closedId, presentedLessonId = lesson.Id, objection = "No." })));
+        c.Execute("UPDATE Exam.Exam SET ObjectionExpireDate = DATEADD(day, -1, GETDATE()) WHERE ExamId = @examId", new { examId });
+        Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Post(client, "ExamObjection/Create", new { examId, presentedLessonId = lesson.Id, objection = "Late." })));
+    }
 }
