@@ -6,6 +6,7 @@
 #                         Welrinix and Vita are made from 003_Data/Database when absent)
 #   ./start.sh aras       002_ARAS on http://127.0.0.1:5010, after starting the SQL Server stand-in unless running
 #   ./start.sh cdn        the CDN (005) on http://127.0.0.1:5020 with ./run/cdn as its content folder
+#   ./start.sh classroom  the Adobe Connect, Skyroom and Citra stand-ins on 127.0.0.1:5030, 5031 and 5032
 # Programs started in the background log to ./run/<name>.log.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -54,6 +55,8 @@ case "${1:-}" in
   cdn)
     dotnet build 005_CaldabexDistributedCdn
     exec 005_CaldabexDistributedCdn/run-cdn.sh 5020 "$root/run/cdn" ;;
+  classroom)
+    exec dotnet run --project stubs/ClassroomStandIn ;;
   *)
-    echo "usage: $0 api|sqlserver|aras|cdn" >&2; exit 2 ;;
+    echo "usage: $0 api|sqlserver|aras|cdn|classroom" >&2; exit 2 ;;
 esac

@@ -2,3 +2,16 @@
 // assembly only through a type, so each holds an empty marker.
 namespace Service.Common { internal static class NamespaceMarker { } }
 namespace Service.Department.DepartmentVc.Request { internal static class NamespaceMarker { } }
+namespace Service.Report { internal static class NamespaceMarker { } }
+namespace Service.Report.Report.Dtos { internal static class NamespaceMarker { } }
+namespace Service.Report.Report.Request { internal static class NamespaceMarker { } }
+namespace Service.Lesson { internal static class NamespaceMarker { } }
+namespace Service.Lesson.Dtos { internal static class NamespaceMarker { } }
+namespace Service.Lesson.Request { internal static class NamespaceMarker { } }
+namespace Service.Lesson.Response { internal static class NamespaceMarker { } }
+namespace Service.Research.ResearchActivity.Response { internal static class NamespaceMarker { } }
+namespace Service.Research.ResearchCriteria.Dtos { internal static class NamespaceMarker { } }
+namespace Service.Research.ResearchRecording.Dtos { internal static class NamespaceMarker { } }
+namespace Service.Section.Request { internal static class NamespaceMarker { } }
+namespace Service.Section.Response { internal static class NamespaceMarker { } }
+namespace Service.User.Dtos { internal static class NamespaceMarker { } }

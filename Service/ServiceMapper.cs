@@ -2,11 +2,14 @@ using Data;
 using Microsoft.Extensions.DependencyInjection;
 using Service.AccessLevel;
 using Service.Basic;
+using Service.Citra;
 using Service.Department;
 using Service.Faq;
 using Service.Language;
 using Service.Resources;
 using Service.Setting;
+using Service.SkyRoom;
+using Service.VirtualClass;
 
 namespace Service;
 
@@ -22,11 +25,14 @@ public static class ServiceMapper
         services.AddTransient<IServiceUtility, ServiceUtility>();
         services.AddAccessLevelServiceMapper();
         services.AddBasicServiceMapper();
+        services.AddCitraServiceMapper();
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
         services.AddLanguageServiceMapper();
         services.AddResourcesServiceMapper();
         services.AddSettingServiceMapper();
+        services.AddSkyRoomServiceMapper();
+        services.AddVirtualClassServiceMapper();
         return services;
     }
 }

@@ -55,6 +55,8 @@ public enum EBaseMessageStatusCode
     LOGIN_FAIL,
     [Description("لطفا وارد سامانه شوید")]
     Login,
+    [Description("جلسه هنوز شروع نشده است")]
+    MeetingNotStarted,
     [Description("خطا در پرداخت بانک ملت")]
     MellatPaymentError,
     [Description("لطفا اطلاعات خود را تکمیل کنید")]
@@ -97,6 +99,8 @@ public enum EBaseMessageStatusCode
     Successfull,
     [Description("خطای سیستمی رخ داد")]
     SystemException,
+    [Description("جلسه به پایان رسیده است")]
+    TheMeetingIsOver,
     [Description("زمان پاسخ به پایان رسید")]
     TimeOut,
     [Description("خطا در تراکنش")]

@@ -277,6 +277,7 @@ namespace Api.Areas.Citra
                         //add user to citra
                         var addToCitraResult = AddUserToCitra(BaseRequest.CurrentUser.UserName, BaseRequest.CurrentUser.Name, BaseRequest.CurrentUser.Family, presentedLessonId, token);
                         addToCitra = addToCitraResult.Item2;
+                        userResult = addToCitraResult;
                     }
 
                     if (addToCitra)
