@@ -2,6 +2,7 @@
 // assembly only through a type, so each holds an empty marker.
 namespace Service.Common { internal static class NamespaceMarker { } }
 namespace Service.Department.DepartmentVc.Request { internal static class NamespaceMarker { } }
+namespace Service.LMS.Branch.Request { internal static class NamespaceMarker { } }
 namespace Service.Report { internal static class NamespaceMarker { } }
 namespace Service.Report.Report.Dtos { internal static class NamespaceMarker { } }
 namespace Service.Report.Report.Request { internal static class NamespaceMarker { } }

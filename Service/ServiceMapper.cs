@@ -6,6 +6,8 @@ using Service.Citra;
 using Service.Department;
 using Service.Faq;
 using Service.Language;
+using Service.LMS;
+using Service.Membership;
 using Service.Resources;
 using Service.Setting;
 using Service.SkyRoom;
@@ -29,6 +31,8 @@ public static class ServiceMapper
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
         services.AddLanguageServiceMapper();
+        services.AddLMSServiceMapper();
+        services.AddMembershipServiceMapper();
         services.AddResourcesServiceMapper();
         services.AddSettingServiceMapper();
         services.AddSkyRoomServiceMapper();

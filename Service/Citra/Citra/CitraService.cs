@@ -15,16 +15,16 @@ public class CitraService : BaseService, ICitraService
     {
     }
 
-    public GetCitraWidgetResponse GetCitraWidget(GetCitraWidgetRequest request) =>
+    public ListResponse<BralenexWidgetItemDto> GetCitraWidget(GetCitraWidgetRequest request) =>
         ListResponse(request, UnitOfWork.BralenexRepository.GetBralenexWidget(request.BranchId, request.CurrentUser.UserId, 10));
 
-    public GetCitraWidgetResponse GetCurrentCitraList(GetCitraWidgetRequest request) =>
+    public ListResponse<BralenexWidgetItemDto> GetCurrentCitraList(GetCitraWidgetRequest request) =>
         ListResponse(request, UnitOfWork.BralenexRepository.GetCurrentBralenexList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
-    public GetCitraWidgetResponse GetPastCitraList(GetCitraWidgetRequest request) =>
+    public ListResponse<BralenexWidgetItemDto> GetPastCitraList(GetCitraWidgetRequest request) =>
         ListResponse(request, UnitOfWork.BralenexRepository.GetPastBralenexList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
-    public GetCitraWidgetResponse GetPresentedLessonRecordRoom(GetCitraWidgetRequest request) =>
+    public ListResponse<BralenexWidgetItemDto> GetPresentedLessonRecordRoom(GetCitraWidgetRequest request) =>
         ListResponse(request, UnitOfWork.BralenexRepository.GetPresentedLessonRecordRoom(request.BranchId, request.CurrentUser.UserId, request.PresentedLessonId));
 
     public GetCitraResponse GetCitraWithSectionDetailCitraSession(GetCitraRequest request)
@@ -88,7 +88,7 @@ public class CitraService : BaseService, ICitraService
         };
     }
 
-    private GetCitraWidgetResponse ListResponse(BaseRequest request, IEnumerable<BralenexWidgetItemDto> items) => new()
+    private ListResponse<BralenexWidgetItemDto> ListResponse(BaseRequest request, IEnumerable<BralenexWidgetItemDto> items) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = items?.ToList() ?? new List<BralenexWidgetItemDto>()

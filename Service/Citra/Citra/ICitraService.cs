@@ -1,3 +1,4 @@
+using Data.Bralenex.Bralenex.Dto;
 using Service.Citra.Citra.Request;
 using Service.Citra.Citra.Response;
 
@@ -11,22 +12,22 @@ public interface ICitraService
     /// <summary>
     /// The user's sessions in the branch's rooms that have not ended, the soonest ending first (at most 10).
     /// </summary>
-    GetCitraWidgetResponse GetCitraWidget(GetCitraWidgetRequest request);
+    ListResponse<BralenexWidgetItemDto> GetCitraWidget(GetCitraWidgetRequest request);
 
     /// <summary>
     /// A page of the user's sessions that have not ended.
     /// </summary>
-    GetCitraWidgetResponse GetCurrentCitraList(GetCitraWidgetRequest request);
+    ListResponse<BralenexWidgetItemDto> GetCurrentCitraList(GetCitraWidgetRequest request);
 
     /// <summary>
     /// A page of the user's sessions that have ended.
     /// </summary>
-    GetCitraWidgetResponse GetPastCitraList(GetCitraWidgetRequest request);
+    ListResponse<BralenexWidgetItemDto> GetPastCitraList(GetCitraWidgetRequest request);
 
     /// <summary>
     /// Every session of the presented lesson in the user's rooms, with its room, in start order.
     /// </summary>
-    GetCitraWidgetResponse GetPresentedLessonRecordRoom(GetCitraWidgetRequest request);
+    ListResponse<BralenexWidgetItemDto> GetPresentedLessonRecordRoom(GetCitraWidgetRequest request);
 
     /// <summary>
     /// A session of the presented lesson in a room the user takes part in, with the room's id on Citra;

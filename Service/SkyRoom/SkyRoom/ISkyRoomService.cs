@@ -1,3 +1,4 @@
+using Data.Skyroom.Skyroom.Dtos;
 using Framework.Base;
 using Service.SkyRoom.SkyRoom.Request;
 using Service.SkyRoom.SkyRoom.Response;
@@ -9,17 +10,17 @@ public interface ISkyRoomService
     /// <summary>
     /// The user's sessions in the branch's Skyroom rooms that have not ended, the soonest ending first (at most 10).
     /// </summary>
-    GetSkyRoomWidgetResponse GetSkyRoomWidget(GetSkyRoomWidgetRequest request);
+    ListResponse<SkyRoomWidgetItemDto> GetSkyRoomWidget(GetSkyRoomWidgetRequest request);
 
     /// <summary>
     /// A page of the user's sessions that have not ended.
     /// </summary>
-    GetSkyRoomWidgetResponse GetCurrentSkyRoomList(GetSkyRoomWidgetRequest request);
+    ListResponse<SkyRoomWidgetItemDto> GetCurrentSkyRoomList(GetSkyRoomWidgetRequest request);
 
     /// <summary>
     /// A page of the user's sessions that have ended.
     /// </summary>
-    GetSkyRoomWidgetResponse GetPastSkyRoomList(GetSkyRoomWidgetRequest request);
+    ListResponse<SkyRoomWidgetItemDto> GetPastSkyRoomList(GetSkyRoomWidgetRequest request);
 
     /// <summary>
     /// A session of the presented lesson in a room the user takes part in, with the user's role in the room

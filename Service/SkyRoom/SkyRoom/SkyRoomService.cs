@@ -15,13 +15,13 @@ public class SkyRoomService : BaseService, ISkyRoomService
     {
     }
 
-    public GetSkyRoomWidgetResponse GetSkyRoomWidget(GetSkyRoomWidgetRequest request) =>
+    public ListResponse<SkyRoomWidgetItemDto> GetSkyRoomWidget(GetSkyRoomWidgetRequest request) =>
         ListResponse(request, UnitOfWork.SkyroomRepository.GetSkyRoomWidget(request.BranchId, request.CurrentUser.UserId));
 
-    public GetSkyRoomWidgetResponse GetCurrentSkyRoomList(GetSkyRoomWidgetRequest request) =>
+    public ListResponse<SkyRoomWidgetItemDto> GetCurrentSkyRoomList(GetSkyRoomWidgetRequest request) =>
         ListResponse(request, UnitOfWork.SkyroomRepository.GetCurrentSkyRoomList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
-    public GetSkyRoomWidgetResponse GetPastSkyRoomList(GetSkyRoomWidgetRequest request) =>
+    public ListResponse<SkyRoomWidgetItemDto> GetPastSkyRoomList(GetSkyRoomWidgetRequest request) =>
         ListResponse(request, UnitOfWork.SkyroomRepository.GetPastSkyRoomList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
     public GetSkyroomDetailResponse GetSkyroomDetail(GetSkyroomDetailRequest request)
@@ -85,7 +85,7 @@ public class SkyRoomService : BaseService, ISkyRoomService
         return new BaseResponse(GenerateMessageResponse(request));
     }
 
-    private GetSkyRoomWidgetResponse ListResponse(BaseRequest request, IEnumerable<SkyRoomWidgetItemDto> items) => new()
+    private ListResponse<SkyRoomWidgetItemDto> ListResponse(BaseRequest request, IEnumerable<SkyRoomWidgetItemDto> items) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = items?.ToList() ?? new List<SkyRoomWidgetItemDto>()

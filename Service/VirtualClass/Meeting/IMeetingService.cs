@@ -1,3 +1,5 @@
+using Data.VirtualClass.Meeting.Dtos;
+using Service.VirtualClass.Meeting.Dtos;
 using Service.VirtualClass.Meeting.Request;
 using Service.VirtualClass.Meeting.Response;
 
@@ -12,17 +14,17 @@ public interface IMeetingService
     /// <summary>
     /// The user's meeting sessions in the branch that have not ended, the soonest ending first (at most 10).
     /// </summary>
-    GetMeetingWidgetResponse GetMeetingWidget(GetMeetingWidgetRequest request);
+    ListResponse<MeetingWidgetItemDto> GetMeetingWidget(GetMeetingWidgetRequest request);
 
     /// <summary>
     /// A page of the user's meeting sessions that have ended.
     /// </summary>
-    FetchPastMeetingListResponse FetchPastMeetingList(FetchPastMeetingListRequest request);
+    ListResponse<FetchPastMeetingListItemDto> FetchPastMeetingList(FetchPastMeetingListRequest request);
 
     /// <summary>
     /// A page of the user's meeting sessions that have not ended.
     /// </summary>
-    FetchCurrentMeetingListResponse FetchCurrentMeetingList(FetchCurrentMeetingListRequest request);
+    ListResponse<FetchCurrentMeetingListItemDto> FetchCurrentMeetingList(FetchCurrentMeetingListRequest request);
 
     /// <summary>
     /// The meeting and presented lesson of a section's meeting the user takes part in; (0, 0) when there is none.
@@ -39,7 +41,7 @@ public interface IMeetingService
     /// <summary>
     /// The recordings of the presented lesson's meetings, with links for the user.
     /// </summary>
-    GetPresentedLessonRecordClassResponse GetPresentedLessonRecordClass(GetPresentedLessonRecordClassRequest request);
+    ListResponse<RecordedMeetingDto> GetPresentedLessonRecordClass(GetPresentedLessonRecordClassRequest request);
 
     /// <summary>
     /// The recordings of one session of the presented lesson: those begun from CheckTimeBeforeEnterMeeting minutes

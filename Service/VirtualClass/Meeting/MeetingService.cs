@@ -1,4 +1,5 @@
 using Data.UnitOfWork;
+using Data.VirtualClass.Meeting.Dtos;
 using Framework.Base;
 using Framework.Enums;
 using Service.VirtualClass.Meeting.Dtos;
@@ -18,19 +19,19 @@ public class MeetingService : BaseService, IMeetingService
     {
     }
 
-    public GetMeetingWidgetResponse GetMeetingWidget(GetMeetingWidgetRequest request) => new()
+    public ListResponse<MeetingWidgetItemDto> GetMeetingWidget(GetMeetingWidgetRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = UnitOfWork.MeetingRepository.GetMeetingWidget(request.BranchId, request.CurrentUser.UserId)?.ToList() ?? new()
     };
 
-    public FetchPastMeetingListResponse FetchPastMeetingList(FetchPastMeetingListRequest request) => new()
+    public ListResponse<FetchPastMeetingListItemDto> FetchPastMeetingList(FetchPastMeetingListRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = UnitOfWork.MeetingRepository.FetchPastMeetingList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper) ?? new()
     };
 
-    public FetchCurrentMeetingListResponse FetchCurrentMeetingList(FetchCurrentMeetingListRequest request) => new()
+    public ListResponse<FetchCurrentMeetingListItemDto> FetchCurrentMeetingList(FetchCurrentMeetingListRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = UnitOfWork.MeetingRepository.FetchCurrentMeetingList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper) ?? new()
@@ -68,8 +69,8 @@ public class MeetingService : BaseService, IMeetingService
             };
     }
 
-    public GetPresentedLessonRecordClassResponse GetPresentedLessonRecordClass(GetPresentedLessonRecordClassRequest request) =>
-        Recordings(request, new GetPresentedLessonRecordClassResponse(),
+    public ListResponse<RecordedMeetingDto> GetPresentedLessonRecordClass(GetPresentedLessonRecordClassRequest request) =>
+        Recordings(request, new ListResponse<RecordedMeetingDto>(),
             UnitOfWork.MeetingRepository.GetPrincipalIdPresentedLesson(request.PresentedLessonId) ?? Enumerable.Empty<string>(), _ => true);
 
     public GetRecordedMeetingSessionResponse GetRecordedMeetingSession(GetRecordedMeetingSessionRequest request)
@@ -99,7 +100,7 @@ public class MeetingService : BaseService, IMeetingService
     /// the user gets the view permission on them.
     /// </summary>
     private T Recordings<T>(AdobeConnectRequest request, T response, IEnumerable<string> meetingScoIds, Func<RecordedMeetingDto, bool> filter)
-        where T : GetPresentedLessonRecordClassResponse
+        where T : ListResponse<RecordedMeetingDto>
     {
         using var adobeConnect = new AdobeConnectClient(request.BaseUrl);
         var adminSession = adobeConnect.Login(request.AdminUsername, request.AdminPassword);

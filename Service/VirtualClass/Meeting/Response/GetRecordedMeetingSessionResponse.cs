@@ -1,6 +1,8 @@
+using Service.VirtualClass.Meeting.Dtos;
+
 namespace Service.VirtualClass.Meeting.Response;
 
-public class GetRecordedMeetingSessionResponse : GetPresentedLessonRecordClassResponse
+public class GetRecordedMeetingSessionResponse : ListResponse<RecordedMeetingDto>
 {
     public int PresentedLessonId { get; set; }
     public string PresentedLessonTitle { get; set; }
