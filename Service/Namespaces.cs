@@ -3,6 +3,8 @@
 namespace Service.Common { internal static class NamespaceMarker { } }
 namespace Service.Department.DepartmentVc.Request { internal static class NamespaceMarker { } }
 namespace Service.LMS.Branch.Request { internal static class NamespaceMarker { } }
+namespace Service.Share { internal static class NamespaceMarker { } }
+namespace Service.Share.Dto { internal static class NamespaceMarker { } }
 namespace Service.Report { internal static class NamespaceMarker { } }
 namespace Service.Report.Report.Dtos { internal static class NamespaceMarker { } }
 namespace Service.Report.Report.Request { internal static class NamespaceMarker { } }
