@@ -19,3 +19,4 @@ namespace Service.Section.Request { internal static class NamespaceMarker { } }
 namespace Service.Section.Response { internal static class NamespaceMarker { } }
 namespace Service.User.Dtos { internal static class NamespaceMarker { } }
 namespace Service.QA.UserAssistance { internal static class NamespaceMarker { } }
+namespace Service.Exam.ExamObjection.Response { internal static class NamespaceMarker { } }

@@ -239,7 +239,7 @@ public class ExamTests(ApiFixture api)
         var lesson = NewLesson(c);
         var (client, _) = Learner("self-examiner", lesson);
         var added = await Post(client, "Exam/AddSelfExam", new { title = "Practice", presentedLessonId = lesson.Id, duration = 10, examDisplayType = 1, questionCount = 5 });
-        var examId = added.GetProperty("examId").GetInt32();
+        var examId = added.GetProperty("id").GetInt32();
         var query = $"presentedLessonId={lesson.Id}&examId={examId}";
         Assert.Equal(new[] { examId }, Ids((await Get(client, $"Exam/GetSelfExamList?presentedLessonId={lesson.Id}")).GetProperty("items"), "examId"));
         Assert.InRange((await Get(client, "Exam/GetSelfExamRemainingTime?" + query)).GetProperty("remainingTime").GetInt32(), 590, 600);
@@ -289,7 +289,7 @@ public class ExamTests(ApiFixture api)
         var created = await Post(client, "ExamObjection/Create", new { examId, presentedLessonId = lesson.Id, objection = "Question 2 had two right answers." });
         Assert.Equal(EBaseMessageStatusCode.OperationSuccessful, Status(created));
         c.Execute("INSERT INTO Exam.ExamObjectionFeedBack (FeedBack, UserId, ExamObjectionId, CreateDateTime) VALUES ('Checked.', @AdminId, @id, GETDATE())",
-            new { api.AdminId, id = created.GetProperty("examObjectionId").GetInt32() });
+            new { api.AdminId, id = created.GetProperty("id").GetInt32() });
         var item = (await Get(client, $"ExamObjection/GetExamObjection?examId={examId}&presentedLessonId={lesson.Id}")).GetProperty("items").EnumerateArray().Single();
         Assert.Equal(("Question 2 had two right answers.", "Checked."), (item.GetProperty("objection").GetProperty("objection").GetString(),
             item.GetProperty("feedBacks").EnumerateArray().Single().GetProperty("feedBack").GetString()));

@@ -1,5 +1,5 @@
 using Data.Exam.Exam.Dtos;
-using Data.Exam.ExamQuestion.Dtos;
+using Data.VirtualClass.Meeting.Dtos;
 using Data.UnitOfWork;
 using Framework.Base;
 using Framework.Enums;
@@ -19,7 +19,7 @@ public class ExamService : BaseService, IExamService
     {
     }
 
-    public GetExamWidgetResponse GetExamWidget(GetExamWidgetRequest request) => new()
+    public ListResponse<ExamWidgetItemDto> GetExamWidget(GetExamWidgetRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.OperationSuccessful),
         Items = UnitOfWork.ExamRepository.GetExamWidget(request.BranchId, request.CurrentUser.UserId)?.ToList() ?? new()
@@ -210,20 +210,20 @@ public class ExamService : BaseService, IExamService
         return response;
     }
 
-    public GetSelfExamListResponse GetSelfExamList(GetSelfExamListRequest request)
+    public ListResponse<GetSelfExamDto> GetSelfExamList(GetSelfExamListRequest request)
     {
-        var response = Answer<GetSelfExamListResponse>(request, EBaseMessageStatusCode.OperationSuccessful);
+        var response = Answer<ListResponse<GetSelfExamDto>>(request, EBaseMessageStatusCode.OperationSuccessful);
         response.Items = UnitOfWork.ExamRepository.GetSelfExamList(request.PresentedLessonId, request.CurrentUser.UserId);
         return response;
     }
 
-    public AddSelfExamResponse AddSelfExam(AddSelfExamRequest request)
+    public RowResponse AddSelfExam(AddSelfExamRequest request)
     {
         if (string.IsNullOrWhiteSpace(request.Title) || request.Duration <= 0 || request.QuestionCount <= 0)
-            return Answer<AddSelfExamResponse>(request, EBaseMessageStatusCode.OperationUnsuccessful);
+            return Answer<RowResponse>(request, EBaseMessageStatusCode.OperationUnsuccessful);
 
-        var response = Answer<AddSelfExamResponse>(request, EBaseMessageStatusCode.OperationSuccessful);
-        response.ExamId = UnitOfWork.ExamRepository.AddSelfExam(new Data.Exam.Exam.Request.AddSelfExamRequest
+        var response = Answer<RowResponse>(request, EBaseMessageStatusCode.OperationSuccessful);
+        response.Id = UnitOfWork.ExamRepository.AddSelfExam(new Data.Exam.Exam.Request.AddSelfExamRequest
         {
             Title = request.Title, PresentedLessonId = request.PresentedLessonId, Duration = request.Duration,
             ExamDisplayType = request.ExamDisplayType, IsRandomQuestionDisplay = request.IsRandomQuestionDisplay,
@@ -232,7 +232,7 @@ public class ExamService : BaseService, IExamService
         return response;
     }
 
-    public GetSelfExamQuestionListResponse GetSelfExamQuestionList(GetSelfExamQuestionListRequest request) =>
+    public ListResponse<SelfExamQuestionDto> GetSelfExamQuestionList(GetSelfExamQuestionListRequest request) =>
         SelfExamQuestions(request, request.CdnUrl, false);
 
     public GetExamDurationResponse GetSelfExamRemainingTime(GetSelfExamRemainingTimeRequest request)
@@ -292,7 +292,7 @@ public class ExamService : BaseService, IExamService
             : SelfExamEndInformation(request, exam);
     }
 
-    public GetSelfExamQuestionListResponse GetSelfExamQuestionAnswerSheet(GetSelfExamQuestionAnswerSheetRequest request) =>
+    public ListResponse<SelfExamQuestionDto> GetSelfExamQuestionAnswerSheet(GetSelfExamQuestionAnswerSheetRequest request) =>
         SelfExamQuestions(request, request.CdnUrl, true);
 
     private FetchExamListResponse ExamList(FetchExamListServiceRequest request, Func<int, int, CollectionHelper, List<ExamDto>> fetch)
@@ -442,12 +442,12 @@ public class ExamService : BaseService, IExamService
         return exam.IsRandomQuestionDisplay ? items.OrderBy(_ => random.Next()).ToList() : items;
     }
 
-    private GetSelfExamQuestionListResponse SelfExamQuestions(SelfExamServiceRequest request, string cdnUrl, bool answerSheet)
+    private ListResponse<SelfExamQuestionDto> SelfExamQuestions(SelfExamServiceRequest request, string cdnUrl, bool answerSheet)
     {
         var exam = FindSelfExam(request);
         var userId = request.CurrentUser.UserId;
         if (exam == null || answerSheet && !IsEnded(exam.ExamId, userId))
-            return Answer<GetSelfExamQuestionListResponse>(request, EBaseMessageStatusCode.OperationUnsuccessful);
+            return Answer<ListResponse<SelfExamQuestionDto>>(request, EBaseMessageStatusCode.OperationUnsuccessful);
 
         var random = new Random(exam.ExamId * 397 ^ userId);
         var items = UnitOfWork.ExamRepository.GetSelfExamQuestionChoiceList(exam.ExamId, userId)
@@ -465,7 +465,7 @@ public class ExamService : BaseService, IExamService
                         exam.IsRandomAnswerDisplay, random)
                 };
             }).ToList();
-        var response = Answer<GetSelfExamQuestionListResponse>(request, EBaseMessageStatusCode.OperationSuccessful);
+        var response = Answer<ListResponse<SelfExamQuestionDto>>(request, EBaseMessageStatusCode.OperationSuccessful);
         response.Items = exam.IsRandomQuestionDisplay ? items.OrderBy(_ => random.Next()).ToList() : items;
         return response;
     }

@@ -1,4 +1,7 @@
+using Data.Exam.Exam.Dtos;
+using Data.VirtualClass.Meeting.Dtos;
 using Framework.Base;
+using Service.Exam.Exam.Dto;
 using Service.Exam.Exam.Request;
 using Service.Exam.Exam.Response;
 
@@ -14,7 +17,7 @@ public interface IExamService
     /// <summary>
     /// The user's open exams, soonest ending first.
     /// </summary>
-    GetExamWidgetResponse GetExamWidget(GetExamWidgetRequest request);
+    ListResponse<ExamWidgetItemDto> GetExamWidget(GetExamWidgetRequest request);
 
     /// <summary>
     /// A page of the user's exams that have not ended.
@@ -78,17 +81,17 @@ public interface IExamService
     /// <summary>
     /// The user's self exams on the presented lesson.
     /// </summary>
-    GetSelfExamListResponse GetSelfExamList(GetSelfExamListRequest request);
+    ListResponse<GetSelfExamDto> GetSelfExamList(GetSelfExamListRequest request);
 
     /// <summary>
-    /// Makes a self exam (Sp_InsertSelfExam), which starts now.
+    /// Makes a self exam (Sp_InsertSelfExam), which starts now; answers its id.
     /// </summary>
-    AddSelfExamResponse AddSelfExam(AddSelfExamRequest request);
+    RowResponse AddSelfExam(AddSelfExamRequest request);
 
     /// <summary>
     /// The questions of the user's self exam with the user's choices.
     /// </summary>
-    GetSelfExamQuestionListResponse GetSelfExamQuestionList(GetSelfExamQuestionListRequest request);
+    ListResponse<SelfExamQuestionDto> GetSelfExamQuestionList(GetSelfExamQuestionListRequest request);
 
     /// <summary>
     /// The seconds left of the self exam's duration.
@@ -113,5 +116,5 @@ public interface IExamService
     /// <summary>
     /// The questions of an ended self exam with the user's and the right choices.
     /// </summary>
-    GetSelfExamQuestionListResponse GetSelfExamQuestionAnswerSheet(GetSelfExamQuestionAnswerSheetRequest request);
+    ListResponse<SelfExamQuestionDto> GetSelfExamQuestionAnswerSheet(GetSelfExamQuestionAnswerSheetRequest request);
 }

@@ -2,7 +2,6 @@ using Data.UnitOfWork;
 using Framework.Enums;
 using Service.Exam.ExamObjection.Dto;
 using Service.Exam.ExamObjection.Request;
-using Service.Exam.ExamObjection.Response;
 
 namespace Service.Exam.ExamObjection;
 
@@ -12,24 +11,24 @@ public class ExamObjectionService : BaseService, IExamObjectionService
     {
     }
 
-    public CreateExamObjectionResponse CreateExamObjection(CreateExamObjectionRequest request)
+    public RowResponse CreateExamObjection(CreateExamObjectionRequest request)
     {
         var objection = request.ExamObjection;
         var parameters = new { ExamId = objection.ExamId ?? 0, request.CurrentUser.UserId };
         var exam = UnitOfWork.ExamRepository.Get(parameters.ExamId);
         if (exam == null || exam.EntityId != objection.PresentedLessonId || exam.IsObjectionable != true || exam.ObjectionExpireDate <= DateTime.Now
             || string.IsNullOrWhiteSpace(objection.Objection) || !UnitOfWork.ExamScoreRepository.Exist("where ExamId=@ExamId and UserId=@UserId", parameters))
-            return new CreateExamObjectionResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.OperationUnsuccessful) };
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.OperationUnsuccessful) };
 
-        return new CreateExamObjectionResponse
+        return new RowResponse
         {
             MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.OperationSuccessful),
-            ExamObjectionId = UnitOfWork.ExamObjectionRepository.Add(new Model.Exam.ExamObjection
+            Id = UnitOfWork.ExamObjectionRepository.Add(new Model.Exam.ExamObjection
                 { Objection = objection.Objection, UserId = parameters.UserId, ExamId = parameters.ExamId, CreateDateTime = DateTime.Now }) ?? 0
         };
     }
 
-    public GetExamObjectionResponse GetExamObjection(GetExamObjectionRequest request) => new()
+    public ListResponse<ExamObjectionItemDto> GetExamObjection(GetExamObjectionRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.OperationSuccessful),
         Items = UnitOfWork.ExamObjectionRepository

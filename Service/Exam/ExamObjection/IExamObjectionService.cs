@@ -1,5 +1,5 @@
+using Service.Exam.ExamObjection.Dto;
 using Service.Exam.ExamObjection.Request;
-using Service.Exam.ExamObjection.Response;
 
 namespace Service.Exam.ExamObjection;
 
@@ -10,12 +10,12 @@ public interface IExamObjectionService
 {
     /// <summary>
     /// Records the user's objection to an exam of the presented lesson that takes objections, before its objection
-    /// expiry date and once the user has a score in it.
+    /// expiry date and once the user has a score in it; answers its id.
     /// </summary>
-    CreateExamObjectionResponse CreateExamObjection(CreateExamObjectionRequest request);
+    RowResponse CreateExamObjection(CreateExamObjectionRequest request);
 
     /// <summary>
     /// The user's objections to the exam, oldest first, with their feedback.
     /// </summary>
-    GetExamObjectionResponse GetExamObjection(GetExamObjectionRequest request);
+    ListResponse<ExamObjectionItemDto> GetExamObjection(GetExamObjectionRequest request);
 }

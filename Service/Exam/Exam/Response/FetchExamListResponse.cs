@@ -1,12 +1,9 @@
 using Data.Exam.Exam.Dtos;
-using Framework.Base;
 
 namespace Service.Exam.Exam.Response;
 
-public class FetchExamListResponse : BaseResponse
+public class FetchExamListResponse : ListResponse<ExamDto>
 {
-    public List<ExamDto> Items { get; set; }
-
     /// <summary>
     /// The number of exams on all pages.
     /// </summary>
