@@ -1,6 +1,6 @@
 using Data.Exam.Exam.Dtos;
-using Data.VirtualClass.Meeting.Dtos;
 using Data.UnitOfWork;
+using Data.VirtualClass.Meeting.Dtos;
 using Framework.Base;
 using Framework.Enums;
 using Framework.Helper;
