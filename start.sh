@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts a program of this repository on this machine, in the foreground, with what it needs:
-#   ./start.sh api        the Api on http://127.0.0.1:5000, after starting the SQL Server stand-in and RabbitMQ
-#                         (when installed) unless they are running
+#   ./start.sh api        the Api on http://127.0.0.1:5000, after starting the SQL Server stand-in, RabbitMQ
+#                         (when installed) and the FTP server unless they are running
 #   ./start.sh sqlserver  the SQL Server stand-in on 127.0.0.1:1433 (data in ./run/sqlserver; the databases
 #                         Welrinix and Vita are made from 003_Data/Database when absent)
 #   ./start.sh aras       002_ARAS on http://127.0.0.1:5010, after starting the SQL Server stand-in unless running
@@ -40,10 +40,22 @@ need_rabbitmq() {
   echo "RabbitMQ did not start: logs go to the Api's log file"
 }
 
+# The FTP server the Api uploads files to (Debian's python3-pyftpdlib): 127.0.0.1:5042, folder ./run/ftp,
+# the user name and password of the FileTransferProtocol* settings in 04-Data.sql.
+need_ftp() {
+  listening 5042 && return 0
+  echo "starting the FTP server (log: run/ftp.log)"
+  mkdir -p run/ftp
+  nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 5042 -w -d run/ftp -u standin -P standin > run/ftp.log 2>&1 &
+  for _ in $(seq 1 30); do listening 5042 && return 0; sleep 1; done
+  cat run/ftp.log >&2; exit 1
+}
+
 case "${1:-}" in
   api)
     need_sqlserver
     need_rabbitmq
+    need_ftp
     cd 001_Api
     exec dotnet run -- --urls http://127.0.0.1:5000 ;;
   sqlserver)

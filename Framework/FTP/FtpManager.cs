@@ -47,7 +47,10 @@ public class FtpManager
 
     private FtpClient Connect()
     {
-        var client = new FtpClient(_host, _userName, _password);
+        // The setting is a URL (ftp://host:port); FluentFTP takes the host and port apart.
+        var client = Uri.TryCreate(_host, UriKind.Absolute, out var uri)
+            ? new FtpClient(uri.Host, uri.Port, _userName, _password)
+            : new FtpClient(_host, _userName, _password);
         client.Connect();
         return client;
     }
