@@ -2,3 +2,4 @@
 // assembly only through a type, so each holds an empty marker.
 namespace Service.Common { internal static class NamespaceMarker { } }
 namespace Service.Department.DepartmentVc.Request { internal static class NamespaceMarker { } }
+namespace Service.Lesson.Lesson.Request { internal static class NamespaceMarker { } }

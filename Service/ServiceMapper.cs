@@ -1,12 +1,18 @@
 using Data;
 using Microsoft.Extensions.DependencyInjection;
 using Service.AccessLevel;
+using Service.Attachment;
 using Service.Basic;
 using Service.Department;
 using Service.Faq;
+using Service.H5P;
 using Service.Language;
+using Service.Practice;
+using Service.Project;
 using Service.Resources;
+using Service.Scorm;
 using Service.Setting;
+using Service.Survey;
 
 namespace Service;
 
@@ -21,12 +27,18 @@ public static class ServiceMapper
         services.AddDataMapper();
         services.AddTransient<IServiceUtility, ServiceUtility>();
         services.AddAccessLevelServiceMapper();
+        services.AddAttachmentServiceMapper();
         services.AddBasicServiceMapper();
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
+        services.AddH5PServiceMapper();
         services.AddLanguageServiceMapper();
+        services.AddPracticeServiceMapper();
+        services.AddProjectServiceMapper();
         services.AddResourcesServiceMapper();
+        services.AddScormServiceMapper();
         services.AddSettingServiceMapper();
+        services.AddSurveyServiceMapper();
         return services;
     }
 }

@@ -21,7 +21,7 @@ public static class FtpServer
         while (!File.Exists(Path.Combine(directory, "Enterprise.sln")))
             directory = Path.GetDirectoryName(directory)!;
         var folder = Directory.CreateDirectory(Path.Combine(directory, "run", "ftp")).FullName;
-        if (Listening())
+        if (Listening(5042))
             return false;
         var server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
             $"-m pyftpdlib -i 127.0.0.1 -p 5042 -w -d \"{folder}\" -u standin -P standin")
@@ -32,16 +32,17 @@ public static class FtpServer
         server.ErrorDataReceived += (_, _) => { };
         server.BeginErrorReadLine();
         AppDomain.CurrentDomain.ProcessExit += (_, _) => server.Kill();
-        for (var i = 0; i < 100 && !Listening(); i++)
+        for (var i = 0; i < 100 && !Listening(5042); i++)
             Thread.Sleep(100);
         return true;
     }
 
-    private static bool Listening()
+    /// <summary>Whether something listens on the port of 127.0.0.1.</summary>
+    internal static bool Listening(int port)
     {
         try
         {
-            using var client = new TcpClient("127.0.0.1", 5042);
+            using var client = new TcpClient("127.0.0.1", port);
             return true;
         }
         catch (SocketException)

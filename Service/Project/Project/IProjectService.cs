@@ -1,0 +1,29 @@
+using Framework.Base;
+using Service.Project.Project.Request;
+using Service.Project.Project.Response;
+
+namespace Service.Project.Project;
+
+public interface IProjectService
+{
+    /// <summary>
+    /// A project of the presented lesson with its files and the user's last answer (its feedback and score); its
+    /// model answer only once the project lets it be seen (ProjectAnswerViewType).
+    /// </summary>
+    GetProjectResponse GetProject(GetProjectRequest request);
+
+    /// <summary>
+    /// The projects of the user's lessons whose deadline has not passed, a page of them, with his answers and score.
+    /// </summary>
+    GetProjectListResponse GetCurrentProjectList(GetProjectWidgetRequest request);
+
+    /// <summary>
+    /// The projects of the user's lessons whose deadline has passed, a page of them, with his answers and score.
+    /// </summary>
+    GetProjectListResponse GetPastProjectList(GetProjectWidgetRequest request);
+
+    /// <summary>
+    /// The open projects of the user's active presented lessons.
+    /// </summary>
+    GetProjectWidgetResponse GetProjectWidget(BaseRequest request);
+}
