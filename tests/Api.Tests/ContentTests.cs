@@ -226,16 +226,15 @@ internal sealed class CdnUrlSetting : IDisposable
     public CdnUrlSetting(ApiFixture api, string url)
     {
         _api = api;
-        using var connection = api.Open();
-        _previous = Dapper.SqlMapper.QuerySingle<string>(connection,
-            "SELECT SettingValue FROM Setting.Setting WHERE BranchId = 1 AND DefinitionId = (SELECT DefinitionId FROM Setting.Definition WHERE DefinitionName = 'CdnUrl')");
+        using (var connection = api.Open())
+            _previous = Dapper.SqlMapper.QuerySingle<string>(connection,
+                "SELECT SettingValue FROM Setting.Setting WHERE BranchId = 1 AND DefinitionId = (SELECT DefinitionId FROM Setting.Definition WHERE DefinitionName = 'CdnUrl')");
         Set(url);
     }
 
     private void Set(string url)
     {
-        using var connection = _api.Open();
-        Dapper.SqlMapper.Execute(connection, Update, new { url });
+        _api.Execute(Update, new { url });
         _api.GetService<ICacheManager>().Remove("Api-BranchId:1-GetCacheDefinition");
     }
 

@@ -58,4 +58,10 @@ internal static class LearningData
         using var connection = api.Open();
         return connection.QuerySingle<int>(sql, parameters);
     }
+
+    public static void Execute(this ApiFixture api, string sql, object parameters = null)
+    {
+        using var connection = api.Open();
+        connection.Execute(sql, parameters);
+    }
 }
