@@ -1,6 +1,6 @@
+using Data.Attachment.AttachmentMimeTypeValidation.Dto;
 using Data.UnitOfWork;
 using Service.Attachment.AttachmentMimeTypeValidation.Request;
-using Service.Attachment.AttachmentMimeTypeValidation.Response;
 
 namespace Service.Attachment.AttachmentMimeTypeValidation;
 
@@ -10,9 +10,9 @@ public class AttachmentMimeTypeValidationService : BaseService, IAttachmentMimeT
     {
     }
 
-    public GetAllAttachmentMimeTypeValidationResponse GetAllAttachmentMimeTypeValidation(GetAllAttachmentMimeTypeValidationRequest request)
+    public ListResponse<GetAllByMimeType> GetAllAttachmentMimeTypeValidation(GetAllAttachmentMimeTypeValidationRequest request)
     {
-        return new GetAllAttachmentMimeTypeValidationResponse
+        return new ListResponse<GetAllByMimeType>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.AttachmentMimeTypeValidationRepository.GetAllByMimeType(request.BranchId)

@@ -1,5 +1,5 @@
+using Data.Attachment.AttachmentMimeTypeValidation.Dto;
 using Service.Attachment.AttachmentMimeTypeValidation.Request;
-using Service.Attachment.AttachmentMimeTypeValidation.Response;
 
 namespace Service.Attachment.AttachmentMimeTypeValidation;
 
@@ -8,5 +8,5 @@ public interface IAttachmentMimeTypeValidationService
     /// <summary>
     /// The file types (MIME types) the branch allows, each with the destination it is allowed for.
     /// </summary>
-    GetAllAttachmentMimeTypeValidationResponse GetAllAttachmentMimeTypeValidation(GetAllAttachmentMimeTypeValidationRequest request);
+    ListResponse<GetAllByMimeType> GetAllAttachmentMimeTypeValidation(GetAllAttachmentMimeTypeValidationRequest request);
 }

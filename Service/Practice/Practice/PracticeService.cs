@@ -14,16 +14,16 @@ public class PracticeService : BaseService, IPracticeService
     {
     }
 
-    public GetPracticeListResponse GetPracticeWidget(GetPracticeWidgetRequest request) =>
+    public ListResponse<PracticeWidgetDto> GetPracticeWidget(GetPracticeWidgetRequest request) =>
         List(request, UnitOfWork.PracticeRepository.GetPracticeWidget(request.BranchId, request.CurrentUser.UserId));
 
-    public GetPracticeListResponse GetCurrentPracticeList(GetPracticeWidgetRequest request) =>
+    public ListResponse<PracticeWidgetDto> GetCurrentPracticeList(GetPracticeWidgetRequest request) =>
         List(request, UnitOfWork.PracticeRepository.GetCurrentPracticeList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
-    public GetPracticeListResponse GetPastPracticeList(GetPracticeWidgetRequest request) =>
+    public ListResponse<PracticeWidgetDto> GetPastPracticeList(GetPracticeWidgetRequest request) =>
         List(request, UnitOfWork.PracticeRepository.GetPastPracticeList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
-    private GetPracticeListResponse List(GetPracticeWidgetRequest request, List<PracticeWidgetDto> items) =>
+    private ListResponse<PracticeWidgetDto> List(GetPracticeWidgetRequest request, List<PracticeWidgetDto> items) =>
         new() { MessageResponse = GenerateMessageResponse(request), Items = items ?? new List<PracticeWidgetDto>() };
 
     public GetPracticeResponse GetPractice(GetPracticeRequest request)

@@ -1,3 +1,4 @@
+using Data.Practice.PracticeAnswer.Dto;
 using Data.UnitOfWork;
 using Framework.Enums;
 using Service.Attachment.AttachmentFile.Dto;
@@ -12,7 +13,7 @@ public class PracticeAnswerService : BaseService, IPracticeAnswerService
     {
     }
 
-    public CreatePracticeAnswerResponse CreatePracticeAnswer(CreatePracticeAnswerRequest request)
+    public RowResponse CreatePracticeAnswer(CreatePracticeAnswerRequest request)
     {
         var attachmentIds = request.AttachmentIds ?? new List<int>();
         var practice = UnitOfWork.PracticeRepository.Get(request.PracticeId);
@@ -26,7 +27,7 @@ public class PracticeAnswerService : BaseService, IPracticeAnswerService
             : attachmentIds.Count > 0 && !UnitOfWork.AttachmentFileRepository.IsAttachmentExist(attachmentIds) ? EBaseMessageStatusCode.Active_NotFoundFile
             : EBaseMessageStatusCode.Success;
         if (status != EBaseMessageStatusCode.Success)
-            return new CreatePracticeAnswerResponse { MessageResponse = GenerateMessageResponse(request, status) };
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, status) };
 
         var practiceAnswerId = UnitOfWork.PracticeAnswerRepository.Add(new Model.Practice.PracticeAnswer
         {
@@ -39,12 +40,12 @@ public class PracticeAnswerService : BaseService, IPracticeAnswerService
         }) ?? 0;
         foreach (var attachmentId in attachmentIds)
             UnitOfWork.PracticeAnswerAttachmentFileRepository.AddByParameter(attachmentId, practiceAnswerId);
-        return new CreatePracticeAnswerResponse { MessageResponse = GenerateMessageResponse(request), PracticeAnswerId = practiceAnswerId };
+        return new RowResponse { MessageResponse = GenerateMessageResponse(request), Id = practiceAnswerId };
     }
 
-    public GetElectedPracticeAnswerResponse GetElectedPracticeAnswer(GetElectedPracticeAnswerRequest request)
+    public ListResponse<GetElectedPracticeAnswerItemDto> GetElectedPracticeAnswer(GetElectedPracticeAnswerRequest request)
     {
-        return new GetElectedPracticeAnswerResponse
+        return new ListResponse<GetElectedPracticeAnswerItemDto>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.PracticeAnswerRepository.GetElectedPracticeAnswer(request.PracticeId).ToList()

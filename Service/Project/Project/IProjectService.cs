@@ -1,3 +1,4 @@
+using Data.Project.Project.Dtos;
 using Framework.Base;
 using Service.Project.Project.Request;
 using Service.Project.Project.Response;
@@ -15,15 +16,15 @@ public interface IProjectService
     /// <summary>
     /// The projects of the user's lessons whose deadline has not passed, a page of them, with his answers and score.
     /// </summary>
-    GetProjectListResponse GetCurrentProjectList(GetProjectWidgetRequest request);
+    ListResponse<ProjectListDto> GetCurrentProjectList(GetProjectWidgetRequest request);
 
     /// <summary>
     /// The projects of the user's lessons whose deadline has passed, a page of them, with his answers and score.
     /// </summary>
-    GetProjectListResponse GetPastProjectList(GetProjectWidgetRequest request);
+    ListResponse<ProjectListDto> GetPastProjectList(GetProjectWidgetRequest request);
 
     /// <summary>
     /// The open projects of the user's active presented lessons.
     /// </summary>
-    GetProjectWidgetResponse GetProjectWidget(BaseRequest request);
+    ListResponse<GetProjectWidgetDto> GetProjectWidget(BaseRequest request);
 }

@@ -1,4 +1,5 @@
 using Caldabex.LMS.Common.Enums;
+using Data.Project.Project.Dtos;
 using Data.Project.ProjectAttachmentFile;
 using Data.UnitOfWork;
 using Framework.Base;
@@ -48,19 +49,19 @@ public class ProjectService : BaseService, IProjectService
         };
     }
 
-    public GetProjectListResponse GetCurrentProjectList(GetProjectWidgetRequest request) => new()
+    public ListResponse<ProjectListDto> GetCurrentProjectList(GetProjectWidgetRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = UnitOfWork.ProjectRepository.GetCurrentProjectList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper) ?? new()
     };
 
-    public GetProjectListResponse GetPastProjectList(GetProjectWidgetRequest request) => new()
+    public ListResponse<ProjectListDto> GetPastProjectList(GetProjectWidgetRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = UnitOfWork.ProjectRepository.GetPastProjectList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper) ?? new()
     };
 
-    public GetProjectWidgetResponse GetProjectWidget(BaseRequest request) => new()
+    public ListResponse<GetProjectWidgetDto> GetProjectWidget(BaseRequest request) => new()
     {
         MessageResponse = GenerateMessageResponse(request),
         Items = UnitOfWork.ProjectRepository.GetProjectWidget(request.BranchId, request.CurrentUser.UserId)

@@ -1,5 +1,4 @@
 using Service.Project.ProjectAnswer.Request;
-using Service.Project.ProjectAnswer.Response;
 
 namespace Service.Project.ProjectAnswer;
 
@@ -9,5 +8,5 @@ public interface IProjectAnswerService
     /// An answer of the user to a project of the presented lesson, with the files he uploaded for it, while the
     /// project is open.
     /// </summary>
-    CreateProjectAnswerResponse CreateProjectAnswer(CreateProjectAnswerRequest request);
+    RowResponse CreateProjectAnswer(CreateProjectAnswerRequest request);
 }

@@ -1,7 +1,6 @@
 using Data.UnitOfWork;
 using Framework.Enums;
 using Service.Project.ProjectAnswer.Request;
-using Service.Project.ProjectAnswer.Response;
 
 namespace Service.Project.ProjectAnswer;
 
@@ -11,7 +10,7 @@ public class ProjectAnswerService : BaseService, IProjectAnswerService
     {
     }
 
-    public CreateProjectAnswerResponse CreateProjectAnswer(CreateProjectAnswerRequest request)
+    public RowResponse CreateProjectAnswer(CreateProjectAnswerRequest request)
     {
         var attachmentIds = request.AttachmentIds ?? new List<int>();
         var project = UnitOfWork.ProjectRepository.Get(request.ProjectId);
@@ -22,7 +21,7 @@ public class ProjectAnswerService : BaseService, IProjectAnswerService
             : attachmentIds.Count > 0 && !UnitOfWork.AttachmentFileRepository.IsAttachmentExist(attachmentIds) ? EBaseMessageStatusCode.Active_NotFoundFile
             : EBaseMessageStatusCode.Success;
         if (status != EBaseMessageStatusCode.Success)
-            return new CreateProjectAnswerResponse { MessageResponse = GenerateMessageResponse(request, status) };
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, status) };
 
         var projectAnswerId = UnitOfWork.ProjectAnswerRepository.Add(new Model.Project.ProjectAnswer
         {
@@ -33,6 +32,6 @@ public class ProjectAnswerService : BaseService, IProjectAnswerService
         }) ?? 0;
         foreach (var attachmentId in attachmentIds)
             UnitOfWork.ProjectAnswerAttachmentFileRepository.AddByParameter(attachmentId, projectAnswerId);
-        return new CreateProjectAnswerResponse { MessageResponse = GenerateMessageResponse(request), ProjectAnswerId = projectAnswerId };
+        return new RowResponse { MessageResponse = GenerateMessageResponse(request), Id = projectAnswerId };
     }
 }

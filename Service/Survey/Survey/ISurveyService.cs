@@ -1,3 +1,4 @@
+using Data.Survey.Survey.Dto;
 using Service.Survey.Survey.Request;
 using Service.Survey.Survey.Response;
 
@@ -8,17 +9,17 @@ public interface ISurveyService
     /// <summary>
     /// Up to five open surveys of the user's active presented lessons, the nearest deadline first.
     /// </summary>
-    GetSurveyListResponse GetSurveyWidget(GetSurveyWidgetRequest request);
+    ListResponse<SurveyWidgetDto> GetSurveyWidget(GetSurveyWidgetRequest request);
 
     /// <summary>
     /// The surveys of the user's lessons whose deadline has not passed, a page of them.
     /// </summary>
-    GetSurveyListResponse GetCurrentSurveyList(GetSurveyWidgetRequest request);
+    ListResponse<SurveyWidgetDto> GetCurrentSurveyList(GetSurveyWidgetRequest request);
 
     /// <summary>
     /// The surveys of the user's lessons whose deadline has passed, a page of them.
     /// </summary>
-    GetSurveyListResponse GetPastSurveyList(GetSurveyWidgetRequest request);
+    ListResponse<SurveyWidgetDto> GetPastSurveyList(GetSurveyWidgetRequest request);
 
     /// <summary>
     /// The user starts a survey of the presented lesson: while it is open, and once unless its answers may be

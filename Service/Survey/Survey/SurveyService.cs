@@ -15,16 +15,16 @@ public class SurveyService : BaseService, ISurveyService
     {
     }
 
-    public GetSurveyListResponse GetSurveyWidget(GetSurveyWidgetRequest request) =>
+    public ListResponse<SurveyWidgetDto> GetSurveyWidget(GetSurveyWidgetRequest request) =>
         List(request, UnitOfWork.SurveyRepository.GetSurveyWidget(request.BranchId, request.CurrentUser.UserId));
 
-    public GetSurveyListResponse GetCurrentSurveyList(GetSurveyWidgetRequest request) =>
+    public ListResponse<SurveyWidgetDto> GetCurrentSurveyList(GetSurveyWidgetRequest request) =>
         List(request, UnitOfWork.SurveyRepository.GetCurrentSurveyList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
-    public GetSurveyListResponse GetPastSurveyList(GetSurveyWidgetRequest request) =>
+    public ListResponse<SurveyWidgetDto> GetPastSurveyList(GetSurveyWidgetRequest request) =>
         List(request, UnitOfWork.SurveyRepository.GetPastSurveyList(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper));
 
-    private GetSurveyListResponse List(GetSurveyWidgetRequest request, List<SurveyWidgetDto> items) =>
+    private ListResponse<SurveyWidgetDto> List(GetSurveyWidgetRequest request, List<SurveyWidgetDto> items) =>
         new() { MessageResponse = GenerateMessageResponse(request), Items = items ?? new List<SurveyWidgetDto>() };
 
     public StartSurveyResponse StartSurvey(StartSurveyRequest request)
