@@ -4,6 +4,7 @@ using Service.AccessLevel;
 using Service.Announcement;
 using Service.Attachment;
 using Service.Basic;
+using Service.Citra;
 using Service.Department;
 using Service.Faq;
 using Service.Forum;
@@ -18,7 +19,9 @@ using Service.QA;
 using Service.Resources;
 using Service.Scorm;
 using Service.Setting;
+using Service.SkyRoom;
 using Service.Survey;
+using Service.VirtualClass;
 
 namespace Service;
 
@@ -36,6 +39,7 @@ public static class ServiceMapper
         services.AddAnnouncementServiceMapper();
         services.AddAttachmentServiceMapper();
         services.AddBasicServiceMapper();
+        services.AddCitraServiceMapper();
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
         services.AddForumServiceMapper();
@@ -50,7 +54,9 @@ public static class ServiceMapper
         services.AddResourcesServiceMapper();
         services.AddScormServiceMapper();
         services.AddSettingServiceMapper();
+        services.AddSkyRoomServiceMapper();
         services.AddSurveyServiceMapper();
+        services.AddVirtualClassServiceMapper();
         return services;
     }
 }

@@ -150,6 +150,11 @@ WHERE r.Name = N'Student' AND o.OperationId IN (1007, 474, 1011, 1017, 1018, 101
 INSERT INTO [Membership].[RoleOperation] (RoleId, OperationId)
 SELECT r.RoleId, o.OperationId FROM [Membership].[Role] r CROSS JOIN [Membership].[Operation] o
 WHERE r.Name = N'Student' AND o.OperationId IN (1010, 1020, 1022, 1024, 286);
+-- ReportMeetingDetail and ReportSkyroomDetail guard only the dashboard widgets of the user's own meetings and Skyroom
+-- sessions, which a learner sees too.
+INSERT INTO [Membership].[RoleOperation] (RoleId, OperationId)
+SELECT r.RoleId, o.OperationId FROM [Membership].[Role] r CROSS JOIN [Membership].[Operation] o
+WHERE r.Name = N'Student' AND o.OperationId IN (1079, 1080);
 GO
 -- The administrator: user name admin, password Admin@123. Password holds SHA-256 of the password as lower-case
 -- hex, the scheme 002_ARAS's Cryptography.Hash uses; the Service code that checks Membership.User.Password is
