@@ -113,4 +113,12 @@ public class ApiStartTests(ApiFixture api)
         var refused = await client.PostAsync("/api/Cache/ClearCache?token=wrong", null);
         Assert.Equal((int)EBaseMessageStatusCode.Login, (await refused.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("messageResponse").GetProperty("statusCode").GetInt32());
     }
+
+    [Fact]
+    public async Task Home_page_carries_the_branch_site_title_and_logo()
+    {
+        var page = await api.Anonymous().GetStringAsync("/");
+        Assert.Contains("<title>Enterprise LMS</title>", page);
+        Assert.Contains("http://127.0.0.1:5020/Branch-1/png/logo.png", page);
+    }
 }
