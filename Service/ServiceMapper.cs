@@ -2,17 +2,27 @@ using Data;
 using Microsoft.Extensions.DependencyInjection;
 using Service.AccessLevel;
 using Service.Announcement;
+using Service.Attachment;
 using Service.Basic;
+using Service.Citra;
 using Service.Department;
+using Service.Exam;
 using Service.Faq;
 using Service.Forum;
+using Service.H5P;
 using Service.Language;
 using Service.LMS;
 using Service.Membership;
 using Service.Message;
+using Service.Practice;
+using Service.Project;
 using Service.QA;
 using Service.Resources;
+using Service.Scorm;
 using Service.Setting;
+using Service.SkyRoom;
+using Service.Survey;
+using Service.VirtualClass;
 
 namespace Service;
 
@@ -28,17 +38,27 @@ public static class ServiceMapper
         services.AddTransient<IServiceUtility, ServiceUtility>();
         services.AddAccessLevelServiceMapper();
         services.AddAnnouncementServiceMapper();
+        services.AddAttachmentServiceMapper();
         services.AddBasicServiceMapper();
+        services.AddCitraServiceMapper();
         services.AddDepartmentServiceMapper();
+        services.AddExamServiceMapper();
         services.AddFaqServiceMapper();
         services.AddForumServiceMapper();
+        services.AddH5PServiceMapper();
         services.AddLanguageServiceMapper();
         services.AddLMSServiceMapper();
         services.AddMembershipServiceMapper();
         services.AddMessageServiceMapper();
+        services.AddPracticeServiceMapper();
+        services.AddProjectServiceMapper();
         services.AddQAServiceMapper();
         services.AddResourcesServiceMapper();
+        services.AddScormServiceMapper();
         services.AddSettingServiceMapper();
+        services.AddSkyRoomServiceMapper();
+        services.AddSurveyServiceMapper();
+        services.AddVirtualClassServiceMapper();
         return services;
     }
 }
