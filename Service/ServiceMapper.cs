@@ -2,11 +2,17 @@ using Data;
 using Microsoft.Extensions.DependencyInjection;
 using Service.AccessLevel;
 using Service.Basic;
+using Service.Certificate;
 using Service.Department;
 using Service.Faq;
 using Service.Language;
+using Service.LearningPath;
+using Service.LMS;
+using Service.Log;
+using Service.Payment;
 using Service.Resources;
 using Service.Setting;
+using Service.SqlManager;
 
 namespace Service;
 
@@ -22,11 +28,17 @@ public static class ServiceMapper
         services.AddTransient<IServiceUtility, ServiceUtility>();
         services.AddAccessLevelServiceMapper();
         services.AddBasicServiceMapper();
+        services.AddCertificateServiceMapper();
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
         services.AddLanguageServiceMapper();
+        services.AddLearningPathServiceMapper();
+        services.AddLMSServiceMapper();
+        services.AddLogServiceMapper();
+        services.AddPaymentServiceMapper();
         services.AddResourcesServiceMapper();
         services.AddSettingServiceMapper();
+        services.AddSqlManagerServiceMapper();
         return services;
     }
 }

@@ -17,6 +17,8 @@ public enum EBaseMessageStatusCode
     Active_NotFoundFile,
     [Description("درخواست نامعتبر است")]
     BAD_REQUEST,
+    [Description("ظرفیت تکمیل شده است")]
+    CapacityIsFull,
     [Description("کد امنیتی نادرست است")]
     CaptchaInvalid,
     [Description("تغییر رمز عبور")]
@@ -77,8 +79,12 @@ public enum EBaseMessageStatusCode
     OperationSuccessful,
     [Description("عملیات ناموفق بود")]
     OperationUnsuccessful,
+    [Description("پیش نیازهای دوره گذرانده نشده است")]
+    PrerequisiteNotPassed,
     [Description("پارامتر دریافتی خالی است")]
     ReceivedParameterIsEmpty,
+    [Description("این اطلاعات در حال استفاده است")]
+    RecordIsInUse,
     [Description("رکورد یافت نشد")]
     RecordNotFound,
     [Description("ثبت نام غیرفعال است")]

@@ -10,4 +10,5 @@ public interface ITermRepository : IGenericRepository<Model.LMS.Term , int>
 {
     List<UserTermWorkBookDto> GetUserTermWorkBook(int termId, int userId);
     List<UserTermWorkBookDto> GetPresentedLessonsOfTermWorkBook(int termId, int userId);
+    List<Model.LMS.Term> GetUserTermList(int userId, int branchId);
 }

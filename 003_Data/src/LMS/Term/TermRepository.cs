@@ -50,5 +50,17 @@ p.BeginDate StartDate,p.EndDate
 
         return GetConnection.Query<UserTermWorkBookDto>(s).ToList();
     }
+
+    /// <summary>
+    /// The terms of the branch (or global ones) that hold a lesson the user is enrolled in, for terms that
+    /// students are allowed to view: the terms whose workbook the user has.
+    /// </summary>
+    public List<Model.LMS.Term> GetUserTermList(int userId, int branchId)
+    {
+        return GetList(@"where IsAbledToViewForStudent=1 and (BranchId=@BranchId or IsGlobal=1) and TermId in
+            (select p.TermId from LMS.PresentedLesson p inner join Membership.UserRole ur on p.PresentedLessonId=ur.EntityId
+             where ur.EntityType=2 and ur.UserId=@UserId)", new { UserId = userId, BranchId = branchId })
+            .OrderByDescending(a => a.StartDate).ThenByDescending(a => a.TermId).ToList();
+    }
 }
 #endregion

@@ -1,0 +1,19 @@
+using Microsoft.Extensions.DependencyInjection;
+using Service.LMS.Lesson;
+using Service.LMS.PresentedLessonScore;
+using Service.LMS.TakeCourse;
+using Service.LMS.Term;
+
+namespace Service.LMS;
+
+public static class LMSServiceMapper
+{
+    public static IServiceCollection AddLMSServiceMapper(this IServiceCollection services)
+    {
+        services.AddTransient<ILessonService, LessonService>();
+        services.AddTransient<IPresentedLessonScoreService, PresentedLessonScoreService>();
+        services.AddTransient<ITakeCourseService, TakeCourseService>();
+        services.AddTransient<ITermService, TermService>();
+        return services;
+    }
+}

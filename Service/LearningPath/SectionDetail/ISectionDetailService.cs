@@ -1,0 +1,13 @@
+using Service.LearningPath.SectionDetail.Request;
+using Service.LearningPath.SectionDetail.Response;
+
+namespace Service.LearningPath.SectionDetail;
+
+public interface ISectionDetailService
+{
+    /// <summary>
+    /// The activities a step of the lesson's learning path requires first, each with the signed-in user's entrance
+    /// status (null when not entered).
+    /// </summary>
+    GetSectionDetailPrerequisiteResponse GetSectionDetailPrerequisite(GetSectionDetailPrerequisiteRequest request);
+}

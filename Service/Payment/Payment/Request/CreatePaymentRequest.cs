@@ -1,0 +1,14 @@
+using Framework.Base;
+using Service.Payment.Payment.Dto;
+
+namespace Service.Payment.Payment.Request;
+
+public class CreatePaymentRequest : BaseServiceRequest
+{
+    public CreatePaymentRequest(BaseRequest baseRequest, PaymentViewModel payment) : base(baseRequest)
+    {
+        Payment = payment;
+    }
+
+    public PaymentViewModel Payment { get; set; }
+}
