@@ -1,4 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
+using Service.LMS.Branch;
 using Service.LMS.Lesson;
 using Service.LMS.PresentedLessonScore;
 using Service.LMS.TakeCourse;
@@ -10,6 +11,7 @@ public static class LMSServiceMapper
 {
     public static IServiceCollection AddLMSServiceMapper(this IServiceCollection services)
     {
+        services.AddTransient<IBranchService, BranchService>();
         services.AddTransient<ILessonService, LessonService>();
         services.AddTransient<IPresentedLessonScoreService, PresentedLessonScoreService>();
         services.AddTransient<ITakeCourseService, TakeCourseService>();
