@@ -14,7 +14,7 @@ public class TermLessonTests(ApiFixture api)
         var admin = api.Admin();
         var code = Code();
         var termId = (await Post(admin, "/api/Term/AddTerm", new { persianTermTitle = "ترم " + code, englishTermTitle = "Fall", termCode = code, startDate = "2030-09-01" }))
-            .GetProperty("termId").GetInt32();
+            .GetProperty("id").GetInt32();
         var term = Item(await ApiFixture.GetJson(admin, "/api/Term/GetTermList"), "termId", termId);
         Assert.Equal(("ترم " + code, "ترم " + code, "Fall"), (term.GetProperty("termTitle").GetString(), term.GetProperty("persianTermTitle").GetString(), term.GetProperty("englishTermTitle").GetString()));
 
@@ -30,7 +30,7 @@ public class TermLessonTests(ApiFixture api)
     {
         var admin = api.Admin();
         var code = Code();
-        var lessonId = (await Post(admin, "/api/Lesson/AddLesson", new { lessontitle = "Algebra", lessonCode = code, hour = 30, unitCount = 3 })).GetProperty("lessonId").GetInt32();
+        var lessonId = (await Post(admin, "/api/Lesson/AddLesson", new { lessontitle = "Algebra", lessonCode = code, hour = 30, unitCount = 3 })).GetProperty("id").GetInt32();
         var listed = await ApiFixture.GetJson(admin, "/api/Lesson/GetLessonList?lessonCode=" + code[..8]);
         Assert.Equal(lessonId, Assert.Single(listed.GetProperty("items").EnumerateArray()).GetProperty("lessonId").GetInt32());
 

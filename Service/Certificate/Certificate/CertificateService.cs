@@ -1,3 +1,4 @@
+using Data.Certificate.Certificate.Dto;
 using Data.UnitOfWork;
 using Framework.Base;
 using Framework.Enums;
@@ -13,9 +14,9 @@ public class CertificateService : BaseService, ICertificateService
     {
     }
 
-    public FetchCertificateListResponse FetchCertificateList(FetchCertificateListRequest request)
+    public ListResponse<CertificateDto> FetchCertificateList(FetchCertificateListRequest request)
     {
-        return new FetchCertificateListResponse
+        return new ListResponse<CertificateDto>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.CertificateRepository.FetchCertificateList(request.BranchId, request.CurrentUser.UserId,

@@ -1,3 +1,4 @@
+using Data.Certificate.Certificate.Dto;
 using Service.Certificate.Certificate.Request;
 using Service.Certificate.Certificate.Response;
 
@@ -8,7 +9,7 @@ public interface ICertificateService
     /// <summary>
     /// The certificates of the branch the signed-in user has earned (the repository's rule), paged and sorted.
     /// </summary>
-    FetchCertificateListResponse FetchCertificateList(FetchCertificateListRequest request);
+    ListResponse<CertificateDto> FetchCertificateList(FetchCertificateListRequest request);
 
     /// <summary>
     /// A certificate of the branch: its term, template images and the presented lessons it covers.

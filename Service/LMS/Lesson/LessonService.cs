@@ -2,19 +2,18 @@ using Data.UnitOfWork;
 using Framework.Base;
 using Framework.Enums;
 using Service.LMS.Lesson.Request;
-using Service.LMS.Lesson.Response;
 
 namespace Service.LMS.Lesson;
 
-public class LessonService : BaseService, ILessonService
+public class LessonService : BranchRowService<Model.LMS.Lesson>, ILessonService
 {
-    public LessonService(IUnitOfWork unitOfWork, IServiceUtility serviceUtility) : base(unitOfWork, serviceUtility)
+    public LessonService(IUnitOfWork unitOfWork, IServiceUtility serviceUtility) : base(unitOfWork, serviceUtility, unitOfWork.LessonRepository)
     {
     }
 
-    public GetLessonListResponse GetLessonList(BaseRequest request, string lessonCode)
+    public ListResponse<Model.LMS.Lesson> GetLessonList(BaseRequest request, string lessonCode)
     {
-        return new GetLessonListResponse
+        return new ListResponse<Model.LMS.Lesson>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.LessonRepository.GetList("where BranchId=@BranchId or IsGlobal=1", new { request.BranchId })
@@ -23,49 +22,28 @@ public class LessonService : BaseService, ILessonService
         };
     }
 
-    public LessonResponse AddLesson(AddLessonRequest request)
+    public RowResponse AddLesson(AddLessonRequest request)
     {
         if (string.IsNullOrWhiteSpace(request.LessonCode))
-            return new LessonResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.MissingInformation) };
-
-        var lesson = new Model.LMS.Lesson { BranchId = request.BranchId, CreateDateTime = DateTime.Now };
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.MissingInformation) };
+        var lesson = new Model.LMS.Lesson { BranchId = request.BranchId };
         Fill(lesson, request);
-        return new LessonResponse { MessageResponse = GenerateMessageResponse(request), LessonId = UnitOfWork.LessonRepository.Add(lesson) ?? 0 };
+        return Add(request, lesson);
     }
 
-    public LessonResponse UpdateLesson(UpdateLessonRequest request)
+    public RowResponse UpdateLesson(UpdateLessonRequest request)
     {
-        var lesson = BranchLesson(request, request.LessonId);
-        if (lesson == null)
-            return new LessonResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound) };
         if (string.IsNullOrWhiteSpace(request.LessonCode))
-            return new LessonResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.MissingInformation) };
-
-        Fill(lesson, request);
-        lesson.UpdateDateTime = DateTime.Now;
-        UnitOfWork.LessonRepository.Update(lesson);
-        return new LessonResponse { MessageResponse = GenerateMessageResponse(request), LessonId = lesson.LessonId };
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.MissingInformation), Id = request.LessonId };
+        return Update(request, request.LessonId, lesson => Fill(lesson, request));
     }
 
-    public LessonResponse DeleteLesson(DeleteLessonRequest request)
+    public RowResponse DeleteLesson(DeleteLessonRequest request)
     {
-        var lesson = BranchLesson(request, request.LessonId);
-        if (lesson == null)
-            return new LessonResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound) };
-        if (UnitOfWork.PresentedLessonRepository.Exist("where LessonId=@LessonId", new { lesson.LessonId }))
-            return new LessonResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordIsInUse), LessonId = lesson.LessonId };
-
-        UnitOfWork.LessonRepository.Delete(lesson.LessonId);
-        return new LessonResponse { MessageResponse = GenerateMessageResponse(request), LessonId = lesson.LessonId };
-    }
-
-    /// <summary>
-    /// A lesson of the request's branch, or null.
-    /// </summary>
-    private Model.LMS.Lesson BranchLesson(BaseRequest request, int lessonId)
-    {
-        var lesson = UnitOfWork.LessonRepository.Get(lessonId);
-        return lesson?.BranchId == request.BranchId ? lesson : null;
+        if (UnitOfWork.LessonRepository.Exist("where LessonId=@LessonId and BranchId=@BranchId", new { request.LessonId, request.BranchId })
+            && UnitOfWork.PresentedLessonRepository.Exist("where LessonId=@LessonId", new { request.LessonId }))
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordIsInUse), Id = request.LessonId };
+        return Delete(request, request.LessonId);
     }
 
     private static void Fill(Model.LMS.Lesson lesson, AddLessonRequest request)

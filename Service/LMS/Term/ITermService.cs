@@ -1,4 +1,5 @@
 using Framework.Base;
+using Service.LMS.Term.Dto;
 using Service.LMS.Term.Request;
 using Service.LMS.Term.Response;
 
@@ -9,24 +10,24 @@ public interface ITermService
     /// <summary>
     /// The branch's terms and the global ones, newest first, with the title in the request's language.
     /// </summary>
-    GetTermListResponse GetTermList(BaseRequest request);
+    ListResponse<TermDto> GetTermList(BaseRequest request);
 
     /// <summary>
     /// Adds a term to the branch: the Persian title is the term's title, the English one its translation.
     /// </summary>
-    TermResponse AddTerm(AddTermRequest request);
+    RowResponse AddTerm(AddTermRequest request);
 
-    TermResponse UpdateTerm(UpdateTermRequest request);
+    RowResponse UpdateTerm(UpdateTermRequest request);
 
     /// <summary>
     /// Deletes a term of the branch unless a presented lesson or a certificate is given in it (RecordIsInUse).
     /// </summary>
-    TermResponse DeleteTerm(DeleteTermRequest request);
+    RowResponse DeleteTerm(DeleteTermRequest request);
 
     /// <summary>
     /// The terms the signed-in user has lessons in, that students may view.
     /// </summary>
-    GetTermListResponse GetUserTermList(GetUserTermListRequest request);
+    ListResponse<TermDto> GetUserTermList(GetUserTermListRequest request);
 
     /// <summary>
     /// The signed-in user's workbook of a term: each lesson's units and scores, and the unit-weighted average.

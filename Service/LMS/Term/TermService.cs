@@ -8,73 +8,66 @@ using Service.LMS.Term.Response;
 
 namespace Service.LMS.Term;
 
-public class TermService : BaseService, ITermService
+public class TermService : BranchRowService<Model.LMS.Term>, ITermService
 {
     /// <summary>
     /// Translation key of a term's title (006 TranslationKey.TermTitle); the English title is stored under it.
     /// </summary>
     private const int TermTitleKey = 4;
 
-    public TermService(IUnitOfWork unitOfWork, IServiceUtility serviceUtility) : base(unitOfWork, serviceUtility)
+    public TermService(IUnitOfWork unitOfWork, IServiceUtility serviceUtility) : base(unitOfWork, serviceUtility, unitOfWork.TermRepository)
     {
     }
 
-    public GetTermListResponse GetTermList(BaseRequest request)
+    public ListResponse<TermDto> GetTermList(BaseRequest request)
     {
         var terms = UnitOfWork.TermRepository.GetList("where BranchId=@BranchId or IsGlobal=1", new { request.BranchId })
             .OrderByDescending(a => a.StartDate).ThenByDescending(a => a.TermId);
-        return new GetTermListResponse { MessageResponse = GenerateMessageResponse(request), Items = ToDtos(request, terms) };
+        return new ListResponse<TermDto> { MessageResponse = GenerateMessageResponse(request), Items = ToDtos(request, terms) };
     }
 
-    public TermResponse AddTerm(AddTermRequest request)
+    public RowResponse AddTerm(AddTermRequest request)
     {
         if (string.IsNullOrWhiteSpace(request.PersianTermTitle) || string.IsNullOrWhiteSpace(request.TermCode))
-            return new TermResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.MissingInformation) };
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.MissingInformation) };
 
         // The request has no visibility switches: a term added here is open to its students.
-        var term = new Model.LMS.Term
-        {
-            BranchId = request.BranchId, ResourceId = Guid.NewGuid(), IsAbledToViewForStudent = true, IsAbledToDownloadForStudent = true,
-            CreateDateTime = DateTime.Now
-        };
+        var term = new Model.LMS.Term { BranchId = request.BranchId, ResourceId = Guid.NewGuid(), IsAbledToViewForStudent = true, IsAbledToDownloadForStudent = true };
         Fill(term, request);
-        term.TermId = UnitOfWork.TermRepository.Add(term) ?? 0;
+        var response = Add(request, term);
+        term.TermId = response.Id;
         SetEnglishTitle(term, request.EnglishTermTitle);
-        return new TermResponse { MessageResponse = GenerateMessageResponse(request), TermId = term.TermId };
+        return response;
     }
 
-    public TermResponse UpdateTerm(UpdateTermRequest request)
+    public RowResponse UpdateTerm(UpdateTermRequest request)
     {
-        var term = BranchTerm(request, request.TermId);
-        if (term == null)
-            return new TermResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound) };
         if (string.IsNullOrWhiteSpace(request.PersianTermTitle) || string.IsNullOrWhiteSpace(request.TermCode))
-            return new TermResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.MissingInformation) };
-
-        Fill(term, request);
-        term.UpdateDateTime = DateTime.Now;
-        UnitOfWork.TermRepository.Update(term);
-        SetEnglishTitle(term, request.EnglishTermTitle);
-        return new TermResponse { MessageResponse = GenerateMessageResponse(request), TermId = term.TermId };
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.MissingInformation), Id = request.TermId };
+        return Update(request, request.TermId, term =>
+        {
+            Fill(term, request);
+            SetEnglishTitle(term, request.EnglishTermTitle);
+        });
     }
 
-    public TermResponse DeleteTerm(DeleteTermRequest request)
+    public RowResponse DeleteTerm(DeleteTermRequest request)
     {
-        var term = BranchTerm(request, request.TermId);
-        if (term == null)
-            return new TermResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordNotFound) };
-        var parameters = new { term.TermId };
-        if (UnitOfWork.PresentedLessonRepository.Exist("where TermId=@TermId", parameters) || UnitOfWork.CertificateRepository.Exist("where TermId=@TermId", parameters))
-            return new TermResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordIsInUse), TermId = term.TermId };
+        var term = UnitOfWork.TermRepository.Get(request.TermId);
+        var parameters = new { request.TermId };
+        if (term?.BranchId == request.BranchId
+            && (UnitOfWork.PresentedLessonRepository.Exist("where TermId=@TermId", parameters) || UnitOfWork.CertificateRepository.Exist("where TermId=@TermId", parameters)))
+            return new RowResponse { MessageResponse = GenerateMessageResponse(request, EBaseMessageStatusCode.RecordIsInUse), Id = request.TermId };
 
-        UnitOfWork.TranslationRepository.DeleteList("where ResourceId=@ResourceId", new { term.ResourceId });
-        UnitOfWork.TermRepository.Delete(term.TermId);
-        return new TermResponse { MessageResponse = GenerateMessageResponse(request), TermId = term.TermId };
+        var response = Delete(request, request.TermId);
+        if (response.MessageResponse.Success)
+            UnitOfWork.TranslationRepository.DeleteList("where ResourceId=@ResourceId", new { term.ResourceId });
+        return response;
     }
 
-    public GetTermListResponse GetUserTermList(GetUserTermListRequest request)
+    public ListResponse<TermDto> GetUserTermList(GetUserTermListRequest request)
     {
-        return new GetTermListResponse
+        return new ListResponse<TermDto>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = ToDtos(request, UnitOfWork.TermRepository.GetUserTermList(request.CurrentUser.UserId, request.BranchId))
@@ -108,15 +101,6 @@ public class TermService : BaseService, ITermService
             TotalUnitCount = list.Sum(a => (double)a.UnitCount),
             Average = scoredUnits > 0 ? scored.Sum(a => (a.FinalScore ?? a.Score).Value * a.UnitCount) / scoredUnits : null
         };
-    }
-
-    /// <summary>
-    /// A term of the request's branch, or null.
-    /// </summary>
-    private Model.LMS.Term BranchTerm(BaseRequest request, int termId)
-    {
-        var term = UnitOfWork.TermRepository.Get(termId);
-        return term?.BranchId == request.BranchId ? term : null;
     }
 
     private static void Fill(Model.LMS.Term term, AddTermRequest request)

@@ -1,5 +1,5 @@
 using Service.LearningPath.SectionDetail.Request;
-using Service.LearningPath.SectionDetail.Response;
+using Data.LearningPath.SectionDetail.Dto;
 
 namespace Service.LearningPath.SectionDetail;
 
@@ -9,5 +9,5 @@ public interface ISectionDetailService
     /// The activities a step of the lesson's learning path requires first, each with the signed-in user's entrance
     /// status (null when not entered).
     /// </summary>
-    GetSectionDetailPrerequisiteResponse GetSectionDetailPrerequisite(GetSectionDetailPrerequisiteRequest request);
+    ListResponse<ActivityDto> GetSectionDetailPrerequisite(GetSectionDetailPrerequisiteRequest request);
 }

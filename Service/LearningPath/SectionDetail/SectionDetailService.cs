@@ -1,6 +1,6 @@
 using Data.UnitOfWork;
 using Service.LearningPath.SectionDetail.Request;
-using Service.LearningPath.SectionDetail.Response;
+using Data.LearningPath.SectionDetail.Dto;
 
 namespace Service.LearningPath.SectionDetail;
 
@@ -10,9 +10,9 @@ public class SectionDetailService : BaseService, ISectionDetailService
     {
     }
 
-    public GetSectionDetailPrerequisiteResponse GetSectionDetailPrerequisite(GetSectionDetailPrerequisiteRequest request)
+    public ListResponse<ActivityDto> GetSectionDetailPrerequisite(GetSectionDetailPrerequisiteRequest request)
     {
-        return new GetSectionDetailPrerequisiteResponse
+        return new ListResponse<ActivityDto>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.SectionDetailRepository

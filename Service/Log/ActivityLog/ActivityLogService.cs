@@ -1,6 +1,5 @@
 using Data.UnitOfWork;
 using Framework.Base;
-using Service.Log.ActivityLog.Response;
 
 namespace Service.Log.ActivityLog;
 
@@ -15,9 +14,9 @@ public class ActivityLogService : BaseService, IActivityLogService
     {
     }
 
-    public GetUserLastSessionListResponse GetUserLastSessionList(BaseRequest request)
+    public ListResponse<Model.Log.ActivityLog> GetUserLastSessionList(BaseRequest request)
     {
-        return new GetUserLastSessionListResponse
+        return new ListResponse<Model.Log.ActivityLog>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.ActivityLogRepository.GetUserLastSessionList(request.BranchId, request.CurrentUser.UserId, SessionCount)

@@ -1,5 +1,4 @@
 using Framework.Base;
-using Service.Log.ActivityLog.Response;
 
 namespace Service.Log.ActivityLog;
 
@@ -8,5 +7,5 @@ public interface IActivityLogService
     /// <summary>
     /// The signed-in user's last sign-ins and sign-outs in the branch (Log database), newest first.
     /// </summary>
-    GetUserLastSessionListResponse GetUserLastSessionList(BaseRequest request);
+    ListResponse<Model.Log.ActivityLog> GetUserLastSessionList(BaseRequest request);
 }

@@ -1,3 +1,4 @@
+using Data.Payment.Payment.Dtos;
 using Framework.Base;
 using Service.Payment.Payment.Request;
 using Service.Payment.Payment.Response;
@@ -25,7 +26,7 @@ public interface IPaymentService
     /// <summary>
     /// The signed-in user's payments for lessons of the branch, paged and sorted.
     /// </summary>
-    GetPaymentReportResponse GetPaymentReport(GetPaymentReportRequest request);
+    ListResponse<GetPaymentReportItem> GetPaymentReport(GetPaymentReportRequest request);
 
     /// <summary>
     /// One of the signed-in user's payments, with the offering and lesson it paid for.

@@ -1,3 +1,4 @@
+using Data.Payment.Payment.Dtos;
 using Data.UnitOfWork;
 using Framework.Base;
 using Framework.Enums;
@@ -64,9 +65,9 @@ public class PaymentService : BaseService, IPaymentService
         };
     }
 
-    public GetPaymentReportResponse GetPaymentReport(GetPaymentReportRequest request)
+    public ListResponse<GetPaymentReportItem> GetPaymentReport(GetPaymentReportRequest request)
     {
-        return new GetPaymentReportResponse
+        return new ListResponse<GetPaymentReportItem>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.PaymentRepository.GetPaymentReport(request.BranchId, request.CurrentUser.UserId, request.CollectionHelper) ?? new()

@@ -1,15 +1,12 @@
-using Framework.Base;
-
 namespace Service.Certificate.Certificate.Response;
 
-public class GetCertificateResponse : BaseResponse
+public class GetCertificateResponse : ListResponse<CertificateLessonItem>
 {
     public Model.Certificate.Certificate Certificate { get; set; }
     public string TermTitle { get; set; }
     public string TermCode { get; set; }
     public string DigitalImage { get; set; }
     public string PrintableImage { get; set; }
-    public List<CertificateLessonItem> Items { get; set; }
     /// <summary>
     /// The user's unit-weighted average (GetUserCertificate).
     /// </summary>

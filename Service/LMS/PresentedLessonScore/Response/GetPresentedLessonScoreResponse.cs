@@ -1,8 +1,6 @@
-using Framework.Base;
-
 namespace Service.LMS.PresentedLessonScore.Response;
 
-public class GetPresentedLessonScoreResponse : BaseResponse
+public class GetPresentedLessonScoreResponse : ListResponse<ActivityScoreItem>
 {
     public int PresentedLessonId { get; set; }
     /// <summary>
@@ -11,7 +9,6 @@ public class GetPresentedLessonScoreResponse : BaseResponse
     public float? Score { get; set; }
     public float? FinalScore { get; set; }
     public float? PassScore { get; set; }
-    public List<ActivityScoreItem> Items { get; set; }
 }
 
 /// <summary>

@@ -1,13 +1,11 @@
 using Data.LMS.TakeCourse.Dto;
-using Framework.Base;
 
 namespace Service.LMS.TakeCourse.Response;
 
-public class GetTakeCourseInfoResponse : BaseResponse
+/// <summary>
+/// A presented lesson as offered (TakeCourseInfo) and its offerings open to join (Items).
+/// </summary>
+public class GetTakeCourseInfoResponse : ListResponse<TakeCourseDto>
 {
     public GetTakeCourseInfoDto TakeCourseInfo { get; set; }
-    /// <summary>
-    /// The offerings open to join.
-    /// </summary>
-    public List<TakeCourseDto> Items { get; set; }
 }

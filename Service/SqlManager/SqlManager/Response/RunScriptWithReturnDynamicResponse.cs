@@ -1,11 +1,8 @@
-using Framework.Base;
-
 namespace Service.SqlManager.SqlManager.Response;
 
-public class RunScriptWithReturnDynamicResponse : BaseResponse
+/// <summary>
+/// The rows the script selects, each a column-name to value map.
+/// </summary>
+public class RunScriptWithReturnDynamicResponse : ListResponse<dynamic>
 {
-    /// <summary>
-    /// The rows, each a column-name to value map.
-    /// </summary>
-    public List<dynamic> Items { get; set; }
 }
