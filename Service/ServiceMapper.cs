@@ -4,6 +4,7 @@ using Service.AccessLevel;
 using Service.Announcement;
 using Service.Basic;
 using Service.Certificate;
+using Service.Citra;
 using Service.Department;
 using Service.Faq;
 using Service.Forum;
@@ -17,7 +18,9 @@ using Service.Payment;
 using Service.QA;
 using Service.Resources;
 using Service.Setting;
+using Service.SkyRoom;
 using Service.SqlManager;
+using Service.VirtualClass;
 
 namespace Service;
 
@@ -35,6 +38,7 @@ public static class ServiceMapper
         services.AddAnnouncementServiceMapper();
         services.AddBasicServiceMapper();
         services.AddCertificateServiceMapper();
+        services.AddCitraServiceMapper();
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
         services.AddForumServiceMapper();
@@ -48,7 +52,9 @@ public static class ServiceMapper
         services.AddQAServiceMapper();
         services.AddResourcesServiceMapper();
         services.AddSettingServiceMapper();
+        services.AddSkyRoomServiceMapper();
         services.AddSqlManagerServiceMapper();
+        services.AddVirtualClassServiceMapper();
         return services;
     }
 }
