@@ -1,12 +1,14 @@
 #!/usr/bin/env bash
 # Starts a program of this repository on this machine, in the foreground, with what it needs:
 #   ./start.sh api        the Api on http://127.0.0.1:5000, after starting the SQL Server stand-in and RabbitMQ
-#                         (when installed) unless they are running
+#                         (when installed) unless they are running, and the log service stand-in (RabbitMQ's
+#                         activity logs into the log database)
 #   ./start.sh sqlserver  the SQL Server stand-in on 127.0.0.1:1433 (data in ./run/sqlserver; the databases
 #                         Welrinix and Vita are made from 003_Data/Database when absent)
 #   ./start.sh aras       002_ARAS on http://127.0.0.1:5010, after starting the SQL Server stand-in unless running
 #   ./start.sh cdn        the CDN (005) on http://127.0.0.1:5020 with ./run/cdn as its content folder
 #   ./start.sh classroom  the Adobe Connect, Skyroom and Citra stand-ins on 127.0.0.1:5030, 5031 and 5032
+#   ./start.sh sipa       the SIPA payment token service stand-in on 127.0.0.1:5039
 # Programs started in the background log to ./run/<name>.log.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -41,10 +43,20 @@ need_rabbitmq() {
   echo "RabbitMQ did not start: logs go to the Api's log file"
 }
 
+# The log service stand-in stores RabbitMQ's activity logs in the log database (Vita); its pid is in run/logservice.pid.
+need_logservice() {
+  listening 5672 || return 0
+  [ -f run/logservice.pid ] && kill -0 "$(cat run/logservice.pid)" 2>/dev/null && return 0
+  echo "starting the log service stand-in (log: run/logservice.log)"
+  nohup dotnet run --project stubs/LogServiceStandIn > run/logservice.log 2>&1 &
+  echo $! > run/logservice.pid
+}
+
 case "${1:-}" in
   api)
     need_sqlserver
     need_rabbitmq
+    need_logservice
     cd 001_Api
     exec dotnet run -- --urls http://127.0.0.1:5000 ;;
   sqlserver)
@@ -57,6 +69,8 @@ case "${1:-}" in
     exec 005_CaldabexDistributedCdn/run-cdn.sh 5020 "$root/run/cdn" ;;
   classroom)
     exec dotnet run --project stubs/ClassroomStandIn ;;
+  sipa)
+    exec dotnet run --project stubs/SipaTokenStandIn -- --port 5039 ;;
   *)
-    echo "usage: $0 api|sqlserver|aras|cdn|classroom" >&2; exit 2 ;;
+    echo "usage: $0 api|sqlserver|aras|cdn|classroom|sipa" >&2; exit 2 ;;
 esac
