@@ -3,6 +3,7 @@
 namespace Service.Common { internal static class NamespaceMarker { } }
 namespace Service.Department.DepartmentVc.Request { internal static class NamespaceMarker { } }
 namespace Service.LearningPath.SectionDetail.Response { internal static class NamespaceMarker { } }
+namespace Service.Lesson.Lesson.Request { internal static class NamespaceMarker { } }
 namespace Service.LMS.Branch.Request { internal static class NamespaceMarker { } }
 namespace Service.Share { internal static class NamespaceMarker { } }
 namespace Service.Share.Dto { internal static class NamespaceMarker { } }
@@ -19,3 +20,5 @@ namespace Service.Research.ResearchRecording.Dtos { internal static class Namesp
 namespace Service.Section.Request { internal static class NamespaceMarker { } }
 namespace Service.Section.Response { internal static class NamespaceMarker { } }
 namespace Service.User.Dtos { internal static class NamespaceMarker { } }
+namespace Service.QA.UserAssistance { internal static class NamespaceMarker { } }
+namespace Service.Exam.ExamObjection.Response { internal static class NamespaceMarker { } }
