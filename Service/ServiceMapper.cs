@@ -4,7 +4,9 @@ using Service.AccessLevel;
 using Service.Basic;
 using Service.Department;
 using Service.Faq;
+using Service.Gamification;
 using Service.Language;
+using Service.Membership;
 using Service.Resources;
 using Service.Setting;
 
@@ -24,7 +26,9 @@ public static class ServiceMapper
         services.AddBasicServiceMapper();
         services.AddDepartmentServiceMapper();
         services.AddFaqServiceMapper();
+        services.AddGamificationServiceMapper();
         services.AddLanguageServiceMapper();
+        services.AddMembershipServiceMapper();
         services.AddResourcesServiceMapper();
         services.AddSettingServiceMapper();
         return services;

@@ -109,4 +109,29 @@ public enum EBaseMessageStatusCode
     UserNotConfirmed,
     [Description("نام کاربری یا رمز عبور نادرست است")]
     UsernameOrPasswordIncorect,
+    // Answers of the account and user services (login rules, password and registration checks).
+    [Description("حساب کاربری قفل شده است")]
+    UserIsLocked,
+    [Description("حساب کاربری غیرفعال است")]
+    UserIsNotActive,
+    [Description("رمز عبور منقضی شده است")]
+    PasswordIsExpired,
+    [Description("رمز عبور معتبر نیست")]
+    PasswordIsNotValid,
+    [Description("نام کاربری معتبر نیست")]
+    UsernameIsNotValid,
+    [Description("رمز عبور و تکرار آن یکسان نیست")]
+    PasswordAndConfirmPasswordAreNotEqual,
+    [Description("رمز عبور فعلی نادرست است")]
+    OldPasswordIsIncorect,
+    [Description("کد یکبار مصرف ارسال شد")]
+    OtpCodeIsSent,
+    [Description("کد یکبار مصرف نادرست است")]
+    OtpCodeIsInvalid,
+    [Description("کد یکبار مصرف منقضی شده است")]
+    OtpCodeIsExpired,
+    [Description("لینک تغییر رمز عبور نامعتبر یا منقضی شده است")]
+    IdentityCodeIsExpired,
+    [Description("تعداد کاربران فعال به سقف مجاز رسیده است")]
+    ActiveUserLimitIsReached,
 }

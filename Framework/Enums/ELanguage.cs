@@ -1,4 +1,4 @@
-// Database number: Farsi 1, as 006 Language.Persian.
+// Database numbers: Farsi 1, English 2, as 006 Language.
 namespace Framework.Enums;
 
 /// <summary>
@@ -7,4 +7,5 @@ namespace Framework.Enums;
 public enum ELanguage
 {
     Farsi = 1,
+    English = 2,
 }

@@ -6,4 +6,5 @@ namespace Framework.Enums;
 public enum ERegistrationStatus
 {
     Waiting = 0,
+    AutoRegister = 1,
 }

@@ -1,4 +1,4 @@
-// Database number: External 117 (006 Source ends at ByApi 116).
+// Database numbers as 006 Source; External 117 (006 Source ends at ByApi 116).
 namespace Framework.Enums;
 
 /// <summary>
@@ -6,5 +6,12 @@ namespace Framework.Enums;
 /// </summary>
 public enum ESource
 {
+    ByAdminCreator = 102,
+    ActiveDirectory = 104,
+    Veldania = 106,
+    Parso = 111,
+    MyTehran = 112,
+    Donap = 114,
+    ByApi = 116,
     External = 117,
 }

@@ -146,12 +146,11 @@ INSERT INTO [Membership].[RoleOperation] (RoleId, OperationId)
 SELECT r.RoleId, o.OperationId FROM [Membership].[Role] r CROSS JOIN [Membership].[Operation] o
 WHERE r.Name = N'Student' AND o.OperationId IN (1007, 474, 1011, 1017, 1018, 1019, 1027, 1028, 1029, 1030, 1031, 1032, 1033, 1034, 1035, 1036, 1037, 1038, 1039, 1040, 1041, 1043, 1044, 1045, 1046, 1047, 1048, 1049, 1050, 1051, 1052, 1054, 1055, 1056, 1058, 1059, 1060, 1061, 1062, 1063, 1064, 1065, 1066, 1067, 1068, 1069, 1074, 1075, 1076, 1077, 1081, 1083, 1086, 1087, 1088, 1089, 1090, 1091, 1092, 1093, 1094, 1095, 1096, 1097, 1098, 1100, 1101, 1102, 1103, 1104, 1105);
 GO
--- The administrator: user name admin, password Admin@123. Password holds SHA-256 of the password as lower-case
--- hex, the scheme 002_ARAS's Cryptography.Hash uses; the Service code that checks Membership.User.Password is
--- not written yet, so this row must follow whatever scheme it settles on.
+-- The administrator: user name admin, password Admin@123. Password holds SHA-256 (lower-case hex) of the password,
+-- '-' and the user's id (1, the first user), the scheme of the Account service (and of 002_ARAS).
 INSERT INTO [Membership].[User] (Username, Password, Email, IsLockedOut, IsActive, FirstName, LastName, FullName, IsEmailConfirmed,
     ResourceId, DisplayName, OtpCodeSendCount, LastPasswordChangeDate, CreateDateTime)
-VALUES (N'admin', N'e86f78a8a3caf0b60d8e74e5942aa6d86dc150cd3c03338aef25b7d2d7e3acc7', N'admin@127.0.0.1', 0, 1, N'System', N'Administrator',
+VALUES (N'admin', N'123336b7c1f9228cd3b2416abc3ce2473b817d89ff1f9d8b844d0884b60ccb5d', N'admin@127.0.0.1', 0, 1, N'System', N'Administrator',
     N'System Administrator', 1, '6f1a2b3c-0000-4000-8000-000000000001', N'admin', 0, GETDATE(), GETDATE());
 INSERT INTO [Membership].[UserBranch] (UserId, BranchId) SELECT UserId, 1 FROM [Membership].[User] WHERE Username = N'admin';
 INSERT INTO [Membership].[UserRole] (UserId, RoleId, EntityId, EntityType, CreateDateTime)
@@ -324,8 +323,8 @@ INSERT INTO [Setting].[Definition] (Description, DefinitionName, DefinitionTitle
 (N'Website url', N'WebsiteUrl', N'WebsiteUrl', 1, GETDATE());
 INSERT INTO [Setting].[Setting] (DefinitionId, BranchId, SettingValue, CreateDateTime) VALUES
 ((SELECT DefinitionId FROM [Setting].[Definition] WHERE DefinitionName = N'ActiveCumulativeDynamicPay'), 1, N'false', GETDATE()),
-((SELECT DefinitionId FROM [Setting].[Definition] WHERE DefinitionName = N'ActiveDirectoryAddress'), 1, N'LDAP://127.0.0.1:5040', GETDATE()),
-((SELECT DefinitionId FROM [Setting].[Definition] WHERE DefinitionName = N'ActiveTimeOtpCodeByMinutes'), 1, N'2', GETDATE()),
+((SELECT DefinitionId FROM [Setting].[Definition] WHERE DefinitionName = N'ActiveDirectoryAddress'), 1, N'LDAP://127.0.0.1:5040/dc=enterprise,dc=local', GETDATE()),
+((SELECT DefinitionId FROM [Setting].[Definition] WHERE DefinitionName = N'ActiveTimeOtpCodeByMinutes'), 1, N'0', GETDATE()),
 ((SELECT DefinitionId FROM [Setting].[Definition] WHERE DefinitionName = N'AddressOfStudentPanel'), 1, N'http://127.0.0.1:5000', GETDATE()),
 ((SELECT DefinitionId FROM [Setting].[Definition] WHERE DefinitionName = N'AdobeConnectBaseUrl'), 1, N'http://127.0.0.1:5030', GETDATE()),
 ((SELECT DefinitionId FROM [Setting].[Definition] WHERE DefinitionName = N'AdobeConnectPassword'), 1, N'standin', GETDATE()),

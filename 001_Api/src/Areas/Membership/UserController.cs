@@ -201,7 +201,7 @@ public class UserController : BaseApi
     [HttpPost("UploadProfilePicture")]
     public IActionResult UploadProfilePicture([FromForm] FileUploadRequest request)
     {
-        if (request.File == null || request.File.FileName.IsNullOrEmpty())
+        if (request.File == null || string.IsNullOrEmpty(request.File.FileName))
         {
             return BaseResult(new Framework.Base.BaseResponse() { MessageResponse = GenerateMessageResponse(EBaseMessageStatusCode.Error) });
         }
@@ -215,7 +215,7 @@ public class UserController : BaseApi
 
         FtpManager ftpManager = new FtpManager(GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_HOST_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_USERNAME_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_PASSWORD_PATH));
         string oldUserImageUrl = _userService.GetUserImageUrl(BaseRequest.CurrentUser);
-        if (!oldUserImageUrl.IsNullOrEmpty())
+        if (!string.IsNullOrEmpty(oldUserImageUrl))
         {
             if (!ftpManager.DeleteFile(BaseRequest.BranchId, oldUserImageUrl))
             {
@@ -248,13 +248,13 @@ public class UserController : BaseApi
         FtpManager ftpManager = new FtpManager(GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_HOST_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_USERNAME_PATH), GetCacheDefinition(DefinitionConstant.UWAMP_DESKTOP_PASSWORD_PATH));
         string oldUserImageUrl = _userService.GetUserImageUrl(BaseRequest.CurrentUser);
         
-        if (oldUserImageUrl.IsNullOrEmpty())
+        if (string.IsNullOrEmpty(oldUserImageUrl))
         {
             BaseResponse baseResponse = new BaseResponse();
             baseResponse.MessageResponse = MessageResponse.FindMessage(EBaseMessageStatusCode.Success);
             return BaseResult(baseResponse);
         }
-        if (!oldUserImageUrl.IsNullOrEmpty())
+        if (!string.IsNullOrEmpty(oldUserImageUrl))
         {
             if (!ftpManager.DeleteFile(BaseRequest.BranchId, oldUserImageUrl))
             {

@@ -1,0 +1,15 @@
+using Microsoft.Extensions.DependencyInjection;
+using Service.Membership.Account;
+using Service.Membership.User;
+
+namespace Service.Membership;
+
+public static class MembershipServiceMapper
+{
+    public static IServiceCollection AddMembershipServiceMapper(this IServiceCollection services)
+    {
+        services.AddTransient<IAccountService, AccountService>();
+        services.AddTransient<IUserService, UserService>();
+        return services;
+    }
+}

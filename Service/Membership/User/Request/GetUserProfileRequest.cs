@@ -1,0 +1,10 @@
+using Framework.Base;
+
+namespace Service.Membership.User.Request;
+
+public class GetUserProfileRequest : UserCdnRequest
+{
+    public GetUserProfileRequest(BaseRequest baseRequest) : base(baseRequest)
+    {
+    }
+}
