@@ -1,0 +1,232 @@
+using System.Text.Json;
+using Dapper;
+using Framework.Enums;
+using static Api.Tests.MembershipServers;
+
+namespace Api.Tests;
+
+/// <summary>Users (UserController) and a user's points (GamificationController) through the Api.</summary>
+[Collection(ApiCollection.Name)]
+public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixture<MembershipServers>
+{
+    private readonly MembershipServers _servers = servers.For(api);
+
+    private (int Id, HttpClient Client) Student(string name)
+    {
+        var userId = api.CreateUser(name, ("Student", EEntityType.Branch, 1));
+        return (userId, api.SignedIn(userId, name));
+    }
+
+    private static object NewUser(string username, string password = "User@123", string email = null) => new
+    {
+        username, password, email = email ?? $"{username}@127.0.0.1", roleId = 3, departmentIdList = new[] { 1 }, isActive = true,
+        firstNameList = new[] { new { languageId = 1, value = "First" }, new { languageId = 2, value = "First-en" } },
+        lastNameList = new[] { new { languageId = 1, value = "Last" } }, mobile = "0912", gender = 1
+    };
+
+    [Fact]
+    public async Task User_list_is_searched_by_name_for_a_manager_only()
+    {
+        Student("usr-list-one");
+        Student("usr-list-two");
+        var (_, student) = Student("usr-list-student");
+
+        var items = (await ApiFixture.GetJson(api.Admin(), "/api/User/GetUserList?userName=usr-list-t")).GetProperty("items");
+        Assert.Equal(new[] { "usr-list-two" }, items.EnumerateArray().Select(a => a.GetProperty("username").GetString()));
+        Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(await ApiFixture.GetJson(student, "/api/User/GetUserList?userName=usr")));
+    }
+
+    [Fact]
+    public async Task Added_user_gets_the_password_role_department_and_names_by_the_settings_rules()
+    {
+        var admin = api.Admin();
+        var added = await Post(admin, "/api/User/AddUser", NewUser("usr-added"));
+        var userId = added.GetProperty("userId").GetInt32();
+        using (var connection = api.Open())
+        {
+            var user = connection.QuerySingle("SELECT Password, FirstName, LastName FROM Membership.[User] WHERE UserId = @userId", new { userId });
+            var hash = Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes($"User@123-{userId}"))).ToLowerInvariant();
+            Assert.Equal((hash, "First", "Last"), ((string)user.Password, (string)user.FirstName, (string)user.LastName));
+            Assert.Equal(1, connection.QuerySingle<int>("SELECT COUNT(*) FROM Membership.UserRole WHERE UserId = @userId AND RoleId = 3 AND EntityType = 1", new { userId }));
+            Assert.Equal(1, connection.QuerySingle<int>("SELECT COUNT(*) FROM Department.UserDepartment WHERE UserId = @userId AND DepartmentId = 1", new { userId }));
+            Assert.Equal("0912", connection.QuerySingle<string>("SELECT Mobile FROM Membership.UserDetail WHERE UserId = @userId", new { userId }));
+        }
+
+        Assert.Equal((int)EBaseMessageStatusCode.DuplicatedRecord, Status(await Post(admin, "/api/User/AddUser", NewUser("usr-added"))));
+        Assert.Equal((int)EBaseMessageStatusCode.PasswordIsNotValid, Status(await Post(admin, "/api/User/AddUser", NewUser("usr-added2", "123"))));
+        Assert.Equal((int)EBaseMessageStatusCode.UsernameIsNotValid, Status(await Post(admin, "/api/User/AddUser", NewUser("u!"))));
+        SetSettings(api, ("IS_EMAIL_REQUIRED_PATH", "true"));
+        try
+        {
+            Assert.Equal((int)EBaseMessageStatusCode.IncompleteInformation, Status(await Post(admin, "/api/User/AddUser", NewUser("usr-added3", email: ""))));
+        }
+        finally
+        {
+            SetSettings(api, ("IS_EMAIL_REQUIRED_PATH", "false"));
+        }
+        Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(await Post(Student("usr-adder").Client, "/api/User/AddUser", NewUser("usr-added4"))));
+    }
+
+    [Fact]
+    public async Task User_is_updated_locked_and_deleted()
+    {
+        var admin = api.Admin();
+        var userId = (await Post(admin, "/api/User/AddUser", NewUser("usr-updated"))).GetProperty("userId").GetInt32();
+        var update = await Post(admin, "/api/User/UpdateUser", new
+        {
+            userId, email = "renamed@127.0.0.1", roleId = 2, isActive = true, isLockedOut = true, departmentIdList = Array.Empty<int>(),
+            firstNameList = new[] { new { languageId = 1, value = "Renamed" } }, mobile = "0935"
+        });
+        Assert.True(update.GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        using (var connection = api.Open())
+        {
+            var user = connection.QuerySingle("SELECT FirstName, LastName, Email, IsLockedOut FROM Membership.[User] WHERE UserId = @userId", new { userId });
+            Assert.Equal(("Renamed", "Last", "renamed@127.0.0.1", true), ((string)user.FirstName, (string)user.LastName, (string)user.Email, (bool)user.IsLockedOut));
+            Assert.Equal(new[] { 2 }, connection.Query<int>("SELECT RoleId FROM Membership.UserRole WHERE UserId = @userId", new { userId }));
+            Assert.Equal(0, connection.QuerySingle<int>("SELECT COUNT(*) FROM Department.UserDepartment WHERE UserId = @userId", new { userId }));
+            Assert.Equal("0935", connection.QuerySingle<string>("SELECT Mobile FROM Membership.UserDetail WHERE UserId = @userId", new { userId }));
+        }
+        Assert.Equal((int)EBaseMessageStatusCode.UserIsLocked, Status(await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-updated", password = "User@123" })));
+
+        Assert.True((await Post(admin, "/api/User/DeleteUser", new { userId })).GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        using (var connection = api.Open())
+            Assert.Equal(0, connection.QuerySingle<int>("SELECT COUNT(*) FROM Membership.[User] WHERE UserId = @userId", new { userId }));
+        Assert.Equal((int)EBaseMessageStatusCode.RecordNotFound, Status(await Post(admin, "/api/User/DeleteUser", new { userId })));
+    }
+
+    [Fact]
+    public async Task Profiles_show_the_user_and_his_detail_to_himself_and_others()
+    {
+        var (userId, client) = Student("usr-profile");
+        using (var connection = api.Open())
+        {
+            connection.Execute("UPDATE Membership.[User] SET Email = 'usr-profile@127.0.0.1', Biography = 'Reads.' WHERE UserId = @userId", new { userId });
+            connection.Execute("INSERT INTO Membership.UserProfile (KeyValue, ProfileKeyId, UserId, CreateDateTime) VALUES ('me.png', 1, @userId, GETDATE())", new { userId });
+        }
+
+        var profile = await ApiFixture.GetJson(client, "/api/User/GetUserProfile");
+        Assert.Equal(("usr-profile", "http://127.0.0.1:5020/Branch-1/png/me.png"), (profile.GetProperty("username").GetString(), profile.GetProperty("imageUrl").GetString()));
+        var detail = await ApiFixture.GetJson(client, "/api/User/GetUserProfileDetail");
+        Assert.Equal(("Reads.", "usr-profile@127.0.0.1"), (detail.GetProperty("biography").GetString(), detail.GetProperty("email").GetString()));
+        var other = await ApiFixture.GetJson(Student("usr-profile-other").Client, $"/api/User/GetOtherUserProfile?userId={userId}");
+        Assert.Equal(("Reads.", JsonValueKind.Null), (other.GetProperty("biography").GetString(), other.GetProperty("email").ValueKind));
+        Assert.Equal(userId, (await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")).GetProperty("userId").GetInt32());
+    }
+
+    [Fact]
+    public async Task User_information_is_read_and_updated_by_the_settings_rules()
+    {
+        var (userId, client) = Student("usr-info");
+        var update = await Post(client, "/api/User/UpdateUserInformation", new
+        {
+            firstName = "Info", lastName = "Person", englishFirstName = "Info-en", englishLastName = "Person-en", displayName = "IP",
+            email = "usr-info@127.0.0.1", nationalCode = "123", birthDate = "2000-01-02T00:00:00"
+        });
+        Assert.True(update.GetProperty("messageResponse").GetProperty("success").GetBoolean());
+
+        var information = (await ApiFixture.GetJson(client, "/api/User/GetUserInformation")).GetProperty("userInformation");
+        Assert.Equal(("Info", "Person-en", "123", "2000-01-02T00:00:00"), (information.GetProperty("firstName").GetString(),
+            information.GetProperty("englishLastName").GetString(), information.GetProperty("nationalCode").GetString(), information.GetProperty("birthDate").GetString()));
+
+        SetSettings(api, ("IS_MOBILE_PATH", "true"));
+        try
+        {
+            Assert.Equal((int)EBaseMessageStatusCode.IncompleteInformation, Status(await Post(client, "/api/User/UpdateUserInformation", new { firstName = "Info" })));
+        }
+        finally
+        {
+            SetSettings(api, ("IS_MOBILE_PATH", "false"));
+        }
+    }
+
+    [Fact]
+    public async Task Password_is_changed_with_the_old_one_and_in_ARAS_too()
+    {
+        var (userId, client) = Student("usr-password");
+        using (var connection = api.Open())
+            connection.Execute("UPDATE Membership.[User] SET Password = @hash WHERE UserId = @userId", new
+            {
+                userId, hash = Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes($"Old@1234-{userId}"))).ToLowerInvariant()
+            });
+        var login = new { userName = "usr-password", password = "Old@1234" };
+        Assert.Equal(userId, (await Post(api.Anonymous(), "/api/Account/Login", login)).GetProperty("userId").GetInt32()); // ARAS learns the user
+
+        Assert.Equal((int)EBaseMessageStatusCode.OldPasswordIsIncorect,
+            Status(await Post(client, "/api/User/ChangePassword", new { oldPassword = "Wrong@1", password = "New@1234", confirmPassword = "New@1234" })));
+        Assert.Equal((int)EBaseMessageStatusCode.PasswordAndConfirmPasswordAreNotEqual,
+            Status(await Post(client, "/api/User/ChangePassword", new { oldPassword = "Old@1234", password = "New@1234", confirmPassword = "New@12345" })));
+        Assert.Equal((int)EBaseMessageStatusCode.Success,
+            Status(await Post(client, "/api/User/ChangePassword", new { oldPassword = "Old@1234", password = "New@1234", confirmPassword = "New@1234" })));
+        Assert.Equal((int)EBaseMessageStatusCode.UsernameOrPasswordIncorect, Status(await Post(api.Anonymous(), "/api/Account/Login", login)));
+        Assert.Equal(userId, (await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-password", password = "New@1234" })).GetProperty("userId").GetInt32());
+    }
+
+    [Fact]
+    public async Task Teachers_are_listed_and_a_biography_updated()
+    {
+        var teacherId = api.CreateUser("usr-teacher", ("Teacher", EEntityType.Branch, 1));
+        var teachers = (await ApiFixture.GetJson(api.Anonymous(), "/api/User/GetTeacherList")).GetProperty("items");
+        Assert.Contains(teachers.EnumerateArray(), a => a.GetProperty("userId").GetInt32() == teacherId);
+        Assert.DoesNotContain(teachers.EnumerateArray(), a => a.GetProperty("userId").GetInt32() == api.AdminId);
+
+        var client = api.SignedIn(teacherId, "usr-teacher");
+        Assert.True((await Post(client, "/api/User/UpdateBiography", new { biography = "Teaches." })).GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        Assert.Equal("Teaches.", (await ApiFixture.GetJson(client, "/api/User/GetUserProfileDetail")).GetProperty("biography").GetString());
+    }
+
+    [Fact]
+    public async Task Education_statistics_list_the_users_lessons()
+    {
+        var (userId, client) = Student("usr-stats");
+        using (var connection = api.Open())
+        {
+            var termId = connection.QuerySingle<int>("""
+                INSERT INTO LMS.Term (TermTitle, TermCode, BranchId, IsGlobal, IsAbledToDownloadForStudent, IsAbledToViewForStudent, ScoreOutOfTwenty, ResourceId, CreateDateTime)
+                VALUES ('usr-term', 'usr-term', 1, 0, 0, 0, 0, @id, GETDATE()); SELECT CAST(SCOPE_IDENTITY() AS int);
+                """, new { id = Guid.NewGuid() });
+            var lessonId = connection.QuerySingle<int>("""
+                INSERT INTO LMS.Lesson (Lessontitle, LessonCode, BranchId, IsGlobal, Source, CreateDateTime) VALUES ('usr-lesson', 'usr-lesson', 1, 0, 1, GETDATE());
+                SELECT CAST(SCOPE_IDENTITY() AS int);
+                """);
+            var presentedLessonId = connection.QuerySingle<int>("""
+                INSERT INTO LMS.PresentedLesson (PresentedLessonTitle, TermId, BranchId, LessonId, IsLessonContentVisible, IsGlobal, ConditionType, Source, IsActive, PassScore, CreateDateTime)
+                VALUES ('usr-presented', @termId, 1, @lessonId, 1, 0, 1, 1, 1, 12, GETDATE()); SELECT CAST(SCOPE_IDENTITY() AS int);
+                """, new { termId, lessonId });
+            connection.Execute("INSERT INTO Membership.UserRole (UserId, RoleId, EntityId, EntityType, CreateDateTime) VALUES (@userId, 3, @presentedLessonId, 2, GETDATE())",
+                new { userId, presentedLessonId });
+        }
+
+        var item = Assert.Single((await ApiFixture.GetJson(client, "/api/User/GetUserEducationStatistics")).GetProperty("items").EnumerateArray());
+        Assert.Equal(("usr-term", "usr-presented", 12), (item.GetProperty("termTitle").GetString(), item.GetProperty("presentedLessonTitle").GetString(), item.GetProperty("passScore").GetInt32()));
+        Assert.Equal(1, (await ApiFixture.GetJson(client, "/api/User/GetUserProfileDetail")).GetProperty("presentedLessonCount").GetInt32());
+    }
+
+    [Fact]
+    public async Task Login_earns_the_components_points_once_a_day_and_the_user_sees_his_points()
+    {
+        var (userId, client) = Student("usr-points");
+        using var connection = api.Open();
+        connection.Execute("UPDATE Membership.[User] SET Password = @hash WHERE UserId = @userId", new
+        {
+            userId, hash = Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes($"Points@1-{userId}"))).ToLowerInvariant()
+        });
+        var componentId = connection.QuerySingle<int>("""
+            INSERT INTO Gamification.Component (Title, Point, MaxPoint, Module, IsActive, BranchId, CreateDateTime) VALUES ('Login', 7, 100, 1, 1, 1, GETDATE());
+            SELECT CAST(SCOPE_IDENTITY() AS int);
+            """);
+        try
+        {
+            for (var i = 0; i < 2; i++)
+                Assert.Equal(userId, (await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-points", password = "Points@1" })).GetProperty("userId").GetInt32());
+            Assert.Equal(7, connection.QuerySingle<int>("SELECT SUM(TakenPoint) FROM Gamification.Point WHERE UserId = @userId AND ComponentId = @componentId", new { userId, componentId }));
+
+            var points = await ApiFixture.GetJson(client, "/api/Gamification/GetUserPoint");
+            Assert.Equal(7, points.GetProperty("userPoint").GetProperty("totalPoint").GetInt32());
+            Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(await ApiFixture.GetJson(api.SignedIn(api.CreateUser("usr-points-none"), "usr-points-none"), "/api/Gamification/GetUserPoint")));
+        }
+        finally
+        {
+            connection.Execute("UPDATE Gamification.Component SET IsActive = 0 WHERE ComponentId = @componentId", new { componentId });
+        }
+    }
+}
