@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts a program of this repository on this machine, in the foreground, with what it needs:
 #   ./start.sh api        the Api on http://127.0.0.1:5000, after starting the SQL Server stand-in and RabbitMQ
-#                         (when installed) unless they are running
+#                         (when installed) unless they are running, and the sign-in servers (need_signin)
 #   ./start.sh sqlserver  the SQL Server stand-in on 127.0.0.1:1433 (data in ./run/sqlserver; the databases
 #                         Welrinix and Vita are made from 003_Data/Database when absent)
 #   ./start.sh aras       002_ARAS on http://127.0.0.1:5010, after starting the SQL Server stand-in unless running
@@ -40,10 +40,26 @@ need_rabbitmq() {
   echo "RabbitMQ did not start: logs go to the Api's log file"
 }
 
+# The Account service's servers, each unless running: 002_ARAS (5010), Debian's slapd with stubs/Ldap's directory
+# (5040, data in ./run/ldap), Python's smtpd writing the mail it is sent to run/smtp.log (5041) and the SSO stand-in
+# (5033-5038).
+need_signin() {
+  listening 5010 || { echo "starting ARAS (log: run/aras.log)"; nohup dotnet run --project 002_ARAS -- --urls http://127.0.0.1:5010 > run/aras.log 2>&1 & }
+  if ! listening 5040 && command -v slapd >/dev/null; then
+    mkdir -p run/ldap
+    sed "s#@DIR@#$root/run/ldap#g" stubs/Ldap/slapd.conf > run/ldap/slapd.conf
+    [ -e run/ldap/data.mdb ] || slapadd -f run/ldap/slapd.conf -l stubs/Ldap/base.ldif
+    slapd -f run/ldap/slapd.conf -h ldap://127.0.0.1:5040/
+  fi
+  listening 5041 || nohup python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:5041 > run/smtp.log 2>&1 &
+  listening 5033 || nohup dotnet run --project stubs/SsoStandIn > run/sso.log 2>&1 &
+}
+
 case "${1:-}" in
   api)
     need_sqlserver
     need_rabbitmq
+    need_signin
     cd 001_Api
     exec dotnet run -- --urls http://127.0.0.1:5000 ;;
   sqlserver)

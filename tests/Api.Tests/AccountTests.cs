@@ -50,6 +50,7 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
             Assert.Equal(1, aras.QuerySingle<int>("SELECT COUNT(*) FROM Membership.UserInfo WHERE Username = 'acc-login'"));
         Assert.Equal((int)EBaseMessageStatusCode.UsernameOrPasswordIncorect, Status(await Login(api.Anonymous(), "acc-login", "Wrong@1")));
         Assert.Equal(userId, (await Login(api.Anonymous(), "acc-login", "Secret@1")).GetProperty("userId").GetInt32());
+        Assert.Equal(api.AdminId, (await Login(api.Anonymous(), "admin", "Admin@123")).GetProperty("userId").GetInt32());
     }
 
     [Fact]

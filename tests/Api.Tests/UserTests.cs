@@ -1,6 +1,11 @@
 using System.Text.Json;
 using Dapper;
+using Framework.Base;
 using Framework.Enums;
+using Service.Membership.Account;
+using Service.Membership.Account.Request;
+using Service.Membership.User;
+using Service.Membership.User.Request;
 using static Api.Tests.MembershipServers;
 
 namespace Api.Tests;
@@ -228,5 +233,31 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         {
             connection.Execute("UPDATE Gamification.Component SET IsActive = 0 WHERE ComponentId = @componentId", new { componentId });
         }
+    }
+
+    /// <summary>The calls of IntegrationController and JamController, whose controllers join the build later.</summary>
+    [Fact]
+    public void Integration_and_Jam_calls_add_find_update_and_sign_in_users()
+    {
+        var users = api.GetService<IUserService>();
+        var request = new BaseRequest { BranchId = 1, Language = ELanguage.English };
+        IntegrationAddUserRequest New() => new(request) { Username = "usr-int", Password = "Int@1234", RoleId = 3, DepartmentId = 1, IsActive = true };
+        var userId = users.IntegrationAddUser(New()).UserId;
+        Assert.Equal(userId, users.GetUserId("usr-int", 1));
+        Assert.Equal(EBaseMessageStatusCode.DuplicatedRecord, users.IntegrationAddUser(New()).MessageResponse.StatusCode);
+
+        Assert.True(users.UpdateJamUser(new UpdateJamUserRequest(request) { UserId = userId, FirstName = "Jam", LastName = "User", UserName = "usr-jam" }).MessageResponse.Success);
+        Assert.Equal((userId, 0), (users.GetUserId("usr-jam", 1), users.GetUserId("usr-int", 1)));
+        var password = new UpdateUserPasswordRequest(request) { UserName = "usr-jam", Password = "12", RegexPassword = "^.{6,}$" };
+        Assert.Equal(EBaseMessageStatusCode.PasswordIsNotValid, users.UpdateUserPassword(password).MessageResponse.StatusCode);
+        password.Password = "Jam@1234";
+        Assert.True(users.UpdateUserPassword(password).MessageResponse.Success);
+
+        var accounts = api.GetService<IAccountService>();
+        users.ChangeUserActiveStatus(new ChangeUserActiveStatusRequest(request) { UserId = userId, IsActive = false });
+        Assert.Equal(EBaseMessageStatusCode.UserIsNotActive, accounts.LoginSSO(new LoginByTokenRequest { Username = "usr-jam", BranchId = 1 }).MessageResponse.StatusCode);
+        users.ChangeUserActiveStatus(new ChangeUserActiveStatusRequest(request) { UserId = userId, IsActive = true });
+        var login = accounts.LoginSSO(new LoginByTokenRequest { Username = "usr-jam", BranchId = 1 });
+        Assert.Equal(userId, Framework.Security.Auth.FetchUser(login.Token).UserId);
     }
 }
