@@ -1,5 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Service.Membership.Account;
+using Service.Membership.Role;
 using Service.Membership.User;
 
 namespace Service.Membership;
@@ -9,6 +10,7 @@ public static class MembershipServiceMapper
     public static IServiceCollection AddMembershipServiceMapper(this IServiceCollection services)
     {
         services.AddTransient<IAccountService, AccountService>();
+        services.AddTransient<IRoleService, RoleService>();
         services.AddTransient<IUserService, UserService>();
         return services;
     }
