@@ -1,4 +1,7 @@
+using Data.LMS.PresentedLesson.Dto;
+using Data.Membership.User.Dtos;
 using Framework.Base;
+using Service.Membership.User.Dto;
 using Service.Membership.User.Request;
 using Service.Membership.User.Response;
 
@@ -7,7 +10,7 @@ namespace Service.Membership.User;
 public interface IUserService
 {
     /// <summary>The branch's users whose user name, first or last name holds the text, by user name.</summary>
-    GetUserListResponse GetUserList(GetUserListRequest request);
+    ListResponse<UserListItemDto> GetUserList(GetUserListRequest request);
     /// <summary>
     /// An administrator adds a user to the branch with a password, role, departments and names; the user name must
     /// be new in the branch and match the settings' patterns, and the fields the settings require must be given.
@@ -37,9 +40,9 @@ public interface IUserService
     GetUserInformationResponse GetUserInformation(GetUserInformationRequest request);
     BaseResponse UpdateUserInformation(UpdateUserInformationRequest request);
     BaseResponse UpdateBiography(UpdateBiographyRequest request);
-    GetTeacherListResponse GetTeacherList(BaseRequest request);
+    ListResponse<GetTeacherListDto> GetTeacherList(BaseRequest request);
     /// <summary>The signed-in user's lessons with his progress, scores and payment.</summary>
-    GetUserEducationStatisticsResponse GetUserEducationStatistics(BaseRequest request);
+    ListResponse<GetUserEducationStatisticsDto> GetUserEducationStatistics(BaseRequest request);
     /// <summary>Whether the signed-in user lacks a field the settings require, or is not confirmed yet.</summary>
     CheckCompleteInformationResponse CheckCompleteInformation(CheckCompleteInformationRequest request);
 }

@@ -1,3 +1,5 @@
+using Data.LMS.PresentedLesson.Dto;
+using GetTeacherListDto = Data.Membership.User.Dtos.GetTeacherListDto;
 using Data.UnitOfWork;
 using Framework.Base;
 using Framework.Enums;
@@ -17,9 +19,9 @@ public class UserService : BaseService, IUserService
     {
     }
 
-    public GetUserListResponse GetUserList(GetUserListRequest request)
+    public ListResponse<UserListItemDto> GetUserList(GetUserListRequest request)
     {
-        return new GetUserListResponse
+        return new ListResponse<UserListItemDto>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.UserRepository.GetList("where UserId in (select UserId from Membership.UserBranch where BranchId=@BranchId) " +
@@ -297,18 +299,18 @@ public class UserService : BaseService, IUserService
         return Answer(request);
     }
 
-    public GetTeacherListResponse GetTeacherList(BaseRequest request)
+    public ListResponse<GetTeacherListDto> GetTeacherList(BaseRequest request)
     {
-        return new GetTeacherListResponse
+        return new ListResponse<GetTeacherListDto>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.UserRepository.GetTeacherList(request.BranchId)
         };
     }
 
-    public GetUserEducationStatisticsResponse GetUserEducationStatistics(BaseRequest request)
+    public ListResponse<GetUserEducationStatisticsDto> GetUserEducationStatistics(BaseRequest request)
     {
-        return new GetUserEducationStatisticsResponse
+        return new ListResponse<GetUserEducationStatisticsDto>
         {
             MessageResponse = GenerateMessageResponse(request),
             Items = UnitOfWork.PresentedLessonRepository.GetUserEducationStatistics(request.BranchId, request.CurrentUser.UserId)
