@@ -255,6 +255,16 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
         var user = connection.QuerySingle("SELECT UserId, FirstName, Email FROM Membership.[User] WHERE Username = 'ldapuser'");
         Assert.Equal(((int)user.UserId, "Ldap", "ldapuser@127.0.0.1"), (login.GetProperty("userId").GetInt32(), (string)user.FirstName, (string)user.Email));
         Assert.Equal((int)user.UserId, (await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")).GetProperty("userId").GetInt32());
+
+        SetSettings(api, ("IsLdap", "true")); // the ordinary login asks the directory too
+        try
+        {
+            Assert.Equal((int)user.UserId, (await Login(api.Anonymous(), "ldapuser", "standin")).GetProperty("userId").GetInt32());
+        }
+        finally
+        {
+            SetSettings(api, ("IsLdap", "false"));
+        }
     }
 
     [Fact]
