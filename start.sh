@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts a program of this repository on this machine, in the foreground, with what it needs:
-#   ./start.sh api        the Api on http://127.0.0.1:5000, after starting the SQL Server stand-in and RabbitMQ
-#                         (when installed) unless they are running, and the sign-in servers (need_signin)
+#   ./start.sh api        the Api on http://127.0.0.1:5000, after starting the SQL Server stand-in, RabbitMQ
+#                         (when installed) and the FTP server unless they are running, and the sign-in servers
+#                         (need_signin)
 #   ./start.sh sqlserver  the SQL Server stand-in on 127.0.0.1:1433 (data in ./run/sqlserver; the databases
 #                         Welrinix and Vita are made from 003_Data/Database when absent)
 #   ./start.sh aras       002_ARAS on http://127.0.0.1:5010, after starting the SQL Server stand-in unless running
@@ -52,8 +53,19 @@ need_signin() {
     [ -e run/ldap/data.mdb ] || slapadd -f run/ldap/slapd.conf -l stubs/Ldap/base.ldif
     slapd -f run/ldap/slapd.conf -h ldap://127.0.0.1:5040/
   fi
-  listening 5041 || nohup python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:5041 > run/smtp.log 2>&1 &
+  listening 5041 || nohup /usr/bin/python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:5041 > run/smtp.log 2>&1 &
   listening 5033 || nohup dotnet run --project stubs/SsoStandIn > run/sso.log 2>&1 &
+}
+
+# The FTP server the Api uploads files to (Debian's python3-pyftpdlib): 127.0.0.1:5042, folder ./run/ftp,
+# the user name and password of the FileTransferProtocol* settings in 04-Data.sql.
+need_ftp() {
+  listening 5042 && return 0
+  echo "starting the FTP server (log: run/ftp.log)"
+  mkdir -p run/ftp
+  nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 5042 -w -d run/ftp -u standin -P standin > run/ftp.log 2>&1 &
+  for _ in $(seq 1 30); do listening 5042 && return 0; sleep 1; done
+  cat run/ftp.log >&2; exit 1
 }
 
 case "${1:-}" in
@@ -61,6 +73,7 @@ case "${1:-}" in
     need_sqlserver
     need_rabbitmq
     need_signin
+    need_ftp
     cd 001_Api
     exec dotnet run -- --urls http://127.0.0.1:5000 ;;
   sqlserver)

@@ -3,6 +3,7 @@
 namespace Service.Common { internal static class NamespaceMarker { } }
 namespace Service.Department.DepartmentVc.Request { internal static class NamespaceMarker { } }
 namespace Service.Membership.Menu { internal static class NamespaceMarker { } }
+namespace Service.Lesson.Lesson.Request { internal static class NamespaceMarker { } }
 namespace Service.LMS.Branch.Request { internal static class NamespaceMarker { } }
 namespace Service.Share { internal static class NamespaceMarker { } }
 namespace Service.Share.Dto { internal static class NamespaceMarker { } }

@@ -38,7 +38,7 @@ public sealed class MembershipServers : IDisposable
         var configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent!.Name;
         Start("dotnet", $"\"{Path.Combine(Root, "002_ARAS", "bin", configuration, "net10.0", "ARAS.dll")}\" --urls http://127.0.0.1:{_aras} " +
                         $"--ConnectionStrings:DataBaseConnection=\"{_arasDatabase.ConnectionString("Aras")}\"");
-        Start("python3", $"-u -m smtpd -n -c DebuggingServer 127.0.0.1:{_smtp}").OutputDataReceived += (_, e) => _smtpOutput.Enqueue(e.Data ?? "");
+        Start("/usr/bin/python3", $"-u -m smtpd -n -c DebuggingServer 127.0.0.1:{_smtp}").OutputDataReceived += (_, e) => _smtpOutput.Enqueue(e.Data ?? "");
 
         Directory.CreateDirectory(_ldapDirectory);
         var config = Path.Combine(_ldapDirectory, "slapd.conf");
