@@ -189,7 +189,7 @@ public sealed class MembershipServers : IDisposable
         }
     }
 
-    private static string Root
+    internal static string Root
     {
         get
         {

@@ -260,4 +260,32 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         var login = accounts.LoginSSO(new LoginByTokenRequest { Username = "usr-jam", BranchId = 1 });
         Assert.Equal(userId, Framework.Security.Auth.FetchUser(login.Token).UserId);
     }
+
+    [Fact]
+    public async Task Profile_picture_is_uploaded_to_the_FTP_server_replaced_and_deleted()
+    {
+        FtpServer.Ensure();
+        var (userId, client) = Student("usr-picture");
+        var folder = Path.Combine(Root, "run", "ftp", "Branch-1", "png");
+        async Task<string> Upload()
+        {
+            using var form = new MultipartFormDataContent { { new ByteArrayContent([137, 80, 78, 71]), "File", "me.png" } };
+            var response = JsonDocument.Parse(await (await client.PostAsync("/api/User/UploadProfilePicture", form)).Content.ReadAsStringAsync()).RootElement;
+            Assert.True(response.GetProperty("messageResponse").GetProperty("success").GetBoolean());
+            var url = (await ApiFixture.GetJson(client, "/api/User/GetUserProfile")).GetProperty("imageUrl").GetString();
+            Assert.StartsWith("http://127.0.0.1:5020/Branch-1/png/", url);
+            Assert.True(File.Exists(Path.Combine(folder, Path.GetFileName(url))));
+            return Path.GetFileName(url);
+        }
+
+        var first = await Upload();
+        var second = await Upload();
+        Assert.False(File.Exists(Path.Combine(folder, first)));
+        Assert.True((await Post(client, "/api/User/DeleteUserImage", new { })).GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        Assert.False(File.Exists(Path.Combine(folder, second)));
+        Assert.Equal(JsonValueKind.Null, (await ApiFixture.GetJson(client, "/api/User/GetUserProfile")).GetProperty("imageUrl").ValueKind);
+        using var none = new MultipartFormDataContent { { new ByteArrayContent([1]), "File", "noextension" } };
+        Assert.Equal((int)EBaseMessageStatusCode.Error,
+            Status(JsonDocument.Parse(await (await client.PostAsync("/api/User/UploadProfilePicture", none)).Content.ReadAsStringAsync()).RootElement));
+    }
 }
