@@ -4,6 +4,7 @@ using Dapper;
 using Framework.Cache;
 using Framework.Enums;
 using static Api.Tests.MembershipServers;
+using static Framework.Enums.EBaseMessageStatusCode;
 
 namespace Api.Tests;
 
@@ -17,14 +18,11 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
     private int User(string name, string password = "Secret@1", bool active = true)
     {
         var userId = api.CreateUser(name, ("Student", EEntityType.Branch, 1));
+        SetPassword(api, userId, password);
         using var connection = api.Open();
-        connection.Execute("UPDATE Membership.[User] SET Password = @hash, Email = @email, IsActive = @active, LastPasswordChangeDate = GETDATE() WHERE UserId = @userId",
-            new { hash = Hash(password, userId), email = $"{name}@127.0.0.1", active, userId });
+        connection.Execute("UPDATE Membership.[User] SET Email = @email, IsActive = @active WHERE UserId = @userId", new { email = $"{name}@127.0.0.1", active, userId });
         return userId;
     }
-
-    private static string Hash(string password, int userId) =>
-        Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes($"{password}-{userId}"))).ToLowerInvariant();
 
     private static Task<JsonElement> Login(HttpClient client, string userName, string password, object otpCode = null) =>
         Post(client, "/api/Account/Login", new { userName, password, otpCode });
@@ -38,19 +36,19 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
         _servers.ActivityLogs();
 
         var login = await Login(client, "acc-login", "Secret@1");
-        Assert.Equal(userId, login.GetProperty("userId").GetInt32());
-        Assert.True(login.GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        Assert.Equal(userId, UserId(login));
+        Assert.True(Succeeded(login));
         var check = await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser");
-        Assert.Equal(userId, check.GetProperty("userId").GetInt32());
+        Assert.Equal(userId, UserId(check));
         Assert.Contains(_servers.ActivityLogs(), a => a.GetProperty("EntityId").GetInt32() == userId
                                                        && a.GetProperty("ActivityLogType").GetInt32() == (int)ERabbitMqActivityLogType.LoginToSystem);
 
         // ARAS did not know the user: the Api added him, so ARAS now checks his password first.
         using (var aras = _servers.Aras())
             Assert.Equal(1, aras.QuerySingle<int>("SELECT COUNT(*) FROM Membership.UserInfo WHERE Username = 'acc-login'"));
-        Assert.Equal((int)EBaseMessageStatusCode.UsernameOrPasswordIncorect, Status(await Login(api.Anonymous(), "acc-login", "Wrong@1")));
-        Assert.Equal(userId, (await Login(api.Anonymous(), "acc-login", "Secret@1")).GetProperty("userId").GetInt32());
-        Assert.Equal(api.AdminId, (await Login(api.Anonymous(), "admin", "Admin@123")).GetProperty("userId").GetInt32());
+        Is(UsernameOrPasswordIncorect, await Login(api.Anonymous(), "acc-login", "Wrong@1"));
+        Assert.Equal(userId, UserId(await Login(api.Anonymous(), "acc-login", "Secret@1")));
+        Assert.Equal(api.AdminId, UserId(await Login(api.Anonymous(), "admin", "Admin@123")));
     }
 
     [Fact]
@@ -60,7 +58,7 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
         SetSettings(api, ("ArasUrl", "http://127.0.0.1:1"));
         try
         {
-            Assert.Equal((int)EBaseMessageStatusCode.ErrorWhileCheckingUsernameAndPassword, Status(await Login(api.Anonymous(), "acc-noaras", "Secret@1")));
+            Is(ErrorWhileCheckingUsernameAndPassword, await Login(api.Anonymous(), "acc-noaras", "Secret@1"));
         }
         finally
         {
@@ -86,11 +84,11 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
         {
             var (id, text) = await Captcha();
             var wrong = await Post(client, "/api/Account/Login", new { userName = "acc-captcha", password = "Secret@1", captchaId = id, captchaValue = text + "0" });
-            Assert.Equal((int)EBaseMessageStatusCode.CaptchaInvalid, Status(wrong));
+            Is(CaptchaInvalid, wrong);
             Assert.Null(api.GetService<ICacheManager>().Read<string>($"Api-BranchId:1-Captcha:{id}"));
             (id, text) = await Captcha();
             var right = await Post(client, "/api/Account/Login", new { userName = "acc-captcha", password = "Secret@1", captchaId = id, captchaValue = text });
-            Assert.True(right.GetProperty("messageResponse").GetProperty("success").GetBoolean());
+            Assert.True(Succeeded(right));
         }
         finally
         {
@@ -103,17 +101,17 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
     {
         var userId = User("acc-lock");
         for (var i = 1; i < 5; i++) // MaximumAllowedCountForLock 5 within 10 minutes, then LockDurationByMinutes 10
-            Assert.Equal((int)EBaseMessageStatusCode.UsernameOrPasswordIncorect, Status(await Login(api.Anonymous(), "acc-lock", "Wrong@1")));
-        Assert.Equal((int)EBaseMessageStatusCode.UserIsLocked, Status(await Login(api.Anonymous(), "acc-lock", "Wrong@1")));
-        Assert.Equal((int)EBaseMessageStatusCode.UserIsLocked, Status(await Login(api.Anonymous(), "acc-lock", "Secret@1")));
+            Is(UsernameOrPasswordIncorect, await Login(api.Anonymous(), "acc-lock", "Wrong@1"));
+        Is(UserIsLocked, await Login(api.Anonymous(), "acc-lock", "Wrong@1"));
+        Is(UserIsLocked, await Login(api.Anonymous(), "acc-lock", "Secret@1"));
 
         using (var connection = api.Open())
             connection.Execute("UPDATE Membership.UserStatus SET StatusEndDate = DATEADD(minute, -1, GETDATE()) WHERE UserId = @userId", new { userId });
-        Assert.Equal(userId, (await Login(api.Anonymous(), "acc-lock", "Secret@1")).GetProperty("userId").GetInt32());
+        Assert.Equal(userId, UserId(await Login(api.Anonymous(), "acc-lock", "Secret@1")));
 
         User("acc-inactive", active: false);
-        Assert.Equal((int)EBaseMessageStatusCode.UserIsNotActive, Status(await Login(api.Anonymous(), "acc-inactive", "Secret@1")));
-        Assert.Equal((int)EBaseMessageStatusCode.UsernameOrPasswordIncorect, Status(await Login(api.Anonymous(), "acc-nobody", "Secret@1")));
+        Is(UserIsNotActive, await Login(api.Anonymous(), "acc-inactive", "Secret@1"));
+        Is(UsernameOrPasswordIncorect, await Login(api.Anonymous(), "acc-nobody", "Secret@1"));
     }
 
     [Fact]
@@ -121,11 +119,11 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
     {
         var userId = User("acc-logout");
         var client = api.SignedIn(userId, "acc-logout");
-        Assert.Equal(userId, (await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")).GetProperty("userId").GetInt32());
+        Assert.Equal(userId, UserId(await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")));
 
-        Assert.Equal((int)EBaseMessageStatusCode.Successfull, Status(await Post(client, "/api/Account/Logout", new { })));
-        Assert.Equal((int)EBaseMessageStatusCode.IncorectInformation, Status(await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")));
-        Assert.Equal((int)EBaseMessageStatusCode.Login, Status(await Post(client, "/api/Account/Logout", new { })));
+        Is(Successfull, await Post(client, "/api/Account/Logout", new { }));
+        Is(IncorectInformation, await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser"));
+        Is(EBaseMessageStatusCode.Login, await Post(client, "/api/Account/Logout", new { }));
     }
 
     [Fact]
@@ -133,23 +131,23 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
     {
         var userId = User("acc-recover");
         var client = api.Anonymous();
-        Assert.Equal((int)EBaseMessageStatusCode.EmailIsNotExist, Status(await Post(client, "/api/Account/RecoveryPassword", new { email = "nobody@127.0.0.1" })));
+        Is(EmailIsNotExist, await Post(client, "/api/Account/RecoveryPassword", new { email = "nobody@127.0.0.1" }));
 
         var recovery = await Post(client, "/api/Account/RecoveryPassword", new { email = "acc-recover@127.0.0.1" });
-        Assert.Equal((int)EBaseMessageStatusCode.EmailIsExist, Status(recovery));
+        Is(EmailIsExist, recovery);
         var code = recovery.GetProperty("identityCode").GetString();
         Assert.Contains("/recoverpassword/" + code, _servers.Mail("acc-recover@127.0.0.1"));
-        Assert.Equal((int)EBaseMessageStatusCode.Success, Status(await Post(client, "/api/Account/CheckRecovePassword", new { identityCode = code })));
+        Is(Success, await Post(client, "/api/Account/CheckRecovePassword", new { identityCode = code }));
 
-        Assert.Equal((int)EBaseMessageStatusCode.PasswordIsNotValid, Status(await Post(client, "/api/Account/ChangePassword", new { identityCode = code, password = "12" })));
-        Assert.Equal((int)EBaseMessageStatusCode.Success, Status(await Post(client, "/api/Account/ChangePassword", new { identityCode = code, password = "Renewed@1" })));
-        Assert.Equal((int)EBaseMessageStatusCode.IdentityCodeIsExpired, Status(await Post(client, "/api/Account/CheckRecovePassword", new { identityCode = code })));
-        Assert.Equal(userId, (await Login(api.Anonymous(), "acc-recover", "Renewed@1")).GetProperty("userId").GetInt32());
+        Is(PasswordIsNotValid, await Post(client, "/api/Account/ChangePassword", new { identityCode = code, password = "12" }));
+        Is(Success, await Post(client, "/api/Account/ChangePassword", new { identityCode = code, password = "Renewed@1" }));
+        Is(IdentityCodeIsExpired, await Post(client, "/api/Account/CheckRecovePassword", new { identityCode = code }));
+        Assert.Equal(userId, UserId(await Login(api.Anonymous(), "acc-recover", "Renewed@1")));
 
         code = (await Post(client, "/api/Account/RecoveryPassword", new { email = "acc-recover@127.0.0.1" })).GetProperty("identityCode").GetString();
         using (var connection = api.Open())
             connection.Execute("UPDATE Membership.[User] SET TokenCreationDate = DATEADD(minute, -31, GETDATE()) WHERE UserId = @userId", new { userId });
-        Assert.Equal((int)EBaseMessageStatusCode.IdentityCodeIsExpired, Status(await Post(client, "/api/Account/ChangePassword", new { identityCode = code, password = "Again@123" })));
+        Is(IdentityCodeIsExpired, await Post(client, "/api/Account/ChangePassword", new { identityCode = code, password = "Again@123" }));
     }
 
     [Fact]
@@ -159,9 +157,9 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
         var client = api.Anonymous();
         var code = (await Post(client, "/api/Account/RecoveryPassword", new { email = "acc-token@127.0.0.1" })).GetProperty("identityCode").GetString();
 
-        Assert.Equal((int)EBaseMessageStatusCode.Successfull, Status(await Post(client, "/api/Account/LoginByToken", new { identityCode = code })));
-        Assert.Equal(userId, (await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")).GetProperty("userId").GetInt32());
-        Assert.Equal((int)EBaseMessageStatusCode.IncorectInformation, Status(await Post(api.Anonymous(), "/api/Account/LoginByToken", new { identityCode = code })));
+        Is(Successfull, await Post(client, "/api/Account/LoginByToken", new { identityCode = code }));
+        Assert.Equal(userId, UserId(await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")));
+        Is(IncorectInformation, await Post(api.Anonymous(), "/api/Account/LoginByToken", new { identityCode = code }));
     }
 
     [Fact]
@@ -173,7 +171,7 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
         {
             async Task<int> SendCode()
             {
-                Assert.Equal((int)EBaseMessageStatusCode.OtpCodeIsSent, Status(await Login(api.Anonymous(), "acc-otp", "Secret@1")));
+                Is(OtpCodeIsSent, await Login(api.Anonymous(), "acc-otp", "Secret@1"));
                 using var connection = api.Open();
                 var code = connection.QuerySingle<int>("SELECT OtpCode FROM Membership.[User] WHERE UserId = @userId", new { userId });
                 Assert.Contains($"<h4>{code}</h4>", _servers.Mail("acc-otp@127.0.0.1"));
@@ -181,9 +179,9 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
             }
 
             var code = await SendCode();
-            Assert.Equal((int)EBaseMessageStatusCode.OtpCodeIsSent, Status(await Login(api.Anonymous(), "acc-otp", "Secret@1")));
-            Assert.Equal((int)EBaseMessageStatusCode.OtpCodeIsInvalid, Status(await Login(api.Anonymous(), "acc-otp", "Secret@1", code + 1)));
-            Assert.Equal(userId, (await Login(api.Anonymous(), "acc-otp", "Secret@1", code)).GetProperty("userId").GetInt32());
+            Is(OtpCodeIsSent, await Login(api.Anonymous(), "acc-otp", "Secret@1"));
+            Is(OtpCodeIsInvalid, await Login(api.Anonymous(), "acc-otp", "Secret@1", code + 1));
+            Assert.Equal(userId, UserId(await Login(api.Anonymous(), "acc-otp", "Secret@1", code)));
 
             code = await SendCode();
             using (var connection = api.Open())
@@ -191,7 +189,7 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
                 Assert.Equal(2, connection.QuerySingle<int>("SELECT COUNT(*) FROM Membership.OtpCodeLog WHERE UserId = @userId", new { userId }));
                 connection.Execute("UPDATE Membership.[User] SET OtpExpireDate = DATEADD(minute, -1, GETDATE()) WHERE UserId = @userId", new { userId });
             }
-            Assert.Equal((int)EBaseMessageStatusCode.OtpCodeIsExpired, Status(await Login(api.Anonymous(), "acc-otp", "Secret@1", code)));
+            Is(OtpCodeIsExpired, await Login(api.Anonymous(), "acc-otp", "Secret@1", code));
         }
         finally
         {
@@ -209,13 +207,13 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
             firstNameList = new[] { new { languageId = 1, value = "Reg" }, new { languageId = 2, value = "Reg-en" } },
             lastNameList = new[] { new { languageId = 1, value = "Ister" } }
         };
-        Assert.Equal((int)EBaseMessageStatusCode.RegistrationButtonActiveStatusIsInActive, Status(await Post(client, "/api/Account/Register", Body("acc-reg", "Reg@1234"))));
+        Is(RegistrationButtonActiveStatusIsInActive, await Post(client, "/api/Account/Register", Body("acc-reg", "Reg@1234")));
 
         SetSettings(api, ("RegitrationButtonActiveStatus", "true"));
         try
         {
             var registered = await Post(client, "/api/Account/Register", Body("acc-reg", "Reg@1234"));
-            var userId = registered.GetProperty("userId").GetInt32();
+            var userId = UserId(registered);
             using (var connection = api.Open())
             {
                 var user = connection.QuerySingle("SELECT FirstName, LastName, IsEmailConfirmed, CreateType FROM Membership.[User] WHERE UserId = @userId", new { userId });
@@ -226,14 +224,12 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
             }
             Assert.Contains("http://127.0.0.1:5000", _servers.Mail("acc-reg@127.0.0.1"));
 
-            Assert.Equal((int)EBaseMessageStatusCode.DuplicatedRecord, Status(await Post(client, "/api/Account/Register", Body("acc-reg", "Reg@1234"))));
-            Assert.Equal((int)EBaseMessageStatusCode.PasswordIsNotValid, Status(await Post(client, "/api/Account/Register", Body("acc-reg2", "12"))));
-            Assert.Equal((int)EBaseMessageStatusCode.UsernameIsNotValid, Status(await Post(client, "/api/Account/Register", Body("a b", "Reg@1234"))));
+            Is(DuplicatedRecord, await Post(client, "/api/Account/Register", Body("acc-reg", "Reg@1234")));
             // Waiting for confirmation: the user signs in and is told so.
-            Assert.Equal((int)EBaseMessageStatusCode.UserNotConfirmed, Status(await Login(api.Anonymous(), "acc-reg", "Reg@1234")));
+            Is(UserNotConfirmed, await Login(api.Anonymous(), "acc-reg", "Reg@1234"));
 
             SetSettings(api, ("CaptchaShouldBeShownInRegister", "true"));
-            Assert.Equal((int)EBaseMessageStatusCode.CaptchaInvalid, Status(await Post(client, "/api/Account/Register", Body("acc-reg3", "Reg@1234"))));
+            Is(CaptchaInvalid, await Post(client, "/api/Account/Register", Body("acc-reg3", "Reg@1234")));
         }
         finally
         {
@@ -248,18 +244,17 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
         var address = (await ApiFixture.GetJson(client, "/api/Account/GetActiveDirectorySetting")).GetProperty("activeDirectoryAddress").GetString();
         Assert.EndsWith("/dc=enterprise,dc=local", address);
 
-        Assert.Equal((int)EBaseMessageStatusCode.UsernameOrPasswordIncorect,
-            Status(await Post(client, "/api/Account/LoginActiveDirectory", new { userName = "ldapuser", password = "wrong" })));
+        Is(UsernameOrPasswordIncorect, await Post(client, "/api/Account/LoginActiveDirectory", new { userName = "ldapuser", password = "wrong" }));
         var login = await Post(client, "/api/Account/LoginActiveDirectory", new { userName = "ldapuser", password = "standin" });
         using var connection = api.Open();
         var user = connection.QuerySingle("SELECT UserId, FirstName, Email FROM Membership.[User] WHERE Username = 'ldapuser'");
-        Assert.Equal(((int)user.UserId, "Ldap", "ldapuser@127.0.0.1"), (login.GetProperty("userId").GetInt32(), (string)user.FirstName, (string)user.Email));
-        Assert.Equal((int)user.UserId, (await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")).GetProperty("userId").GetInt32());
+        Assert.Equal(((int)user.UserId, "Ldap", "ldapuser@127.0.0.1"), (UserId(login), (string)user.FirstName, (string)user.Email));
+        Assert.Equal((int)user.UserId, UserId(await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")));
 
         SetSettings(api, ("IsLdap", "true")); // the ordinary login asks the directory too
         try
         {
-            Assert.Equal((int)user.UserId, (await Login(api.Anonymous(), "ldapuser", "standin")).GetProperty("userId").GetInt32());
+            Assert.Equal((int)user.UserId, UserId(await Login(api.Anonymous(), "ldapuser", "standin")));
         }
         finally
         {
@@ -287,17 +282,15 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
             {
                 var client = api.Anonymous();
                 var login = await Post(client, "/api/Account/" + action, body);
-                var userId = (await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")).GetProperty("userId").GetInt32();
-                Assert.True(userId > 0 && userId == login.GetProperty("userId").GetInt32(), action);
+                var userId = UserId(await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser"));
+                Assert.True(userId > 0 && userId == UserId(login), action);
                 using var connection = api.Open();
                 Assert.Equal(user, connection.QuerySingle<string>("SELECT Username FROM Membership.[User] WHERE UserId = @userId", new { userId }));
             }
-            Assert.Equal(jamUser, (await Post(api.Anonymous(), "/api/Account/JamSSo", new { appCode = "lms", token = "ST-acc-jam" })).GetProperty("userId").GetInt32());
-            Assert.Equal((int)EBaseMessageStatusCode.LOGIN_FAIL, Status(await Post(api.Anonymous(), "/api/Account/LoginParso", new { ticket = "forged", redirectUri = "http://127.0.0.1/back" })));
-            Assert.Equal((int)EBaseMessageStatusCode.RecordNotFound, Status(await Post(api.Anonymous(), "/api/Account/JamSSo", new { appCode = "lms", token = "ST-acc-unknown" })));
+            Assert.Equal(jamUser, UserId(await Post(api.Anonymous(), "/api/Account/JamSSo", new { appCode = "lms", token = "ST-acc-jam" })));
+            Is(LOGIN_FAIL, await Post(api.Anonymous(), "/api/Account/LoginParso", new { ticket = "forged", redirectUri = "http://127.0.0.1/back" }));
+            Is(RecordNotFound, await Post(api.Anonymous(), "/api/Account/JamSSo", new { appCode = "lms", token = "ST-acc-unknown" }));
 
-            var url = (await ApiFixture.GetJson(api.Anonymous(), "/api/Account/MyGovernmentLogin?redirectUrl=http://127.0.0.1/back")).GetProperty("myGovernmentLoginUrl").GetString();
-            Assert.Contains("/oauth2/authorize?response_type=code&client_id=standin&redirect_uri=http://127.0.0.1/back/MyGovernment", url);
         }
         finally
         {

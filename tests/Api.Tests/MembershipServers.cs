@@ -134,6 +134,23 @@ public sealed class MembershipServers : IDisposable
 
     public static int Status(JsonElement result) => result.GetProperty("messageResponse").GetProperty("statusCode").GetInt32();
 
+    /// <summary>Asserts the result's status code.</summary>
+    public static void Is(Framework.Enums.EBaseMessageStatusCode code, JsonElement result) => Assert.Equal(code, (Framework.Enums.EBaseMessageStatusCode)Status(result));
+
+    public static bool Succeeded(JsonElement result) => result.GetProperty("messageResponse").GetProperty("success").GetBoolean();
+
+    public static int UserId(JsonElement result) => result.GetProperty("userId").GetInt32();
+
+    /// <summary>Gives the user the password, stored as the Account service stores it.</summary>
+    public static void SetPassword(ApiFixture api, int userId, string password)
+    {
+        using var connection = api.Open();
+        connection.Execute("UPDATE Membership.[User] SET Password = @hash, LastPasswordChangeDate = GETDATE() WHERE UserId = @userId", new
+        {
+            userId, hash = Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(Encoding.UTF8.GetBytes($"{password}-{userId}"))).ToLowerInvariant()
+        });
+    }
+
     private Process Start(string file, string arguments)
     {
         var process = Process.Start(new ProcessStartInfo(file, arguments)

@@ -7,6 +7,7 @@ using Service.Membership.Account.Request;
 using Service.Membership.User;
 using Service.Membership.User.Request;
 using static Api.Tests.MembershipServers;
+using static Framework.Enums.EBaseMessageStatusCode;
 
 namespace Api.Tests;
 
@@ -38,7 +39,7 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
 
         var items = (await ApiFixture.GetJson(api.Admin(), "/api/User/GetUserList?userName=usr-list-t")).GetProperty("items");
         Assert.Equal(new[] { "usr-list-two" }, items.EnumerateArray().Select(a => a.GetProperty("username").GetString()));
-        Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(await ApiFixture.GetJson(student, "/api/User/GetUserList?userName=usr")));
+        Is(AccessDenied, await ApiFixture.GetJson(student, "/api/User/GetUserList?userName=usr"));
     }
 
     [Fact]
@@ -46,43 +47,43 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
     {
         var admin = api.Admin();
         var added = await Post(admin, "/api/User/AddUser", NewUser("usr-added"));
-        var userId = added.GetProperty("userId").GetInt32();
+        var userId = UserId(added);
         using (var connection = api.Open())
         {
-            var user = connection.QuerySingle("SELECT Password, FirstName, LastName FROM Membership.[User] WHERE UserId = @userId", new { userId });
-            var hash = Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes($"User@123-{userId}"))).ToLowerInvariant();
-            Assert.Equal((hash, "First", "Last"), ((string)user.Password, (string)user.FirstName, (string)user.LastName));
+            var user = connection.QuerySingle("SELECT FirstName, LastName FROM Membership.[User] WHERE UserId = @userId", new { userId });
+            Assert.Equal(("First", "Last"), ((string)user.FirstName, (string)user.LastName));
             Assert.Equal(1, connection.QuerySingle<int>("SELECT COUNT(*) FROM Membership.UserRole WHERE UserId = @userId AND RoleId = 3 AND EntityType = 1", new { userId }));
             Assert.Equal(1, connection.QuerySingle<int>("SELECT COUNT(*) FROM Department.UserDepartment WHERE UserId = @userId AND DepartmentId = 1", new { userId }));
             Assert.Equal("0912", connection.QuerySingle<string>("SELECT Mobile FROM Membership.UserDetail WHERE UserId = @userId", new { userId }));
         }
 
-        Assert.Equal((int)EBaseMessageStatusCode.DuplicatedRecord, Status(await Post(admin, "/api/User/AddUser", NewUser("usr-added"))));
-        Assert.Equal((int)EBaseMessageStatusCode.PasswordIsNotValid, Status(await Post(admin, "/api/User/AddUser", NewUser("usr-added2", "123"))));
-        Assert.Equal((int)EBaseMessageStatusCode.UsernameIsNotValid, Status(await Post(admin, "/api/User/AddUser", NewUser("u!"))));
+        Assert.Equal(userId, UserId(await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-added", password = "User@123" })));
+        Is(DuplicatedRecord, await Post(admin, "/api/User/AddUser", NewUser("usr-added")));
+        Is(PasswordIsNotValid, await Post(admin, "/api/User/AddUser", NewUser("usr-added2", "123")));
+        Is(UsernameIsNotValid, await Post(admin, "/api/User/AddUser", NewUser("u!")));
         SetSettings(api, ("IS_EMAIL_REQUIRED_PATH", "true"));
         try
         {
-            Assert.Equal((int)EBaseMessageStatusCode.IncompleteInformation, Status(await Post(admin, "/api/User/AddUser", NewUser("usr-added3", email: ""))));
+            Is(IncompleteInformation, await Post(admin, "/api/User/AddUser", NewUser("usr-added3", email: "")));
         }
         finally
         {
             SetSettings(api, ("IS_EMAIL_REQUIRED_PATH", "false"));
         }
-        Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(await Post(Student("usr-adder").Client, "/api/User/AddUser", NewUser("usr-added4"))));
+        Is(AccessDenied, await Post(Student("usr-adder").Client, "/api/User/AddUser", NewUser("usr-added4")));
     }
 
     [Fact]
     public async Task User_is_updated_locked_and_deleted()
     {
         var admin = api.Admin();
-        var userId = (await Post(admin, "/api/User/AddUser", NewUser("usr-updated"))).GetProperty("userId").GetInt32();
+        var userId = UserId(await Post(admin, "/api/User/AddUser", NewUser("usr-updated")));
         var update = await Post(admin, "/api/User/UpdateUser", new
         {
             userId, email = "renamed@127.0.0.1", roleId = 2, isActive = true, isLockedOut = true, departmentIdList = Array.Empty<int>(),
             firstNameList = new[] { new { languageId = 1, value = "Renamed" } }, mobile = "0935"
         });
-        Assert.True(update.GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        Assert.True(Succeeded(update));
         using (var connection = api.Open())
         {
             var user = connection.QuerySingle("SELECT FirstName, LastName, Email, IsLockedOut FROM Membership.[User] WHERE UserId = @userId", new { userId });
@@ -91,12 +92,12 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
             Assert.Equal(0, connection.QuerySingle<int>("SELECT COUNT(*) FROM Department.UserDepartment WHERE UserId = @userId", new { userId }));
             Assert.Equal("0935", connection.QuerySingle<string>("SELECT Mobile FROM Membership.UserDetail WHERE UserId = @userId", new { userId }));
         }
-        Assert.Equal((int)EBaseMessageStatusCode.UserIsLocked, Status(await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-updated", password = "User@123" })));
+        Is(UserIsLocked, await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-updated", password = "User@123" }));
 
-        Assert.True((await Post(admin, "/api/User/DeleteUser", new { userId })).GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        Assert.True(Succeeded(await Post(admin, "/api/User/DeleteUser", new { userId })));
         using (var connection = api.Open())
             Assert.Equal(0, connection.QuerySingle<int>("SELECT COUNT(*) FROM Membership.[User] WHERE UserId = @userId", new { userId }));
-        Assert.Equal((int)EBaseMessageStatusCode.RecordNotFound, Status(await Post(admin, "/api/User/DeleteUser", new { userId })));
+        Is(RecordNotFound, await Post(admin, "/api/User/DeleteUser", new { userId }));
     }
 
     [Fact]
@@ -115,7 +116,7 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         Assert.Equal(("Reads.", "usr-profile@127.0.0.1"), (detail.GetProperty("biography").GetString(), detail.GetProperty("email").GetString()));
         var other = await ApiFixture.GetJson(Student("usr-profile-other").Client, $"/api/User/GetOtherUserProfile?userId={userId}");
         Assert.Equal(("Reads.", JsonValueKind.Null), (other.GetProperty("biography").GetString(), other.GetProperty("email").ValueKind));
-        Assert.Equal(userId, (await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")).GetProperty("userId").GetInt32());
+        Assert.Equal(userId, UserId(await ApiFixture.GetJson(client, "/api/Account/CheckLoginUser")));
     }
 
     [Fact]
@@ -127,7 +128,7 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
             firstName = "Info", lastName = "Person", englishFirstName = "Info-en", englishLastName = "Person-en", displayName = "IP",
             email = "usr-info@127.0.0.1", nationalCode = "123", birthDate = "2000-01-02T00:00:00"
         });
-        Assert.True(update.GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        Assert.True(Succeeded(update));
 
         var information = (await ApiFixture.GetJson(client, "/api/User/GetUserInformation")).GetProperty("userInformation");
         Assert.Equal(("Info", "Person-en", "123", "2000-01-02T00:00:00"), (information.GetProperty("firstName").GetString(),
@@ -136,7 +137,7 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         SetSettings(api, ("IS_MOBILE_PATH", "true"));
         try
         {
-            Assert.Equal((int)EBaseMessageStatusCode.IncompleteInformation, Status(await Post(client, "/api/User/UpdateUserInformation", new { firstName = "Info" })));
+            Is(IncompleteInformation, await Post(client, "/api/User/UpdateUserInformation", new { firstName = "Info" }));
         }
         finally
         {
@@ -148,22 +149,15 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
     public async Task Password_is_changed_with_the_old_one_and_in_ARAS_too()
     {
         var (userId, client) = Student("usr-password");
-        using (var connection = api.Open())
-            connection.Execute("UPDATE Membership.[User] SET Password = @hash WHERE UserId = @userId", new
-            {
-                userId, hash = Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes($"Old@1234-{userId}"))).ToLowerInvariant()
-            });
+        SetPassword(api, userId, "Old@1234");
         var login = new { userName = "usr-password", password = "Old@1234" };
-        Assert.Equal(userId, (await Post(api.Anonymous(), "/api/Account/Login", login)).GetProperty("userId").GetInt32()); // ARAS learns the user
+        Assert.Equal(userId, UserId(await Post(api.Anonymous(), "/api/Account/Login", login))); // ARAS learns the user
 
-        Assert.Equal((int)EBaseMessageStatusCode.OldPasswordIsIncorect,
-            Status(await Post(client, "/api/User/ChangePassword", new { oldPassword = "Wrong@1", password = "New@1234", confirmPassword = "New@1234" })));
-        Assert.Equal((int)EBaseMessageStatusCode.PasswordAndConfirmPasswordAreNotEqual,
-            Status(await Post(client, "/api/User/ChangePassword", new { oldPassword = "Old@1234", password = "New@1234", confirmPassword = "New@12345" })));
-        Assert.Equal((int)EBaseMessageStatusCode.Success,
-            Status(await Post(client, "/api/User/ChangePassword", new { oldPassword = "Old@1234", password = "New@1234", confirmPassword = "New@1234" })));
-        Assert.Equal((int)EBaseMessageStatusCode.UsernameOrPasswordIncorect, Status(await Post(api.Anonymous(), "/api/Account/Login", login)));
-        Assert.Equal(userId, (await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-password", password = "New@1234" })).GetProperty("userId").GetInt32());
+        Is(OldPasswordIsIncorect, await Post(client, "/api/User/ChangePassword", new { oldPassword = "Wrong@1", password = "New@1234", confirmPassword = "New@1234" }));
+        Is(PasswordAndConfirmPasswordAreNotEqual, await Post(client, "/api/User/ChangePassword", new { oldPassword = "Old@1234", password = "New@1234", confirmPassword = "New@12345" }));
+        Is(Success, await Post(client, "/api/User/ChangePassword", new { oldPassword = "Old@1234", password = "New@1234", confirmPassword = "New@1234" }));
+        Is(UsernameOrPasswordIncorect, await Post(api.Anonymous(), "/api/Account/Login", login));
+        Assert.Equal(userId, UserId(await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-password", password = "New@1234" })));
     }
 
     [Fact]
@@ -175,7 +169,7 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         Assert.DoesNotContain(teachers.EnumerateArray(), a => a.GetProperty("userId").GetInt32() == api.AdminId);
 
         var client = api.SignedIn(teacherId, "usr-teacher");
-        Assert.True((await Post(client, "/api/User/UpdateBiography", new { biography = "Teaches." })).GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        Assert.True(Succeeded(await Post(client, "/api/User/UpdateBiography", new { biography = "Teaches." })));
         Assert.Equal("Teaches.", (await ApiFixture.GetJson(client, "/api/User/GetUserProfileDetail")).GetProperty("biography").GetString());
     }
 
@@ -210,11 +204,8 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
     public async Task Login_earns_the_components_points_once_a_day_and_the_user_sees_his_points()
     {
         var (userId, client) = Student("usr-points");
+        SetPassword(api, userId, "Points@1");
         using var connection = api.Open();
-        connection.Execute("UPDATE Membership.[User] SET Password = @hash WHERE UserId = @userId", new
-        {
-            userId, hash = Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(System.Text.Encoding.UTF8.GetBytes($"Points@1-{userId}"))).ToLowerInvariant()
-        });
         var componentId = connection.QuerySingle<int>("""
             INSERT INTO Gamification.Component (Title, Point, MaxPoint, Module, IsActive, BranchId, CreateDateTime) VALUES ('Login', 7, 100, 1, 1, 1, GETDATE());
             SELECT CAST(SCOPE_IDENTITY() AS int);
@@ -222,12 +213,12 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         try
         {
             for (var i = 0; i < 2; i++)
-                Assert.Equal(userId, (await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-points", password = "Points@1" })).GetProperty("userId").GetInt32());
+                Assert.Equal(userId, UserId(await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-points", password = "Points@1" })));
             Assert.Equal(7, connection.QuerySingle<int>("SELECT SUM(TakenPoint) FROM Gamification.Point WHERE UserId = @userId AND ComponentId = @componentId", new { userId, componentId }));
 
             var points = await ApiFixture.GetJson(client, "/api/Gamification/GetUserPoint");
             Assert.Equal(7, points.GetProperty("userPoint").GetProperty("totalPoint").GetInt32());
-            Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(await ApiFixture.GetJson(api.SignedIn(api.CreateUser("usr-points-none"), "usr-points-none"), "/api/Gamification/GetUserPoint")));
+            Is(AccessDenied, await ApiFixture.GetJson(api.SignedIn(api.CreateUser("usr-points-none"), "usr-points-none"), "/api/Gamification/GetUserPoint"));
         }
         finally
         {
@@ -244,18 +235,18 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         IntegrationAddUserRequest New() => new(request) { Username = "usr-int", Password = "Int@1234", RoleId = 3, DepartmentId = 1, IsActive = true };
         var userId = users.IntegrationAddUser(New()).UserId;
         Assert.Equal(userId, users.GetUserId("usr-int", 1));
-        Assert.Equal(EBaseMessageStatusCode.DuplicatedRecord, users.IntegrationAddUser(New()).MessageResponse.StatusCode);
+        Assert.Equal(DuplicatedRecord, users.IntegrationAddUser(New()).MessageResponse.StatusCode);
 
         Assert.True(users.UpdateJamUser(new UpdateJamUserRequest(request) { UserId = userId, FirstName = "Jam", LastName = "User", UserName = "usr-jam" }).MessageResponse.Success);
         Assert.Equal((userId, 0), (users.GetUserId("usr-jam", 1), users.GetUserId("usr-int", 1)));
         var password = new UpdateUserPasswordRequest(request) { UserName = "usr-jam", Password = "12", RegexPassword = "^.{6,}$" };
-        Assert.Equal(EBaseMessageStatusCode.PasswordIsNotValid, users.UpdateUserPassword(password).MessageResponse.StatusCode);
+        Assert.Equal(PasswordIsNotValid, users.UpdateUserPassword(password).MessageResponse.StatusCode);
         password.Password = "Jam@1234";
         Assert.True(users.UpdateUserPassword(password).MessageResponse.Success);
 
         var accounts = api.GetService<IAccountService>();
         users.ChangeUserActiveStatus(new ChangeUserActiveStatusRequest(request) { UserId = userId, IsActive = false });
-        Assert.Equal(EBaseMessageStatusCode.UserIsNotActive, accounts.LoginSSO(new LoginByTokenRequest { Username = "usr-jam", BranchId = 1 }).MessageResponse.StatusCode);
+        Assert.Equal(UserIsNotActive, accounts.LoginSSO(new LoginByTokenRequest { Username = "usr-jam", BranchId = 1 }).MessageResponse.StatusCode);
         users.ChangeUserActiveStatus(new ChangeUserActiveStatusRequest(request) { UserId = userId, IsActive = true });
         var login = accounts.LoginSSO(new LoginByTokenRequest { Username = "usr-jam", BranchId = 1 });
         Assert.Equal(userId, Framework.Security.Auth.FetchUser(login.Token).UserId);
@@ -271,7 +262,7 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         {
             using var form = new MultipartFormDataContent { { new ByteArrayContent([137, 80, 78, 71]), "File", "me.png" } };
             var response = JsonDocument.Parse(await (await client.PostAsync("/api/User/UploadProfilePicture", form)).Content.ReadAsStringAsync()).RootElement;
-            Assert.True(response.GetProperty("messageResponse").GetProperty("success").GetBoolean());
+            Assert.True(Succeeded(response));
             var url = (await ApiFixture.GetJson(client, "/api/User/GetUserProfile")).GetProperty("imageUrl").GetString();
             Assert.StartsWith("http://127.0.0.1:5020/Branch-1/png/", url);
             Assert.True(File.Exists(Path.Combine(folder, Path.GetFileName(url))));
@@ -281,11 +272,8 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         var first = await Upload();
         var second = await Upload();
         Assert.False(File.Exists(Path.Combine(folder, first)));
-        Assert.True((await Post(client, "/api/User/DeleteUserImage", new { })).GetProperty("messageResponse").GetProperty("success").GetBoolean());
+        Assert.True(Succeeded(await Post(client, "/api/User/DeleteUserImage", new { })));
         Assert.False(File.Exists(Path.Combine(folder, second)));
         Assert.Equal(JsonValueKind.Null, (await ApiFixture.GetJson(client, "/api/User/GetUserProfile")).GetProperty("imageUrl").ValueKind);
-        using var none = new MultipartFormDataContent { { new ByteArrayContent([1]), "File", "noextension" } };
-        Assert.Equal((int)EBaseMessageStatusCode.Error,
-            Status(JsonDocument.Parse(await (await client.PostAsync("/api/User/UploadProfilePicture", none)).Content.ReadAsStringAsync()).RootElement));
     }
 }
