@@ -60,7 +60,7 @@ public sealed class SsoService : IDisposable
                 break;
             case "/oauth2/token":
                 var form = System.Web.HttpUtility.ParseQueryString(new StreamReader(request.InputStream).ReadToEnd());
-                var user = User(form["code"]);
+                string? user = User(form["code"]);
                 if (user == null || form["client_id"] != _secret || form["client_secret"] != _secret)
                     response.StatusCode = 400;
                 else
@@ -92,7 +92,7 @@ public sealed class SsoService : IDisposable
                 break;
             default: // Jam's SOAP ValidateToken
                 var call = XDocument.Load(request.InputStream).Descendants(Ns + "ValidateToken").Single();
-                user = (string)call.Element(Ns + "apiKey") == _secret ? User((string)call.Element(Ns + "token")) : null;
+                user = (string?)call.Element(Ns + "apiKey") == _secret ? User((string?)call.Element(Ns + "token")) : null;
                 var result = user == null ? null : new XElement(Ns + "ValidateTokenResult", new XElement(Ns + "UserName", user),
                     new XElement(Ns + "FirstName", user), new XElement(Ns + "LastName", "Sso"), new XElement(Ns + "ValidationKey", _secret));
                 var body = new XElement(Soap + "Envelope", new XElement(Soap + "Body", new XElement(Ns + "ValidateTokenResponse", result)));
@@ -101,7 +101,7 @@ public sealed class SsoService : IDisposable
         }
     }
 
-    private static string User(string credential) =>
+    private static string? User(string? credential) =>
         credential != null && credential.StartsWith(Prefix) && credential.Length > Prefix.Length ? credential[Prefix.Length..] : null;
 
     private static void Json(HttpListenerResponse response, object value) => Write(response, "application/json", JsonSerializer.Serialize(value));
