@@ -206,7 +206,7 @@ public sealed class MembershipServers : IDisposable
         }
     }
 
-    internal static string Root
+    private static string Root
     {
         get
         {

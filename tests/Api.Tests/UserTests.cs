@@ -257,7 +257,8 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
     {
         FtpServer.Ensure();
         var (userId, client) = Student("usr-picture");
-        var folder = Path.Combine(Root, "run", "ftp", "Branch-1", "png");
+        using var ftp = new FluentFTP.FtpClient("127.0.0.1", 5042, "standin", "standin");
+        bool Stored(string name) => ftp.FileExists("Branch-1/png/" + name);
         async Task<string> Upload()
         {
             using var form = new MultipartFormDataContent { { new ByteArrayContent([137, 80, 78, 71]), "File", "me.png" } };
@@ -265,15 +266,15 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
             Assert.True(Succeeded(response));
             var url = (await ApiFixture.GetJson(client, "/api/User/GetUserProfile")).GetProperty("imageUrl").GetString();
             Assert.StartsWith("http://127.0.0.1:5020/Branch-1/png/", url);
-            Assert.True(File.Exists(Path.Combine(folder, Path.GetFileName(url))));
+            Assert.True(Stored(Path.GetFileName(url)));
             return Path.GetFileName(url);
         }
 
         var first = await Upload();
         var second = await Upload();
-        Assert.False(File.Exists(Path.Combine(folder, first)));
+        Assert.False(Stored(first));
         Assert.True(Succeeded(await Post(client, "/api/User/DeleteUserImage", new { })));
-        Assert.False(File.Exists(Path.Combine(folder, second)));
+        Assert.False(Stored(second));
         Assert.Equal(JsonValueKind.Null, (await ApiFixture.GetJson(client, "/api/User/GetUserProfile")).GetProperty("imageUrl").ValueKind);
     }
 }
