@@ -10,6 +10,7 @@ using Service.Department;
 using Service.Exam;
 using Service.Faq;
 using Service.Forum;
+using Service.Gamification;
 using Service.H5P;
 using Service.Language;
 using Service.LearningPath;
@@ -51,6 +52,7 @@ public static class ServiceMapper
         services.AddExamServiceMapper();
         services.AddFaqServiceMapper();
         services.AddForumServiceMapper();
+        services.AddGamificationServiceMapper();
         services.AddH5PServiceMapper();
         services.AddLanguageServiceMapper();
         services.AddLearningPathServiceMapper();

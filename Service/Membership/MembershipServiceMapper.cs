@@ -1,5 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
+using Service.Membership.Account;
 using Service.Membership.Role;
+using Service.Membership.User;
 
 namespace Service.Membership;
 
@@ -7,7 +9,9 @@ public static class MembershipServiceMapper
 {
     public static IServiceCollection AddMembershipServiceMapper(this IServiceCollection services)
     {
+        services.AddTransient<IAccountService, AccountService>();
         services.AddTransient<IRoleService, RoleService>();
+        services.AddTransient<IUserService, UserService>();
         return services;
     }
 }
