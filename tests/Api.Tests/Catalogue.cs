@@ -1,11 +1,10 @@
-using System.Net.Http.Json;
 using System.Text.Json;
 using Dapper;
 
 namespace Api.Tests;
 
 /// <summary>
-/// Test data of the enrolment, catalogue and payment tests, written straight to the database, and the calls they share.
+/// Test data of the enrolment, catalogue and payment tests, written straight to the database.
 /// </summary>
 internal static class Catalogue
 {
@@ -58,10 +57,18 @@ internal static class Catalogue
             """, new { score, finalScore, presentedLessonId, userId });
     }
 
-    public static async Task<JsonElement> Post(HttpClient client, string url, object body) =>
-        await (await client.PostAsJsonAsync(url, body)).Content.ReadFromJsonAsync<JsonElement>();
-
-    public static int Status(JsonElement response) => response.GetProperty("messageResponse").GetProperty("statusCode").GetInt32();
+    /// <summary>
+    /// Whether the user has taken the offering: its UserTakeCourse row and the offering's role on its presented lesson.
+    /// </summary>
+    public static bool Enrolled(ApiFixture api, int userId, int takeCourseId)
+    {
+        using var connection = api.Open();
+        return connection.QuerySingle<int>("""
+            SELECT (SELECT COUNT(*) FROM LMS.UserTakeCourse WHERE UserId = @userId AND TakeCourseId = @takeCourseId)
+                * (SELECT COUNT(*) FROM Membership.UserRole ur JOIN LMS.TakeCourse t ON t.PresentedLessonId = ur.EntityId AND t.RoleId = ur.RoleId
+                   WHERE ur.UserId = @userId AND ur.EntityType = 2 AND t.TakeCourseId = @takeCourseId)
+            """, new { userId, takeCourseId }) > 0;
+    }
 
     public static JsonElement Item(JsonElement response, string name, int id) =>
         response.GetProperty("items").EnumerateArray().SingleOrDefault(a => a.GetProperty(name).GetInt32() == id);

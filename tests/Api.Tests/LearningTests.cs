@@ -1,6 +1,7 @@
 using Dapper;
 using Framework.Enums;
 using static Api.Tests.Catalogue;
+using static Api.Tests.CommunicationData;
 
 namespace Api.Tests;
 
@@ -8,18 +9,11 @@ namespace Api.Tests;
 [Collection(ApiCollection.Name)]
 public class LearningTests(ApiFixture api)
 {
-    private (int UserId, HttpClient Client) Student(params int[] presentedLessonIds)
-    {
-        var name = "learner-" + Code();
-        var userId = api.CreateUser(name, presentedLessonIds.Select(a => ("Student", EEntityType.PresentedLesson, a)).Append(("Student", EEntityType.Branch, 1)).ToArray());
-        return (userId, api.SignedIn(userId, name));
-    }
-
     [Fact]
     public async Task A_student_gets_the_lesson_score_and_activity_points()
     {
         var (_, _, presentedLessonId) = PresentedLesson(api, passScore: 12);
-        var (userId, student) = Student(presentedLessonId);
+        var (userId, student) = User(api, "Student", presentedLessonId);
         Score(api, presentedLessonId, userId, 14);
         using (var connection = api.Open())
             connection.Execute("""
@@ -38,7 +32,7 @@ public class LearningTests(ApiFixture api)
     public async Task A_step_lists_its_prerequisite_activities_with_the_students_entrance()
     {
         var (_, _, presentedLessonId) = PresentedLesson(api);
-        var (userId, student) = Student(presentedLessonId);
+        var (userId, student) = User(api, "Student", presentedLessonId);
         int required, step;
         using (var connection = api.Open())
         {
@@ -66,7 +60,7 @@ public class LearningTests(ApiFixture api)
     public async Task A_student_gets_the_certificates_earned_and_any_certificate_of_the_branch()
     {
         var (termId, _, presentedLessonId) = PresentedLesson(api);
-        var (userId, student) = Student(presentedLessonId);
+        var (userId, student) = User(api, "Student", presentedLessonId);
         Score(api, presentedLessonId, userId, 13, 16);
         int earned, missed;
         using (var connection = api.Open())

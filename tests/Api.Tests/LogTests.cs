@@ -5,6 +5,7 @@ using Framework.Enums;
 using Framework.Setting;
 using LogServiceStandIn;
 using static Api.Tests.Catalogue;
+using static Api.Tests.CommunicationData;
 
 namespace Api.Tests;
 

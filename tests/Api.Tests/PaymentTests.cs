@@ -1,11 +1,11 @@
 using System.Net;
 using System.Net.Sockets;
 using Dapper;
-using Framework.Cache;
 using Framework.Enums;
 using MellatService;
 using SipaTokenStandIn;
 using static Api.Tests.Catalogue;
+using static Api.Tests.CommunicationData;
 
 namespace Api.Tests;
 
@@ -16,12 +16,10 @@ namespace Api.Tests;
 [Collection(ApiCollection.Name)]
 public class PaymentTests(ApiFixture api)
 {
-    private (int UserId, HttpClient Client) Payer()
-    {
-        var name = "payer-" + Code();
-        var userId = api.CreateUser(name, ("Admin", EEntityType.Branch, 1));
-        return (userId, api.SignedIn(userId, name));
-    }
+    private (int UserId, HttpClient Client) Payer() => User(api, "Admin");
+
+    private static async Task<int> SuccessTakeCourse(HttpClient payer, int takeCourseId, string saleRefrenceId) =>
+        Status(await Post(payer, "/api/TakeCourse/SuccessTakeCourse", new { takeCourseId, saleRefrenceId }));
 
     private (int PaymentId, int? Status, string SaleRefrenceId) Payment(int userId)
     {
@@ -39,7 +37,7 @@ public class PaymentTests(ApiFixture api)
     }
 
     [Fact]
-    public async Task Mellat_payment_is_requested_and_the_gateways_answer_written_paid_only_once_the_customer_paid()
+    public async Task Mellat_payment_is_requested_its_answer_written_and_the_offering_taken_once_paid()
     {
         var (_, _, presentedLessonId) = PresentedLesson(api);
         var takeCourseId = TakeCourse(api, presentedLessonId, price: 100);
@@ -57,14 +55,18 @@ public class PaymentTests(ApiFixture api)
         var answer = new[] { ("RefId", refId), ("ResCode", "0"), ("SaleOrderId", paymentId.ToString()), ("SaleReferenceId", "555") };
         Assert.Equal($"/PaymentResult/{presentedLessonId}/{takeCourseId}/555/43", await GatewayAnswer(presentedLessonId, takeCourseId, answer));
         Assert.Equal(43, Payment(userId).Status);
+        Assert.Equal((int)EBaseMessageStatusCode.TransactionError, await SuccessTakeCourse(payer, takeCourseId, "555"));
+        Assert.False(Enrolled(api, userId, takeCourseId));
 
         PaymentGatewayClient.SetPaid(paymentId);
         Assert.Equal($"/PaymentResult/{presentedLessonId}/{takeCourseId}/555/0", await GatewayAnswer(presentedLessonId, takeCourseId, answer));
         Assert.Equal((0, "555"), (Payment(userId).Status, Payment(userId).SaleRefrenceId));
+        Assert.Equal((int)EBaseMessageStatusCode.Success, await SuccessTakeCourse(payer, takeCourseId, "555"));
+        Assert.True(Enrolled(api, userId, takeCourseId));
     }
 
     [Fact]
-    public async Task A_failed_or_forged_gateway_answer_leaves_the_payment_unpaid()
+    public async Task A_failed_forged_or_short_payment_does_not_take_the_offering()
     {
         var (_, _, presentedLessonId) = PresentedLesson(api);
         var takeCourseId = TakeCourse(api, presentedLessonId, price: 100);
@@ -76,22 +78,27 @@ public class PaymentTests(ApiFixture api)
         Assert.Equal(17, Payment(userId).Status);
         await GatewayAnswer(presentedLessonId, takeCourseId, ("ResCode", "0"), ("SaleOrderId", paymentId));
         Assert.Equal(17, Payment(userId).Status);
+        Assert.Equal((int)EBaseMessageStatusCode.TransactionError, await SuccessTakeCourse(payer, takeCourseId, "0"));
+        Assert.False(Enrolled(api, userId, takeCourseId));
+
+        // A payment of less than the offering's price, though paid, does not take it.
+        var (cheapId, cheap) = Payer();
+        var refId = (await Post(cheap, "/api/Payment/Mellat", new { takeCourseId, presentedLessonId, price = 1, paymentProvider = 1 })).GetProperty("refId").GetString();
+        PaymentGatewayClient.SetPaid(Payment(cheapId).PaymentId);
+        await GatewayAnswer(presentedLessonId, takeCourseId, ("RefId", refId), ("ResCode", "0"), ("SaleOrderId", Payment(cheapId).PaymentId.ToString()), ("SaleReferenceId", "556"));
+        Assert.Equal(0, Payment(cheapId).Status);
+        Assert.Equal((int)EBaseMessageStatusCode.TransactionError, await SuccessTakeCourse(cheap, takeCourseId, "556"));
     }
 
     [Fact]
-    public async Task SIPA_payment_is_registered_and_its_result_written_paid_only_once_the_customer_paid()
+    public async Task SIPA_payment_is_registered_its_result_written_and_the_offering_taken_once_paid()
     {
         var free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         var port = ((IPEndPoint)free.LocalEndpoint).Port;
         free.Stop();
         using var sipa = new SipaTokenService(port);
-        using (var connection = api.Open())
-            connection.Execute("""
-                UPDATE Setting.Setting SET SettingValue = @url
-                WHERE BranchId = 1 AND DefinitionId = (SELECT DefinitionId FROM Setting.Definition WHERE DefinitionName = 'SIPATokenServiceBaseUrl')
-                """, new { url = $"http://127.0.0.1:{port}" });
-        api.GetService<ICacheManager>().Remove("Api-BranchId:1-GetCacheDefinition");
+        MembershipServers.SetSettings(api, ("SIPATokenServiceBaseUrl", $"http://127.0.0.1:{port}"));
         var (_, _, presentedLessonId) = PresentedLesson(api);
         var takeCourseId = TakeCourse(api, presentedLessonId, price: 50);
         var (userId, payer) = Payer();
@@ -101,11 +108,14 @@ public class PaymentTests(ApiFixture api)
         var unpaid = await Post(payer, "/api/Payment/SIPAPaymentResult", new { sipaToken = token });
         Assert.Equal(("-100", takeCourseId), (unpaid.GetProperty("statusType").GetString(), unpaid.GetProperty("takeCourseId").GetInt32()));
         Assert.Equal(-100, Payment(userId).Status);
+        Assert.Equal((int)EBaseMessageStatusCode.TransactionError, await SuccessTakeCourse(payer, takeCourseId, unpaid.GetProperty("referenceId").GetString()));
 
         SipaTokenService.SetPaid(token);
         var paid = await Post(payer, "/api/Payment/SIPAPaymentResult", new { sipaToken = token });
         Assert.Equal("0", paid.GetProperty("statusType").GetString());
         Assert.Equal((0, paid.GetProperty("referenceId").GetString()), (Payment(userId).Status, Payment(userId).SaleRefrenceId));
+        Assert.Equal((int)EBaseMessageStatusCode.Success, await SuccessTakeCourse(payer, takeCourseId, paid.GetProperty("referenceId").GetString()));
+        Assert.True(Enrolled(api, userId, takeCourseId));
         Assert.Equal((int)EBaseMessageStatusCode.RequestNotFound, Status(await Post(payer, "/api/Payment/SIPAPaymentResult", new { sipaToken = "unknown" })));
     }
 

@@ -1,6 +1,7 @@
 using Dapper;
 using Framework.Enums;
 using static Api.Tests.Catalogue;
+using static Api.Tests.CommunicationData;
 
 namespace Api.Tests;
 
