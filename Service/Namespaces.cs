@@ -2,6 +2,8 @@
 // assembly only through a type, so each holds an empty marker.
 namespace Service.Common { internal static class NamespaceMarker { } }
 namespace Service.Department.DepartmentVc.Request { internal static class NamespaceMarker { } }
+namespace Service.LearningPath.SectionDetail.Response { internal static class NamespaceMarker { } }
+namespace Service.Membership.Menu { internal static class NamespaceMarker { } }
 namespace Service.Lesson.Lesson.Request { internal static class NamespaceMarker { } }
 namespace Service.LMS.Branch.Request { internal static class NamespaceMarker { } }
 namespace Service.Share { internal static class NamespaceMarker { } }

@@ -17,6 +17,8 @@ public enum EBaseMessageStatusCode
     Active_NotFoundFile,
     [Description("درخواست نامعتبر است")]
     BAD_REQUEST,
+    [Description("ظرفیت تکمیل شده است")]
+    CapacityIsFull,
     [Description("کد امنیتی نادرست است")]
     CaptchaInvalid,
     [Description("تغییر رمز عبور")]
@@ -79,8 +81,12 @@ public enum EBaseMessageStatusCode
     OperationSuccessful,
     [Description("عملیات ناموفق بود")]
     OperationUnsuccessful,
+    [Description("پیش نیازهای دوره گذرانده نشده است")]
+    PrerequisiteNotPassed,
     [Description("پارامتر دریافتی خالی است")]
     ReceivedParameterIsEmpty,
+    [Description("این اطلاعات در حال استفاده است")]
+    RecordIsInUse,
     [Description("رکورد یافت نشد")]
     RecordNotFound,
     [Description("ثبت نام غیرفعال است")]
@@ -113,4 +119,29 @@ public enum EBaseMessageStatusCode
     UserNotConfirmed,
     [Description("نام کاربری یا رمز عبور نادرست است")]
     UsernameOrPasswordIncorect,
+    // Answers of the account and user services (login rules, password and registration checks).
+    [Description("حساب کاربری قفل شده است")]
+    UserIsLocked,
+    [Description("حساب کاربری غیرفعال است")]
+    UserIsNotActive,
+    [Description("رمز عبور منقضی شده است")]
+    PasswordIsExpired,
+    [Description("رمز عبور معتبر نیست")]
+    PasswordIsNotValid,
+    [Description("نام کاربری معتبر نیست")]
+    UsernameIsNotValid,
+    [Description("رمز عبور و تکرار آن یکسان نیست")]
+    PasswordAndConfirmPasswordAreNotEqual,
+    [Description("رمز عبور فعلی نادرست است")]
+    OldPasswordIsIncorect,
+    [Description("کد یکبار مصرف ارسال شد")]
+    OtpCodeIsSent,
+    [Description("کد یکبار مصرف نادرست است")]
+    OtpCodeIsInvalid,
+    [Description("کد یکبار مصرف منقضی شده است")]
+    OtpCodeIsExpired,
+    [Description("لینک تغییر رمز عبور نامعتبر یا منقضی شده است")]
+    IdentityCodeIsExpired,
+    [Description("تعداد کاربران فعال به سقف مجاز رسیده است")]
+    ActiveUserLimitIsReached,
 }
