@@ -6,6 +6,7 @@
 #   ./start.sh sqlserver  the SQL Server stand-in on 127.0.0.1:1433 (data in ./run/sqlserver; the databases
 #                         Welrinix and Vita are made from 003_Data/Database when absent)
 #   ./start.sh aras       002_ARAS on http://127.0.0.1:5010, after starting the SQL Server stand-in unless running
+#   ./start.sh example <job>  008's example program under Mono (jobs: see README), with the services it calls
 #   ./start.sh cdn        the CDN (005) on http://127.0.0.1:5020 with ./run/cdn as its content folder
 #   ./start.sh classroom  the Adobe Connect, Skyroom and Citra stand-ins on 127.0.0.1:5030, 5031 and 5032
 #   ./start.sh sipa       the SIPA payment token service stand-in on 127.0.0.1:5039
@@ -99,6 +100,18 @@ case "${1:-}" in
     exec dotnet run --project stubs/ClassroomStandIn ;;
   sipa)
     exec dotnet run --project stubs/SipaTokenStandIn -- --port 5039 ;;
+  example)
+    # 008's example program under Mono, one job (${2}), with its services on the ports of its App.config.
+    listening 16379 || redis-server --port 16379 --bind 127.0.0.1 --requirepass REDIS_PASSWORD_PLACEHOLDER --daemonize yes
+    need_rabbitmq
+    listening 5091 || { nohup dotnet run --project stubs/RahyabSmsStandIn -- --port 5091 > run/sms.log 2>&1 & }
+    listening 14330 || { nohup dotnet run --project stubs/SqlServerStandIn -- --port 14330 --data ./run/example > run/example-sql.log 2>&1 & }
+    for _ in $(seq 1 120); do listening 14330 && break; sleep 1; done
+    listening 5090 || { nohup dotnet run --project 002_ARAS -- --urls http://127.0.0.1:5090 \
+      --ConnectionStrings:DataBaseConnection="Data Source=127.0.0.1,14330;Initial Catalog=Aras;User ID=sa;Password=sa;Encrypt=false" > run/example-aras.log 2>&1 & }
+    dotnet build -v q 008_CaldabexLMSFramework/Example
+    for port in 5091 5090; do for _ in $(seq 1 120); do listening $port && break; sleep 1; done; done
+    exec mono 008_CaldabexLMSFramework/Example/bin/Debug/net48/Caldabex.LMS.Framework.Example.exe "${2:-}" ;;
   *)
-    echo "usage: $0 api|sqlserver|aras|cdn|classroom|sipa" >&2; exit 2 ;;
+    echo "usage: $0 api|sqlserver|aras|cdn|classroom|sipa|example <job>" >&2; exit 2 ;;
 esac
