@@ -1,5 +1,5 @@
 -- Welrinix (main database): one table per [Table] entity of 004_Model, plus the tables the raw SQL in
--- 003_Data reads that have no entity. Run while connected to the database; the runner creates it.
+-- 003_Data reads that have no entity (the Log entities' tables are in Vita, where their repositories read them). Run while connected to the database; the runner creates it.
 -- Unique indexes give error 2601, which the Api maps to DuplicatedRecord.
 CREATE SCHEMA [Announcement];
 GO
@@ -30,8 +30,6 @@ GO
 CREATE SCHEMA [Language];
 GO
 CREATE SCHEMA [LearningPath];
-GO
-CREATE SCHEMA [Log];
 GO
 CREATE SCHEMA [Membership];
 GO
@@ -472,21 +470,6 @@ CREATE TABLE [LearningPath].[SectionDetailTopic] ([SectionDetailId] int NOT NULL
 CREATE TABLE [LearningPath].[UserEntranceStatus] ([UserEntranceStatusId] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [SectionDetailId] int NOT NULL, [UserId] int NOT NULL, [SectionDetailJumpId] int NULL, [CreateDateTime] datetime NOT NULL,
     [UpdateDateTime] datetime NULL);
-GO
-CREATE TABLE [Log].[ActivityLog] ([ActivityLogId] bigint IDENTITY(1,1) NOT NULL PRIMARY KEY, [UserId] int NULL,
-    [BranchId] int NULL, [UserIpAddress] nvarchar(max) NULL, [ServerIpAddress] nvarchar(max) NULL, [EntityType] int NULL,
-    [EntityId] int NULL, [CreateDateTime] datetime NOT NULL, [ActivityLogType] int NOT NULL, [GotoUrl] nvarchar(max) NULL,
-    [ComputerName] nvarchar(max) NULL, [WindowsUserName] nvarchar(max) NULL, [CurrentUrl] nvarchar(max) NULL,
-    [TemplateId] int NOT NULL, [JsonValues] nvarchar(max) NULL, [DeleteReport] nvarchar(max) NULL,
-    [RequestUserAgent] nvarchar(max) NULL, [XForwardedFor] nvarchar(max) NULL, [XProxyUserIp] nvarchar(max) NULL,
-    [SystemVersion] nvarchar(max) NULL, [SystemTypeId] int NULL);
-CREATE TABLE [Log].[EntityType] ([EntityTypeId] int NOT NULL PRIMARY KEY, [Title] nvarchar(1000) NULL,
-    [Description] nvarchar(max) NULL, [Parent] int NULL, [TableName] nvarchar(100) NULL, [SystemTypeId] int NULL);
-CREATE TABLE [Log].[OrderTemplate] ([OrderTemplateId] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [TemplateId] int NOT NULL,
-    [OrderNumber] int NOT NULL, [EntityTypeId] int NOT NULL, [EntityTypeColumnNameValue] nvarchar(200) NOT NULL,
-    [EntityTypeFilterByColumnName] nvarchar(200) NOT NULL);
-CREATE TABLE [Log].[Template] ([TemplateId] int NOT NULL PRIMARY KEY, [Title] nvarchar(1000) NOT NULL,
-    [TemplateFormat] nvarchar(1000) NULL);
 GO
 CREATE TABLE [Membership].[AddAndDelete] ([Id] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Row] int NULL,
     [Username] nvarchar(max) NULL, [TermCode] nvarchar(max) NULL, [DepartmentCode] nvarchar(max) NULL,
