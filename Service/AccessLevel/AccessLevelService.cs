@@ -26,7 +26,8 @@ public class AccessLevelService : IAccessLevelService
     /// The user must belong to the branch (Membership.UserBranch). The branch's supervisor users (setting
     /// SupervisorUsers) have full access. Anyone else needs a role of the branch that holds the operation (modules
     /// and operations the branch disabled left out), held on the branch itself (a branch-level role: any entity of
-    /// the branch) or, when the entity is a presented lesson, on that lesson. A manager of one of the lesson's
+    /// the branch, but a learner's or teacher's role not on a presented lesson) or, when the entity is a presented
+    /// lesson, on that lesson. A manager of one of the lesson's
     /// departments, or of the department the DepartmentId setting names, has on the lesson the operations of the
     /// roles he holds anywhere in the branch.
     /// </summary>
@@ -42,9 +43,11 @@ public class AccessLevelService : IAccessLevelService
             .Where(a => a.OperationId == (int)request.Operation).Select(a => a.RoleId).ToHashSet();
         var userRoles = _unitOfWork.UserRoleRepository.GetList("where UserId=@UserId", new { UserId = userId })
             .Where(a => roleIds.Contains(a.RoleId)).ToList();
-        if (userRoles.Any(a => a.EntityType == (int)EEntityType.Branch && a.EntityId == request.BranchId))
+        var isLessonEntity = PresentedLessonEntityTypes.Contains(request.EntityType);
+        if (userRoles.Any(a => a.EntityType == (int)EEntityType.Branch && a.EntityId == request.BranchId &&
+                               (!isLessonEntity || !IsLessonRole(a.RoleId))))
             return true;
-        if (userRoles.Count == 0 || !PresentedLessonEntityTypes.Contains(request.EntityType))
+        if (userRoles.Count == 0 || !isLessonEntity)
             return false;
         if (userRoles.Any(a => a.EntityType == (int)EEntityType.PresentedLesson && a.EntityId == request.EntityId))
             return true;
@@ -53,6 +56,15 @@ public class AccessLevelService : IAccessLevelService
             .GetList("where PresentedLessonId=@PresentedLessonId", new { PresentedLessonId = request.EntityId })
             .Select(a => a.DepartmentId).Append(request.DepartmentId)
             .Any(departmentId => departmentId != 0 && _unitOfWork.DepartmentManagerRepository.HasUserManager(userId, departmentId));
+    }
+
+    /// <summary>
+    /// A learner's or teacher's role (IsStudent, IsTeacher): on a lesson it counts only when held on that lesson.
+    /// </summary>
+    private bool IsLessonRole(int roleId)
+    {
+        var role = _unitOfWork.RoleRepository.Get(roleId);
+        return role != null && (role.IsStudent || role.IsTeacher);
     }
 
     public bool IsModuleDisabled(EModules module, int branchId)

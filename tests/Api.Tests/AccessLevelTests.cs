@@ -25,12 +25,14 @@ public class AccessLevelTests(ApiFixture api)
     }
 
     [Fact]
-    public void A_branch_level_role_grants_its_operations_on_the_whole_branch_and_no_others()
+    public void A_branch_level_role_grants_its_operations_on_the_branch_and_a_staff_role_also_on_its_lessons()
     {
         var student = api.CreateUser("branch-student", ("Student", EEntityType.Branch, 1));
         Assert.True(HasAccess(student, "branch-student", 1, EEntityType.Branch, EOperation.Faq));
-        Assert.True(HasAccess(student, "branch-student", 41, EEntityType.PresentedLesson, EOperation.Faq));
+        Assert.False(HasAccess(student, "branch-student", 41, EEntityType.PresentedLesson, EOperation.Faq));
         Assert.False(HasAccess(student, "branch-student", 1, EEntityType.Branch, EOperation.AddUser));
+        var staff = api.CreateUser("branch-admin", ("Admin", EEntityType.Branch, 1));
+        Assert.True(HasAccess(staff, "branch-admin", 41, EEntityType.PresentedLesson, EOperation.Faq));
 
         var roleless = api.CreateUser("roleless");
         Assert.False(HasAccess(roleless, "roleless", 1, EEntityType.Branch, EOperation.Faq));

@@ -134,6 +134,8 @@ public class ExamTests(ApiFixture api)
         var information = await Get(client, "Exam/GetExamInformation?" + query);
         Assert.Equal((3, 0, false), (information.GetProperty("item").GetProperty("qusetionCount").GetInt32(),
             information.GetProperty("enterCount").GetInt32(), information.GetProperty("isEnded").GetBoolean()));
+        var outsider = api.CreateUser("exam-outsider", ("Student", EEntityType.Branch, 1));
+        Assert.Equal(EBaseMessageStatusCode.AccessDenied, Status(await Get(api.SignedIn(outsider, "exam-outsider"), "Exam/GetExamInformation?" + query)));
         Assert.Equal(1800, (await Get(client, $"Exam/GetExamDuration?examId={examId}")).GetProperty("remainingTime").GetInt32());
         Assert.Equal(EBaseMessageStatusCode.OperationUnsuccessful, Status(await Get(client, "Exam/GetExamQuestion?" + query)));
 

@@ -61,7 +61,7 @@ public class ForumTests(ApiFixture api)
         var otherLesson = Lesson(api).LessonId;
         Assert.Equal((int)EBaseMessageStatusCode.RecordNotFound,
             Status(await ApiFixture.GetJson(api.Admin(), $"/api/Topic/GetTopic?presentedLessonId={otherLesson}&topicId={topicId}")));
-        Assert.Equal((int)EBaseMessageStatusCode.RecordNotFound, Status(await CreatePost(writer, otherLesson, topicId, "Elsewhere")));
+        Assert.Equal((int)EBaseMessageStatusCode.RecordNotFound, Status(await CreatePost(api.Admin(), otherLesson, topicId, "Elsewhere")));
     }
 
     [Fact]

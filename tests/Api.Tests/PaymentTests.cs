@@ -16,7 +16,7 @@ namespace Api.Tests;
 [Collection(ApiCollection.Name)]
 public class PaymentTests(ApiFixture api)
 {
-    private (int UserId, HttpClient Client) Payer() => User(api, "Admin");
+    private (int UserId, HttpClient Client) Payer() => User(api, "Student");
 
     private static async Task<int> SuccessTakeCourse(HttpClient payer, int takeCourseId, string saleRefrenceId) =>
         Status(await Post(payer, "/api/TakeCourse/SuccessTakeCourse", new { takeCourseId, saleRefrenceId }));

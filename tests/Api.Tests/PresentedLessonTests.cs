@@ -226,9 +226,9 @@ public class PresentedLessonTests(ApiFixture api)
             Assert.Equal(EBaseMessageStatusCode.AccessDenied, LessonScenario.Status(await ApiFixture.GetJson(teacher, Url + url)));
         Assert.Equal(EBaseMessageStatusCode.AccessDenied, LessonScenario.Status(await LessonScenario.Post(teacher, Url + "FetchCartableActivities", new { pageNumber = 1 })));
 
-        // The student's branch role opens every lesson, but a lesson he is not enrolled in shows him nothing.
+        // The student's branch role opens no lesson he is not on, and a lesson he is not enrolled in shows him nothing.
         var student = api.SignedIn(s.Student, s.StudentName);
-        Assert.Empty(LessonScenario.Items(await ApiFixture.GetJson(student, Url + $"GetLearningPath?presentedLessonId={s.Open}")));
+        Assert.Equal(EBaseMessageStatusCode.AccessDenied, LessonScenario.Status(await ApiFixture.GetJson(student, Url + $"GetLearningPath?presentedLessonId={s.Open}")));
         Assert.Equal(EBaseMessageStatusCode.RecordNotFound, LessonScenario.Status(await ApiFixture.GetJson(student, Url + $"GetPresentedLessonMinimalDetail?presentedLessonId={s.Open}")));
         Assert.Equal(EBaseMessageStatusCode.RecordNotFound, LessonScenario.Status(await ApiFixture.GetJson(api.Anonymous(), Url + $"GetPresentedLessonInformation?presentedLessonId={s.Open}")));
         Assert.Equal("err_Access_Denied", (await ApiFixture.GetJson(api.Anonymous(), Url + "GetPresentedLessonWidget")).GetProperty("message").GetString());

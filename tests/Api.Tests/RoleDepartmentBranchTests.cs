@@ -36,8 +36,8 @@ public class RoleDepartmentBranchTests(ApiFixture api)
         var studentRole = connection.QuerySingle<int>("SELECT RoleId FROM Membership.Role WHERE Name = 'Student'");
         Assert.All(items, a => Assert.Equal(studentRole, a.GetProperty("roleId").GetInt32()));
         var operations = items.Select(a => a.GetProperty("operationId").GetInt32()).ToList();
-        Assert.Contains((int)EOperation.GetProductNestedCategoryList, operations);
-        Assert.DoesNotContain((int)EOperation.AddCategory, operations);
+        Assert.Contains((int)EOperation.ManageUserQuestion, operations);
+        Assert.DoesNotContain((int)EOperation.GetProductNestedCategoryList, operations);
         Assert.Equal("err_Access_Denied", (await ApiFixture.GetJson(api.Anonymous(), "/api/Role/GetRoleOperationList")).GetProperty("message").GetString());
     }
 
@@ -62,14 +62,14 @@ public class RoleDepartmentBranchTests(ApiFixture api)
     {
         var student = api.CreateUser("department-student", ("Student", EEntityType.Branch, 1));
         var client = api.SignedIn(student, "department-student");
-        Assert.Contains("Enterprise", await Departments(client));
         var refused = await Post(client, "/api/Department/AddDepartment", new { title = "Refused", code = "r" });
         Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(refused));
-        var roleless = api.CreateUser("department-roleless");
-        var listRefused = await ApiFixture.GetJson(api.SignedIn(roleless, "department-roleless"), "/api/Department/GetDepartmentList");
+        Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(await Post(client, "/api/Department/DeleteDepartment", new { departmentId = 1 })));
+        var listRefused = await ApiFixture.GetJson(client, "/api/Department/GetDepartmentList");
         Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(listRefused));
         using var connection = api.Open();
         Assert.Equal(0, connection.QuerySingle<int>("SELECT COUNT(*) FROM Department.Department WHERE Title = 'Refused'"));
+        Assert.Equal(1, connection.QuerySingle<int>("SELECT COUNT(*) FROM Department.Department WHERE DepartmentId = 1"));
     }
 
     [Fact]

@@ -11,8 +11,8 @@ public class UserQuestionAndAnnouncementTests(ApiFixture api)
     [Fact]
     public async Task A_users_questions_are_created_listed_updated_and_deleted_by_him_only()
     {
-        var (writerId, writer) = User(api, "Teacher");
-        var other = User(api, "Teacher").Client;
+        var (writerId, writer) = User(api, "Student");
+        var other = User(api, "Student").Client;
         var questions = async (HttpClient client) => Items(await ApiFixture.GetJson(client, "/api/UserQuestion/GetUserQuestionList"))
             .Select(a => (a.GetProperty("qusetionId").GetInt32(), a.GetProperty("questionText").GetString())).ToArray();
 

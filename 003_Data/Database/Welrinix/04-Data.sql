@@ -141,15 +141,16 @@ INSERT INTO [Membership].[RoleOperation] (RoleId, OperationId)
 SELECT r.RoleId, o.OperationId FROM [Membership].[Role] r CROSS JOIN [Membership].[Operation] o WHERE r.Name = N'Admin';
 INSERT INTO [Membership].[RoleOperation] (RoleId, OperationId)
 SELECT r.RoleId, o.OperationId FROM [Membership].[Role] r CROSS JOIN [Membership].[Operation] o
-WHERE r.Name = N'Teacher' AND o.OperationId IN (1007, 474, 1011, 1017, 1018, 1019, 1027, 1028, 1029, 1030, 1031, 1032, 1033, 1034, 1035, 1036, 1037, 1038, 1039, 1040, 1041, 1043, 1044, 1045, 1046, 1047, 1048, 1049, 1050, 1051, 1052, 1054, 1055, 1056, 1058, 1059, 1060, 1061, 1062, 1063, 1064, 1065, 1066, 1067, 1068, 1069, 1074, 1075, 1076, 1077, 1081, 1083, 1086, 1087, 1088, 1089, 1090, 1091, 1092, 1093, 1094, 1095, 1096, 1097, 1098, 1100, 1101, 1102, 1103, 1104, 1105, 1004, 1008, 1009, 1010, 1012, 1013, 1014, 1015, 1020, 1021, 1022, 1024, 1053, 1057, 468, 1078, 1079, 1080, 286, 1084, 1099);
+WHERE r.Name = N'Teacher' AND o.OperationId IN (1007, 474, 1011, 1017, 1018, 1019, 1027, 1028, 1029, 1030, 1031, 1032, 1033, 1034, 1035, 1036, 1037, 1038, 1039, 1040, 1041, 1043, 1044, 1045, 1046, 1047, 1048, 1049, 1050, 1051, 1052, 1055, 1056, 1058, 1059, 1060, 1061, 1062, 1063, 1064, 1065, 1066, 1067, 1068, 1069, 1074, 1075, 1076, 1077, 1081, 1083, 1086, 1087, 1088, 1089, 1090, 1091, 1092, 1093, 1094, 1095, 1096, 1097, 1098, 1100, 1101, 1102, 1103, 1104, 1105, 1004, 1008, 1009, 1010, 1012, 1013, 1014, 1015, 1020, 1021, 1022, 1024, 1053, 1057, 468, 1078, 1079, 1080, 286, 1084, 1099);
 INSERT INTO [Membership].[RoleOperation] (RoleId, OperationId)
 SELECT r.RoleId, o.OperationId FROM [Membership].[Role] r CROSS JOIN [Membership].[Operation] o
-WHERE r.Name = N'Student' AND o.OperationId IN (1007, 474, 1011, 1017, 1018, 1019, 1027, 1028, 1029, 1030, 1031, 1032, 1033, 1034, 1035, 1036, 1037, 1038, 1039, 1040, 1041, 1043, 1044, 1045, 1046, 1047, 1048, 1049, 1050, 1051, 1052, 1054, 1055, 1056, 1058, 1059, 1060, 1061, 1062, 1063, 1064, 1065, 1066, 1067, 1068, 1069, 1074, 1075, 1076, 1077, 1081, 1083, 1086, 1087, 1088, 1089, 1090, 1091, 1092, 1093, 1094, 1095, 1096, 1097, 1098, 1100, 1101, 1102, 1103, 1104, 1105);
+WHERE r.Name = N'Student' AND o.OperationId IN (1007, 474, 1011, 1017, 1018, 1019, 1027, 1028, 1029, 1030, 1031, 1032, 1033, 1034, 1035, 1036, 1037, 1038, 1039, 1040, 1041, 1043, 1044, 1045, 1046, 1047, 1048, 1049, 1050, 1051, 1052, 1055, 1056, 1058, 1059, 1060, 1061, 1062, 1063, 1064, 1065, 1066, 1067, 1068, 1069, 1074, 1075, 1076, 1077, 1081, 1083, 1086, 1087, 1088, 1089, 1090, 1091, 1092, 1093, 1094, 1095, 1096, 1097, 1098, 1100, 1101, 1102, 1103, 1104, 1105);
 -- A learner also views a practice (CompetitionMedalPresentedLesson), uploads an answer's file (EditAssignment), answers
--- practices and projects (EditPracticePresentedLesson, EditProjectPresentedLesson) and sees a survey's result.
+-- practices and projects (EditPracticePresentedLesson, EditProjectPresentedLesson), sees a survey's result, lists his
+-- own questions (ManageUserQuestion) and sees his own payments (PaymentReport).
 INSERT INTO [Membership].[RoleOperation] (RoleId, OperationId)
 SELECT r.RoleId, o.OperationId FROM [Membership].[Role] r CROSS JOIN [Membership].[Operation] o
-WHERE r.Name = N'Student' AND o.OperationId IN (1010, 1020, 1022, 1024, 286);
+WHERE r.Name = N'Student' AND o.OperationId IN (1010, 1020, 1022, 1024, 286, 468, 1073);
 -- ReportMeetingDetail and ReportSkyroomDetail guard only the dashboard widgets of the user's own meetings and Skyroom
 -- sessions, which a learner sees too.
 INSERT INTO [Membership].[RoleOperation] (RoleId, OperationId)
