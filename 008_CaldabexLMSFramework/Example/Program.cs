@@ -247,9 +247,13 @@ CREATE TABLE [dbo].[Sample] (SampleId INT IDENTITY(1,1) PRIMARY KEY, Title NVARC
                 bitmap.Save(source);
             }
             var target = Path.Combine(folder, "thumb.jpg");
+            File.WriteAllBytes(target, new byte[100000]); // an older, longer file at the save path
             PictureProcessor.Resize(source, target, 100, 100);
             using (var thumb = Image.FromFile(target))
                 Console.WriteLine($"resized: {thumb.Width}x{thumb.Height} {(thumb.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.Jpeg) ? "jpeg" : "other")}");
+            var fresh = Path.Combine(folder, "fresh.jpg");
+            PictureProcessor.Resize(source, fresh, 100, 100);
+            Console.WriteLine("over a longer file: " + (new FileInfo(target).Length == new FileInfo(fresh).Length ? "as long as a new one" : "old tail left"));
             Directory.Delete(folder, true);
         }
 

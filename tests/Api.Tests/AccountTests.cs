@@ -286,6 +286,7 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
                 Assert.True(userId > 0 && userId == UserId(login), action);
                 using var connection = api.Open();
                 Assert.Equal(user, connection.QuerySingle<string>("SELECT Username FROM Membership.[User] WHERE UserId = @userId", new { userId }));
+                Assert.Equal(1, connection.QuerySingle<int>("SELECT BranchId FROM Membership.UserBranch WHERE UserId = @userId", new { userId }));
             }
             Assert.Equal(jamUser, UserId(await Post(api.Anonymous(), "/api/Account/JamSSo", new { appCode = "lms", token = "ST-acc-jam" })));
             Is(LOGIN_FAIL, await Post(api.Anonymous(), "/api/Account/LoginParso", new { ticket = "forged", redirectUri = "http://127.0.0.1/back" }));

@@ -216,8 +216,9 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
                 Assert.Equal(userId, UserId(await Post(api.Anonymous(), "/api/Account/Login", new { userName = "usr-points", password = "Points@1" })));
             Assert.Equal(7, connection.QuerySingle<int>("SELECT SUM(TakenPoint) FROM Gamification.Point WHERE UserId = @userId AND ComponentId = @componentId", new { userId, componentId }));
 
+            connection.Execute("INSERT INTO LMS.PresentedLessonPoint (Point, PresentedLessonId, UserId, CreateDateTime) VALUES (10, 1, @userId, GETDATE())", new { userId });
             var points = await ApiFixture.GetJson(client, "/api/Gamification/GetUserPoint");
-            Assert.Equal(7, points.GetProperty("userPoint").GetProperty("totalPoint").GetInt32());
+            Assert.Equal(17, points.GetProperty("userPoint").GetProperty("totalPoint").GetDouble());
             Is(AccessDenied, await ApiFixture.GetJson(api.SignedIn(api.CreateUser("usr-points-none"), "usr-points-none"), "/api/Gamification/GetUserPoint"));
         }
         finally

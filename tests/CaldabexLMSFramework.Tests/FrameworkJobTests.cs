@@ -84,7 +84,7 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
     [Fact]
     public void PictureProcessor_crops_to_the_box_in_the_save_paths_format()
     {
-        Prints("picture", "resized: 100x100 jpeg");
+        Prints("picture", "resized: 100x100 jpeg", "over a longer file: as long as a new one");
     }
 
     [Fact]

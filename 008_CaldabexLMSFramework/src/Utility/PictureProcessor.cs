@@ -47,9 +47,7 @@ namespace Caldabex.LMS.Framework.Utility
             // which is the form ResizeSettings.Format expects.
             extension = extension.Substring(1);
 
-            // OpenOrCreate does not truncate an existing file, so if the new image is shorter than
-            // the old file, the old file's trailing bytes remain after it.
-            using (var fileStream = new FileStream(savePath, FileMode.OpenOrCreate))
+            using (var fileStream = new FileStream(savePath, FileMode.Create))
             {
                 // FitMode.Crop fills the whole box and trims the overflow; for example a 400x200
                 // source at 100x100 is scaled to 200x100 and then cropped to 100x100.
@@ -99,7 +97,7 @@ namespace Caldabex.LMS.Framework.Utility
 
             extension = extension.Substring(1);
 
-            using (var fileStream = new FileStream(savePath, FileMode.OpenOrCreate))
+            using (var fileStream = new FileStream(savePath, FileMode.Create))
             {
                 var settings = new ResizeSettings
                 {
@@ -144,7 +142,7 @@ namespace Caldabex.LMS.Framework.Utility
             // was validated, is resized from its first byte; a non-seekable stream throws here.
             stream.Seek(0, SeekOrigin.Begin);
 
-            using (var fileStream = new FileStream(savePath, FileMode.OpenOrCreate))
+            using (var fileStream = new FileStream(savePath, FileMode.Create))
             {
                 var settings = new ResizeSettings
                 {
@@ -186,7 +184,7 @@ namespace Caldabex.LMS.Framework.Utility
 
             extension = extension.Substring(1);
 
-            using (var fileStream = new FileStream(savePath, FileMode.OpenOrCreate))
+            using (var fileStream = new FileStream(savePath, FileMode.Create))
             {
                 var settings = new ResizeSettings
                 {

@@ -1177,6 +1177,11 @@ namespace Api.Areas.Membership
         [HttpPost("MyGovernment")]
         public IActionResult MyGovernment([FromBody] LoginMyGovRequest request)
         {
+            if (request.BranchId == 0)
+            {
+                request.BranchId = BaseRequest.BranchId;
+            }
+
             if (!GetCacheDefinition(DefinitionConstant.MyGovActiveStatus).Equals("true", StringComparison.OrdinalIgnoreCase))
                 return BaseResult(new { MessageResponse = GenerateMessageResponse(EBaseMessageStatusCode.MyGovIsNotActive) });
 

@@ -174,7 +174,7 @@ public class PaymentController : BaseApi
                             orderId = orderId,
                             amount = amount,
                             localDate = DateTime.Now.ToString("yyyyMMdd"),
-                            localTime = DateTime.Now.ToString("HHMMss"),
+                            localTime = DateTime.Now.ToString("HHmmss"),
                             callBackUrl = url,
                             additionalData = additionalDatas,
                         }
@@ -193,7 +193,7 @@ public class PaymentController : BaseApi
                             orderId = orderId,
                             amount = amount,
                             localDate = DateTime.Now.ToString("yyyyMMdd"),
-                            localTime =   DateTime.Now.ToString("HHMMss"),
+                            localTime =   DateTime.Now.ToString("HHmmss"),
                             callBackUrl = url
                         }
                     }).Result;

@@ -57,14 +57,12 @@ namespace Data.Gamification.Point
 
         }
         /// <summary>
-        /// Returns one user's point row with the role name for the branch, or null when the user
-        /// has no points. Only the first row is used, so when the user has both point sources this
-        /// is a single source total, not the combined one.
+        /// Returns one user's point row, the sum of his two point sources, with the role name for the
+        /// branch, or null when the user has no points.
         /// </summary>
         public UserPointItem UserPoint(int branchId, int userId)
         {
-            // Unlike the leaderboard, this query ignores UpdateDateTime and does not sum the two
-            // sources, so its total can differ from UsersPoint for the same user.
+            // Unlike the leaderboard, this query ignores UpdateDateTime.
             var sql = $@"with UserPoint AS(
              SELECT  PP.userid,max (PP.CreateDateTime) CreateDateTime
              	  ,(select SUM(Point)  FROM [LMS].[PresentedLessonPoint] where UserId=PP.UserId ) as TotalPoint
@@ -77,7 +75,7 @@ namespace Data.Gamification.Point
               GROUP BY GP.userid
              ) 
              Select
-         ROW_NUMBER() OVER(ORDER BY TotalPoint DESC) AS Rank, U.UserId,U.FirstName,U.LastName,U.Username,U.DisplayName,UPP.KeyValue ImageProfile, UP.TotalPoint,R.Name RoleName
+         ROW_NUMBER() OVER(ORDER BY TotalPoint DESC) AS Rank, U.UserId,U.FirstName,U.LastName,U.Username,U.DisplayName,UPP.KeyValue ImageProfile, (select sum(x.TotalPoint) from UserPoint x where x.UserId=UP.UserId) TotalPoint,R.Name RoleName
               from UserPoint UP
               left join [Membership].[User] U on U.UserID=UP.UserId  
               left join [Membership].[UserProfile] UPP on UPP.UserID=U.UserId and UPP.ProfileKeyId=1
