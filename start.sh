@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts a program of this repository on this machine, in the foreground, with what it needs:
 #   ./start.sh api        the Api on http://127.0.0.1:5000, after starting the SQL Server stand-in, RabbitMQ
-#                         (when installed) and the FTP server unless they are running, the sign-in servers
+#                         (when installed), the CDN and the FTP server unless they are running, the sign-in servers
 #                         (need_signin) and the log service stand-in (RabbitMQ's activity logs into the log database)
 #   ./start.sh sqlserver  the SQL Server stand-in on 127.0.0.1:1433 (data in ./run/sqlserver; the databases
 #                         Welrinix and Vita are made from 003_Data/Database when absent)
@@ -59,13 +59,23 @@ need_signin() {
   listening 5033 || nohup dotnet run --project stubs/SsoStandIn > run/sso.log 2>&1 &
 }
 
-# The FTP server the Api uploads files to (Debian's python3-pyftpdlib): 127.0.0.1:5042, folder ./run/ftp,
-# the user name and password of the FileTransferProtocol* settings in 04-Data.sql.
+# The CDN (005) on 127.0.0.1:5020 (the CdnUrl setting) under Mono, its content folder ./run/cdn; log run/cdn.log.
+need_cdn() {
+  listening 5020 && return 0
+  command -v fastcgi-mono-server4 >/dev/null || { echo "fastcgi-mono-server4 is not installed: no CDN"; return 0; }
+  echo "starting the CDN (log: run/cdn.log)"
+  dotnet build -v q 005_CaldabexDistributedCdn > run/cdn.log 2>&1
+  nohup 005_CaldabexDistributedCdn/run-cdn.sh 5020 "$root/run/cdn" >> run/cdn.log 2>&1 &
+}
+
+# The FTP server the Api uploads files to (Debian's python3-pyftpdlib): 127.0.0.1:5042, the user name and password
+# of the FileTransferProtocol* settings in 04-Data.sql. Its folder is the CDN's content folder, ./run/cdn, so that
+# the CDN serves what is uploaded.
 need_ftp() {
   listening 5042 && return 0
   echo "starting the FTP server (log: run/ftp.log)"
-  mkdir -p run/ftp
-  nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 5042 -w -d run/ftp -u standin -P standin > run/ftp.log 2>&1 &
+  mkdir -p run/cdn
+  nohup /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 5042 -w -d run/cdn -u standin -P standin > run/ftp.log 2>&1 &
   for _ in $(seq 1 30); do listening 5042 && return 0; sleep 1; done
   cat run/ftp.log >&2; exit 1
 }
@@ -85,6 +95,7 @@ case "${1:-}" in
     need_rabbitmq
     need_logservice
     need_signin
+    need_cdn
     need_ftp
     cd 001_Api
     exec dotnet run -- --urls http://127.0.0.1:5000 ;;
@@ -102,7 +113,7 @@ case "${1:-}" in
     exec dotnet run --project stubs/SipaTokenStandIn -- --port 5039 ;;
   example)
     # 008's example program under Mono, one job (${2}), with its services on the ports of its App.config.
-    listening 16379 || redis-server --port 16379 --bind 127.0.0.1 --requirepass REDIS_PASSWORD_PLACEHOLDER --daemonize yes
+    listening 16379 || redis-server --port 16379 --bind 127.0.0.1 --requirepass REDIS_PASSWORD_PLACEHOLDER --save "" --appendonly no --daemonize yes
     need_rabbitmq
     listening 5091 || { nohup dotnet run --project stubs/RahyabSmsStandIn -- --port 5091 > run/sms.log 2>&1 & }
     listening 14330 || { nohup dotnet run --project stubs/SqlServerStandIn -- --port 14330 --data ./run/example > run/example-sql.log 2>&1 & }

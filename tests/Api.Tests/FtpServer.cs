@@ -6,7 +6,7 @@ namespace Api.Tests;
 /// <summary>
 /// The FTP server the Api uploads files to, as start.sh starts it: Debian's python3-pyftpdlib on 127.0.0.1:5042
 /// (the FileTransferProtocolHost setting), user and password of the FileTransferProtocol* settings, folder
-/// ./run/ftp. Started when nothing listens there, and stopped when the test run ends.
+/// ./run/cdn (the CDN's content folder). Started when nothing listens there, and stopped when the test run ends.
 /// </summary>
 public static class FtpServer
 {
@@ -20,7 +20,7 @@ public static class FtpServer
         var directory = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(directory, "Enterprise.sln")))
             directory = Path.GetDirectoryName(directory)!;
-        var folder = Directory.CreateDirectory(Path.Combine(directory, "run", "ftp")).FullName;
+        var folder = Directory.CreateDirectory(Path.Combine(directory, "run", "cdn")).FullName;
         if (Listening(5042))
             return false;
         var server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
