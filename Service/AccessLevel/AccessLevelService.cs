@@ -27,9 +27,8 @@ public class AccessLevelService : IAccessLevelService
     /// SupervisorUsers) have full access. Anyone else needs a role of the branch that holds the operation (modules
     /// and operations the branch disabled left out), held on the branch itself (a branch-level role: any entity of
     /// the branch, but a learner's or teacher's role not on a presented lesson) or, when the entity is a presented
-    /// lesson, on that lesson. A manager of one of the lesson's
-    /// departments, or of the department the DepartmentId setting names, has on the lesson the operations of the
-    /// roles he holds anywhere in the branch.
+    /// lesson, on that lesson. A manager of one of the lesson's departments, or of the department the DepartmentId
+    /// setting names, has on the lesson the operations of the roles he holds anywhere in the branch.
     /// </summary>
     public bool HasAccess(HasAccessRequest request)
     {
