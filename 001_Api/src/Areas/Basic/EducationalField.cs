@@ -25,20 +25,20 @@ namespace Api.Areas.Basic
         }
 
 
-        [HttpPost("CreateEducationalField"), Anonymous]
+        [HttpPost("CreateEducationalField")]
         public IActionResult CreateEducationalField(CreateEducationalFieldRequest request)
         {
             return BaseResult(_educationalFieldService.CreateEducationalField(new CreateEducationalFieldRequest(BaseRequest, request.Title, request.Code)));
         }
 
-        [HttpPost("UpdateEducationalField"), Anonymous]
+        [HttpPost("UpdateEducationalField")]
         public IActionResult UpdateEducationalField(UpdateEducationalFieldRequest request)
         {
             return BaseResult(_educationalFieldService.UpdateEducationalField(new UpdateEducationalFieldRequest(BaseRequest, request.EducationalFieldId,
                 request.Title, request.Code)));
         }
 
-        [HttpPost("DeleteEducationalField"), Anonymous]
+        [HttpPost("DeleteEducationalField")]
         public IActionResult DeleteEducationalField(DeleteEducationalFieldRequest request)
         {
             return BaseResult(_educationalFieldService.DeleteEducationalField(new DeleteEducationalFieldRequest(BaseRequest, request.EducationalFieldId)));
