@@ -25,19 +25,19 @@ namespace Api.Areas.Basic
         }
 
 
-        [HttpPost("CreateEmployeeType"), Anonymous]
+        [HttpPost("CreateEmployeeType")]
         public IActionResult CreateEmployeeType(CreateEmployeeTypeRequest request)
         {
             return BaseResult(_employeeTypeService.CreateEmployeeType(new CreateEmployeeTypeRequest(BaseRequest, request.Title, request.Code)));
         }
 
-        [HttpPost("UpdateEmployeeType"), Anonymous]
+        [HttpPost("UpdateEmployeeType")]
         public IActionResult UpdateEmployeeType(UpdateEmployeeTypeRequest request)
         {
             return BaseResult(_employeeTypeService.UpdateEmployeeType(new UpdateEmployeeTypeRequest(BaseRequest, request.EmployeeTypeId, request.Title, request.Code)));
         }
 
-        [HttpPost("DeleteEmployeeType"), Anonymous]
+        [HttpPost("DeleteEmployeeType")]
         public IActionResult DeleteEmployeeType(DeleteEmployeeTypeRequest request)
         {
             return BaseResult(_employeeTypeService.DeleteEmployeeType(new DeleteEmployeeTypeRequest(BaseRequest, request.EmployeeTypeId)));
