@@ -28,7 +28,6 @@ public class UnnecessaryCourseReason : BaseApi
     }
 
     [HttpPost("CreateUnnecessaryCourseReason")]
-    [Anonymous]
     public IActionResult CreateUnnecessaryCourseReason(Service.Basic.UnnecessaryCourseReason.Request.CreateUnnecessaryCourseReasonRequest request)
     {
         return BaseResult(_unnecessaryCourseReasonService.CreateUnnecessaryCourseReason(new(BaseRequest, request.Title,
@@ -36,7 +35,6 @@ public class UnnecessaryCourseReason : BaseApi
     }
 
     [HttpPost("UpdateUnnecessaryCourseReason")]
-    [Anonymous]
     public IActionResult UpdateUnnecessaryCourseReason(Service.Basic.UnnecessaryCourseReason.Request.UpdateUnnecessaryCourseReasonRequest request)
     {
         return BaseResult(_unnecessaryCourseReasonService.UpdateUnnecessaryCourseReason(new(BaseRequest, request.UnnecessaryCourseReasonId, request.Title,
@@ -44,7 +42,6 @@ public class UnnecessaryCourseReason : BaseApi
     }
 
     [HttpPost("DeleteUnnecessaryCourseReason")]
-    [Anonymous]
     public IActionResult DeleteUnnecessaryCourseReason(Service.Basic.UnnecessaryCourseReason.Request.DeleteUnnecessaryCourseReasonRequest request)
     {
         return BaseResult(_unnecessaryCourseReasonService.DeleteUnnecessaryCourseReason(new(BaseRequest, request.UnnecessaryCourseReasonId)));
