@@ -68,6 +68,13 @@ public class RoleDepartmentBranchTests(ApiFixture api)
         var listRefused = await ApiFixture.GetJson(client, "/api/Department/GetDepartmentList");
         Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(listRefused));
         using var connection = api.Open();
+        connection.Execute("""
+            INSERT INTO Membership.Role (Name, Description, BranchId, IsTeacher, IsStudent, CreateDateTime) VALUES (N'Reader', N'Reader', 1, 0, 0, GETDATE());
+            INSERT INTO Membership.RoleOperation (RoleId, OperationId) SELECT RoleId, @operation FROM Membership.Role WHERE Name = N'Reader';
+            """, new { operation = (int)EOperation.GetProductNestedCategoryList });
+        var reader = api.SignedIn(api.CreateUser("department-reader", ("Reader", EEntityType.Branch, 1)), "department-reader");
+        Assert.Equal((int)EBaseMessageStatusCode.Success, Status(await ApiFixture.GetJson(reader, "/api/Department/GetDepartmentList")));
+        Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(await Post(reader, "/api/Department/DeleteDepartment", new { departmentId = 1 })));
         Assert.Equal(0, connection.QuerySingle<int>("SELECT COUNT(*) FROM Department.Department WHERE Title = 'Refused'"));
         Assert.Equal(1, connection.QuerySingle<int>("SELECT COUNT(*) FROM Department.Department WHERE DepartmentId = 1"));
     }

@@ -66,7 +66,7 @@ public class DepartmentController : BaseApi
     [HttpPost("DeleteDepartment")]
     public IActionResult DeleteDepartment([FromBody] DeleteDepartmentRequest request)
     {
-        if (HasAccess(BaseRequest.BranchId, EEntityType.Branch, EOperation.GetProductNestedCategoryList) == false)
+        if (HasAccess(BaseRequest.BranchId, EEntityType.Branch, EOperation.UpdateProductCategory) == false)
             return AccessDenyResult();
 
         var deleteDepartmentResponse = _departmentService.DeleteDepartment(new DeleteDepartmentRequest(BaseRequest) { DepartmentId = request.DepartmentId });
