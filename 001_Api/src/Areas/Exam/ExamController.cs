@@ -108,6 +108,13 @@ public class ExamController : BaseApi
     [HttpPost("ExamReset")]
     public IActionResult ExamReset(ExamResetRequest request)
     {
+        var examDurationResponse = _examService.GetExamDuration(new GetExamDurationRequest(BaseRequest, request.ExamId));
+        if (examDurationResponse.MessageResponse.StatusCode != EBaseMessageStatusCode.OperationSuccessful)
+            return BaseResult(examDurationResponse);
+
+        if (HasAccess(examDurationResponse.PresentedLessonId, EEntityType.PresentedLesson, EOperation.GetExamInformation) == false)
+            return AccessDenyResult();
+
         var response = _examService.ExamReset(new ExamResetRequest(BaseRequest, request.ExamId)
         {
             UserLimited = Convert.ToInt32(GetCacheDefinition(DefinitionConstant.CallteacherForTeacherAddingLimitedCount)),
