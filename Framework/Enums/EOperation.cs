@@ -1,7 +1,7 @@
 // Database numbers: the value is the permission id stored with role grants. Names shared with 006 Operation keep
-// 006's numbers (DeleteTerm 4, UpdateLesson 7, UpdatePresentedLesson 11, DeletePresentedLesson 12, UpdateUser 37,
-// DeleteUser 38, SurveyResult 286, ManageUserQuestion 468, CreateExamObjection 474); the others count up from 1001
-// in the order written here.
+// 006's numbers (DeleteTerm 4, UpdateLesson 7, DeleteLesson 8, UpdatePresentedLesson 11, DeletePresentedLesson 12,
+// UpdateUser 37, DeleteUser 38, SurveyResult 286, ManageUserQuestion 468, CreateExamObjection 474); the others count
+// up from 1001 in the order written here.
 namespace Framework.Enums;
 
 /// <summary>
@@ -23,6 +23,7 @@ public enum EOperation
     CreateForumPost = 1011,
     DeleteAssignmentAttachment = 1012,
     DeleteChapterAttachment = 1013,
+    DeleteLesson = 8,
     DeleteLessonAttachments = 1014,
     DeletePresentedLesson = 12,
     DeletePresentedLessonRole = 1015,

@@ -62,7 +62,7 @@ public class LessonController : BaseApi
     [ApiExplorerSettings(GroupName = "WelrinixApi")]
     public IActionResult DeleteLesson([FromBody] DeleteLessonRequest request)
     {
-        if (!HasAccess(BaseRequest.BranchId, Framework.Enums.EEntityType.User, Framework.Enums.EOperation.UpdateLesson))
+        if (!HasAccess(BaseRequest.BranchId, Framework.Enums.EEntityType.User, Framework.Enums.EOperation.DeleteLesson))
             return AccessDenyResult();
 
         return BaseResult(_lessonService.DeleteLesson(new DeleteLessonRequest(BaseRequest)
