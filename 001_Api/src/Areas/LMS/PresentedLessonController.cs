@@ -352,6 +352,8 @@ public class PresentedLessonController : BaseApi
     [HttpPost("CreatePresentedLessons")]
     public IActionResult CreatePresentedLesson(CreatePresentedLessonRequest request)
     {
+        if (!HasAccess(BaseRequest.BranchId, EEntityType.Portal, EOperation.AddPresentedLesson))
+            return AccessDenyResult();
         return BaseResult(_presentedLessonService.CreatePresentedLesson(new CreatePresentedLessonRequest(BaseRequest)
         {
             Items = request.Items
@@ -361,6 +363,8 @@ public class PresentedLessonController : BaseApi
     [HttpPost("AddUserToPresentedLessons")]
     public IActionResult AddUserToPresentedLesson(AddUserToPresentedLessonRequest request)
     {
+        if (!HasAccess(BaseRequest.BranchId, EEntityType.Portal, EOperation.AddPresentedLessonRole))
+            return AccessDenyResult();
         return BaseResult(_presentedLessonService.AddUserToPresentedLesson(new AddUserToPresentedLessonRequest(BaseRequest)
         {
             PresentedLessonCode = request.PresentedLessonCode,
