@@ -49,6 +49,8 @@ public class AccountTests(ApiFixture api, MembershipServers servers) : IClassFix
         Is(UsernameOrPasswordIncorect, await Login(api.Anonymous(), "acc-login", "Wrong@1"));
         Assert.Equal(userId, UserId(await Login(api.Anonymous(), "acc-login", "Secret@1")));
         Assert.Equal(api.AdminId, UserId(await Login(api.Anonymous(), "admin", "Admin@123")));
+        var markup = User("acc-markup", "Se<c>&1");
+        Assert.Equal(markup, UserId(await Login(api.Anonymous(), "acc-markup", "Se<c>&1")));
     }
 
     [Fact]

@@ -190,7 +190,7 @@ namespace Api.Areas.Membership
                                 BranchId = request.BranchId,
                                 Language = BaseRequest.Language,
                                 UserName = Sanitizer.GetSafeHtmlFragment(request.UserName),
-                                Password = Sanitizer.GetSafeHtmlFragment(request.Password),
+                                Password = request.Password,
                                 MaximumAllowedCountForLock = GetCacheDefinition(DefinitionConstant.MaximumAllowedCountForLock).ConvertToInt32(),
                                 LockDuration = GetCacheDefinition(DefinitionConstant.LockDurationByMinutes).ConvertToInt32(),
                                 FaildLoginInterval = GetCacheDefinition(DefinitionConstant.FailedLoginIntervalByMinute).ConvertToInt32(),
@@ -329,7 +329,7 @@ namespace Api.Areas.Membership
                 BranchId = request.BranchId,
                 Language = BaseRequest.Language,
                 UserName = Sanitizer.GetSafeHtmlFragment(request.UserName),
-                Password = Sanitizer.GetSafeHtmlFragment(request.Password),
+                Password = request.Password,
                 MaximumAllowedCountForLock = GetCacheDefinition(DefinitionConstant.MaximumAllowedCountForLock).ConvertToInt32(),
                 LockDuration = GetCacheDefinition(DefinitionConstant.LockDurationByMinutes).ConvertToInt32(),
                 FaildLoginInterval = GetCacheDefinition(DefinitionConstant.FailedLoginIntervalByMinute).ConvertToInt32(),
@@ -1050,7 +1050,7 @@ namespace Api.Areas.Membership
 
             if (response.MessageResponse.Success)
             {
-                ArasUpdatePasswordByUsername(response.UserName, Sanitizer.GetSafeHtmlFragment(request.Password), BaseRequest.BranchId);
+                ArasUpdatePasswordByUsername(response.UserName, request.Password, BaseRequest.BranchId);
             }
 
             return BaseResult(response);
