@@ -274,6 +274,9 @@ public class UserTests(ApiFixture api, MembershipServers servers) : IClassFixtur
         var first = await Upload();
         var second = await Upload();
         Assert.False(Stored(first));
+        using (var page = new MultipartFormDataContent { { new ByteArrayContent("<p>"u8.ToArray()), "File", "me.html" } })
+            Assert.False(Succeeded(JsonDocument.Parse(await (await client.PostAsync("/api/User/UploadProfilePicture", page)).Content.ReadAsStringAsync()).RootElement));
+        Assert.True(Stored(second));
         Assert.True(Succeeded(await Post(client, "/api/User/DeleteUserImage", new { })));
         Assert.False(Stored(second));
         Assert.Equal(JsonValueKind.Null, (await ApiFixture.GetJson(client, "/api/User/GetUserProfile")).GetProperty("imageUrl").ValueKind);

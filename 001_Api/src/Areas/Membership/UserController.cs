@@ -205,7 +205,8 @@ public class UserController : BaseApi
         {
             return BaseResult(new Framework.Base.BaseResponse() { MessageResponse = GenerateMessageResponse(EBaseMessageStatusCode.Error) });
         }
-        if (string.IsNullOrWhiteSpace(Path.GetExtension(request.File.FileName)))
+        string fileExtension = Path.GetExtension(request.File.FileName);
+        if (string.IsNullOrWhiteSpace(fileExtension) || Array.IndexOf(new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp" }, fileExtension.ToLowerInvariant()) < 0)
         {
             return BaseResult(new Framework.Base.BaseResponse() { MessageResponse = GenerateMessageResponse(EBaseMessageStatusCode.Error) });
         }
@@ -272,15 +273,15 @@ public class UserController : BaseApi
     {
         var serviceResponse = _userService.ChangePassword(new ResetPasswordRequest(BaseRequest)
         {
-            Password = Sanitizer.GetSafeHtmlFragment(request.Password),
-            OldPassword = Sanitizer.GetSafeHtmlFragment(request.OldPassword),
+            Password = request.Password,
+            OldPassword = request.OldPassword,
             RegexPassword = GetCacheDefinition(DefinitionConstant.REGEX_PASSWORD_PATH),
             ConfirmPassword = request.ConfirmPassword
         });
 
         if (serviceResponse.MessageResponse.Success)
         {
-            ArasUpdatePasswordByUsername(BaseRequest.CurrentUser.UserName, Sanitizer.GetSafeHtmlFragment(request.Password), BaseRequest.BranchId);
+            ArasUpdatePasswordByUsername(BaseRequest.CurrentUser.UserName, request.Password, BaseRequest.BranchId);
         }
         return BaseResult(serviceResponse);
     }
