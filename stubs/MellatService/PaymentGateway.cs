@@ -105,12 +105,7 @@ public class bpResponseBody
     public string @return { get; set; }
 }
 
-/// <summary>
-/// The gateway's answer; ToString gives its result code, as the callers read it.
-/// </summary>
 public class bpResponse
 {
     public bpResponseBody Body { get; set; }
-
-    public override string ToString() => Body?.@return;
 }

@@ -368,7 +368,7 @@ public class PaymentController : BaseApi
                             saleOrderId = saleOrderId,
                             saleReferenceId = saleReferenceId
                         }
-                    }).Result.ToString();
+                    }).Result.Body.@return;
                     if (!string.IsNullOrEmpty(resVe))
                     {
                         if (resVe == "0")
@@ -384,7 +384,7 @@ public class PaymentController : BaseApi
                                     saleOrderId = saleOrderId,
                                     saleReferenceId = saleReferenceId
                                 }
-                            }).Result.ToString();
+                            }).Result.Body.@return;
                             if (resIn == "0")
                             {
                                 var id = Convert.ToInt64(saleOrderId);
