@@ -57,7 +57,7 @@ namespace Api.Areas.Scorm
                     Title = a.Title,
                     Identifier = a.Identifier,
                     Isvisible = a.IsVisible,
-                    IdentifieRref = baseUrl + resources.FirstOrDefault(b => b.Identifier == a.IdentifierRef)!.HRef
+                    IdentifieRref = baseUrl + resources.FirstOrDefault(b => b.Identifier == a.IdentifierRef)?.HRef
                 }).ToList());
             }
 
@@ -112,7 +112,7 @@ namespace Api.Areas.Scorm
                 var items = scormManifest.Organizations.Select(a => a.Items).ToList()[0];
                 var resources = scormManifest.Resources.ToList();
                 string baseUrl = $"{cdnUrl}/Branch-{BaseRequest.BranchId}/zip/{response.FileName}/";
-                response.Organizations.AddRange(items.Select(a => new OrganizationItem(){Title =  a.Title, Identifier = a.Identifier, Isvisible = a.IsVisible, IdentifieRref = baseUrl + resources.FirstOrDefault(b => b.Identifier == a.IdentifierRef)!.HRef}).ToList());
+                response.Organizations.AddRange(items.Select(a => new OrganizationItem(){Title =  a.Title, Identifier = a.Identifier, Isvisible = a.IsVisible, IdentifieRref = baseUrl + resources.FirstOrDefault(b => b.Identifier == a.IdentifierRef)?.HRef}).ToList());
             }
             return BaseResult(response);
         }
@@ -145,7 +145,7 @@ namespace Api.Areas.Scorm
                 var items = scormManifest.Organizations.Select(a => a.Items).ToList()[0];
                 var resources = scormManifest.Resources.ToList();
                 string baseUrl = $"{cdnUrl}/Branch-{BaseRequest.BranchId}/zip/{response.FileName}/";
-                response.Organizations.AddRange(items.Select(a => new OrganizationItem(){Title =  a.Title, Identifier = a.Identifier, Isvisible = a.IsVisible, IdentifieRref = baseUrl + resources.FirstOrDefault(b => b.Identifier == a.IdentifierRef)!.HRef}).ToList());
+                response.Organizations.AddRange(items.Select(a => new OrganizationItem(){Title =  a.Title, Identifier = a.Identifier, Isvisible = a.IsVisible, IdentifieRref = baseUrl + resources.FirstOrDefault(b => b.Identifier == a.IdentifierRef)?.HRef}).ToList());
             }
             return BaseResult(response);
         }
