@@ -352,7 +352,7 @@ public class SkyRoomController : BaseApi
         parammz.Add("language", "fa");
         parammz.Add("ttl", 3600);
         var result = ReturnResponse(serviceUrl, "createLoginUrl", parammz);
-        return result["result"].ToString();
+        return result.TryGetValue("result", out var value) ? value?.ToString() : null;
     }
 
     #endregion
