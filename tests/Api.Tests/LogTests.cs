@@ -91,12 +91,13 @@ public class LogTests(ApiFixture api) : IClassFixture<RabbitMqFixture>
     public async Task A_script_runs_only_where_the_settings_allow_it()
     {
         var script = new { sqlQuery = "SELECT COUNT(*) AS Branches FROM LMS.Branch" };
-        Assert.Equal((int)EBaseMessageStatusCode.Login, Status(await Post(api.Anonymous(), "/api/SqlManager/RunScriptWithReturnDynamic", script)));
+        Assert.Equal((int)EBaseMessageStatusCode.AccessDenied, Status(await Post(api.Admin(), "/api/SqlManager/RunScriptWithReturnDynamic", script)));
         try
         {
             Environment.SetEnvironmentVariable(SandBoxManager.EnvironmentPrefix + "SettingInfo__AllowRunScript", "true");
             SandBoxManager.Reload();
-            var rows = (await Post(api.Anonymous(), "/api/SqlManager/RunScriptWithReturnDynamic", script)).GetProperty("items");
+            Assert.Equal("err_Access_Denied", (await Post(api.Anonymous(), "/api/SqlManager/RunScriptWithReturnDynamic", script)).GetProperty("message").GetString());
+            var rows = (await Post(api.Admin(), "/api/SqlManager/RunScriptWithReturnDynamic", script)).GetProperty("items");
             Assert.Equal(1, Assert.Single(rows.EnumerateArray()).GetProperty("Branches").GetInt32());
         }
         finally

@@ -27,7 +27,6 @@ public class SqlManagerController : BaseApi
     /// <summary>
     /// اجرای اسکریپت و برگرداندن داده های حاصل از اجرای آن
     /// </summary>
-    [Anonymous]
     [HttpPost("RunScriptWithReturnDynamic")]
     public IActionResult RunScriptWithReturnDynamic([FromBody] RunScriptWithReturnDynamicRequest request)
     {
