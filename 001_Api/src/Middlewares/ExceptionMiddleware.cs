@@ -32,7 +32,6 @@ namespace Api.Middlewares
             {
                 if (e is TaskCanceledException)
                 {
-                    await _next(httpContext);
                     return;
                 }
                 
