@@ -45,9 +45,9 @@ public class AttachmentFileRepository:
              FROM [LearningPath].[Section] S
              inner join  [LearningPath].[SectionDetail] SD on SD.SectionId=S.SectionId
              inner join  [LearningPath].[SectionDetailAttachmentFile] SDA on SDA.SectionDetailId=SD.SectionDetailId and  SDA.AttachmentFileId=@AttachmentFileId";
-        // Mapping to int turns a missing row into 0, not null. If the file sits in several
+        // Mapping to int? turns a missing row into null. If the file sits in several
         // sections, the first match is returned.
-        var result = GetConnection.QueryFirstOrDefault<int>(sql, new { AttachmentFileId =attachmentFileId });
+        var result = GetConnection.QueryFirstOrDefault<int?>(sql, new { AttachmentFileId =attachmentFileId });
         return result;
     }
     /// <summary>
