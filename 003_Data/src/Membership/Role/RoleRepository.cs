@@ -26,7 +26,7 @@ public class RoleRepository : GenericRepository<Model.Membership.Role, int>, IRo
                                                    INNER JOIN Membership.UserRole ON Membership.Role.RoleId = Membership.UserRole.RoleId 
                           						 INNER JOIN Membership.Operation O ON O.OperationId = Membership.RoleOperation.OperationId
                                                    WHERE Membership.Role.BranchId={branchId} and Membership.UserRole.UserId ={userId}  
-                          						 and O.ModuleId not in( select ModuleId from Basic.DisabledModule where Basic.DisabledModule.BranchId={branchId} )";
+                          						 and coalesce(O.ModuleId , {(int)Framework.Enums.EModule.NotSpecified}) not in( select ModuleId from Basic.DisabledModule where Basic.DisabledModule.BranchId={branchId} )";
 
             return conn.Query<RoleOperationsDto>(sqlCommand, null, commandType: System.Data.CommandType.Text);
         }
