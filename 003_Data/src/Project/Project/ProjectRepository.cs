@@ -44,12 +44,13 @@ public class ProjectRepository : GenericRepository<Model.Project.Project, int>, 
 
         using (var con = GetConnection)
         {
-            // The left joins keep projects with no score or no answer; count(pa.ProjectAnswerId)
-            // then gives 0 and Score is null. Every selected non-aggregate column must stay in the
+            // The left joins keep projects with no score or no answer; count(distinct
+            // pa.ProjectAnswerId) then gives 0 and Score is null, and counts each answer once however
+            // many sections or roles join it. Every selected non-aggregate column must stay in the
             // group by.
             var sql =
                 $@"
-                select  pl.{nameof(PresentedLesson.PresentedLessonId)} , pl.{nameof(PresentedLesson.PresentedLessonTitle)},pl.{nameof(PresentedLesson.ScoreOutOfTwenty)} , p.{nameof(Model.Project.Project.Title)} , p.{nameof(Model.Project.Project.ProjectId)} as Id, p.{nameof(Model.Project.Project.StartDate)} , p.{nameof(Model.Project.Project.EndDate)}, ps.Score,count(pa.ProjectAnswerId) AnswerCount
+                select  pl.{nameof(PresentedLesson.PresentedLessonId)} , pl.{nameof(PresentedLesson.PresentedLessonTitle)},pl.{nameof(PresentedLesson.ScoreOutOfTwenty)} , p.{nameof(Model.Project.Project.Title)} , p.{nameof(Model.Project.Project.ProjectId)} as Id, p.{nameof(Model.Project.Project.StartDate)} , p.{nameof(Model.Project.Project.EndDate)}, ps.Score,count(distinct pa.ProjectAnswerId) AnswerCount
                 from Project.Project p
                 join {nameof(LearningPath)}.SectionDetailProject sdp on sdp.ProjectId = p.ProjectId
                 join LMS.PresentedLesson pl on pl.PresentedLessonId = p.PresentedLessonId
@@ -96,7 +97,7 @@ public class ProjectRepository : GenericRepository<Model.Project.Project, int>, 
         {
             var sql =
                 $@"
-                      select  pl.{nameof(PresentedLesson.PresentedLessonId)} , pl.{nameof(PresentedLesson.PresentedLessonTitle)},pl.{nameof(PresentedLesson.ScoreOutOfTwenty)}  , p.{nameof(Model.Project.Project.Title)} , p.{nameof(Model.Project.Project.ProjectId)}  Id, p.{nameof(Model.Project.Project.StartDate)} , p.{nameof(Model.Project.Project.EndDate)}, ps.Score,count(pa.ProjectAnswerId) AnswerCount
+                      select  pl.{nameof(PresentedLesson.PresentedLessonId)} , pl.{nameof(PresentedLesson.PresentedLessonTitle)},pl.{nameof(PresentedLesson.ScoreOutOfTwenty)}  , p.{nameof(Model.Project.Project.Title)} , p.{nameof(Model.Project.Project.ProjectId)}  Id, p.{nameof(Model.Project.Project.StartDate)} , p.{nameof(Model.Project.Project.EndDate)}, ps.Score,count(distinct pa.ProjectAnswerId) AnswerCount
                     from Project.Project p
                       join {nameof(LearningPath)}.SectionDetailProject sdp on sdp.ProjectId = p.ProjectId
                       join LMS.PresentedLesson pl on pl.PresentedLessonId = p.PresentedLessonId
