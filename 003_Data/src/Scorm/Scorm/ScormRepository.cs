@@ -17,8 +17,8 @@ public class ScormRepository : GenericRepository<Model.Scorm.Scorm, int>, IScorm
              FROM [LearningPath].[Section] S
              inner join  [LearningPath].[SectionDetail] SD on SD.SectionId=S.SectionId
              inner join  [LearningPath].[SectionDetailScorm] CDS on CDS.SectionDetailId=SD.SectionDetailId and  CDS.ScormId=@ScormId";
-        // Reading as a non-nullable int means a package with no section comes back as 0, not null.
-        return GetConnection.QueryFirstOrDefault<int>(query, new {ScormId= scormId});
+        // Reading as a nullable int means a package with no section comes back as null.
+        return GetConnection.QueryFirstOrDefault<int?>(query, new {ScormId= scormId});
     }
 
     /// <summary>
