@@ -9,9 +9,10 @@ namespace Model.Message;
 public class MessageMessageTag
 {
     /// <summary>
-    /// Only MessageTagId carries Key here, and MessageId does not.
+    /// Both ids carry Key, so the key is the pair of them.
     /// </summary>
     [Key]
     public int MessageTagId { get; set; }
+    [Key]
     public int MessageId { get; set; }
 }
