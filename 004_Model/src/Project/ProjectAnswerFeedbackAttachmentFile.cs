@@ -12,6 +12,7 @@ namespace Model.Project
         [Key]
         public int ProjectAnswerFeedbackId { get; set; }
 
+        [Key]
         public int AttachmentFileId { get; set; }
     }
 }
