@@ -8,7 +8,7 @@ namespace Caldabex.Distributed.Cdn.Controllers
 {
     public class FileController : Controller
     {
-        [OutputCache(Duration = 3600, VaryByParam = "none")]
+        [OutputCache(NoStore = true, Duration = 0, VaryByParam = "*")]
         public ActionResult Browse(string encryptedDate)
         {
             try
