@@ -84,6 +84,8 @@ public class CdnTests : IClassFixture<CdnFixture>
         var expected = new DirectoryInfo(Path.Combine(_cdn.Content, "Branch-7")).EnumerateFiles("*", SearchOption.AllDirectories).Sum(f => f.Length);
         var answer = _cdn.Soap("FileSizes/FileSizesService.svc", "IFileSizesService", "GetDirectorySize", "<Folderpatch>Branch-7</Folderpatch>");
         Assert.Contains($"<GetDirectorySizeResult>{expected}</GetDirectorySizeResult>", answer);
+        var missing = _cdn.Soap("FileSizes/FileSizesService.svc", "IFileSizesService", "GetDirectorySize", "<Folderpatch>Branch-404</Folderpatch>");
+        Assert.Contains("<GetDirectorySizeResult>-1</GetDirectorySizeResult>", missing);
     }
 
     [Fact]

@@ -22,6 +22,14 @@ namespace Caldabex.Distributed.Cdn.FileSizes
             {
                 return -1;
             }
+            catch (IOException)
+            {
+                return -1;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return -1;
+            }
         }
     }
 }
