@@ -14,10 +14,14 @@ namespace Caldabex.Distributed.Cdn.Scorms
         public void UnzipFile(string path, string file)
         {
             
-            string temppath = HostingEnvironment.ApplicationPhysicalPath + @"\" + path + @"\";
+            string temppath = HostingEnvironment.ApplicationPhysicalPath + @"\" + path.Replace("..", "") + @"\";
             FastZip fz = new FastZip();
-            temppath = temppath.Replace("\\\\", "\\").Replace(".", "");
+            temppath = temppath.Replace("\\\\", "\\");
             file = file.Replace("\\\\", "\\");
+            if (!Path.GetFullPath(temppath + file).StartsWith(Path.GetFullPath(temppath), StringComparison.OrdinalIgnoreCase))
+            {
+                throw new ArgumentException("The file must be inside the target folder.", "file");
+            }
             try
             {
                 var updatedPath = temppath + file.Split('.')[0];
