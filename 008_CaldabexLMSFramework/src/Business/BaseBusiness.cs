@@ -12,9 +12,10 @@ namespace Caldabex.LMS.Framework.Business
 
         protected BaseBusiness(TEntity entity)
         {
-            // _entity is separate from the public Entity property, which this constructor does not
-            // set.
+            // _entity is separate from the public Entity property, which this constructor also
+            // sets.
             _entity = entity;
+            Entity = entity;
            
         }
 
