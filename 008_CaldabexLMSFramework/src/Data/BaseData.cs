@@ -108,12 +108,12 @@ namespace Caldabex.LMS.Framework.Data
             }
         }
         /// <summary>
-        /// The scope is created without async flow, so it is not carried across the awaited commit.
+        /// The scope is created with async flow, so it is carried across the awaited commit.
         /// </summary>
         public async Task CreateBulkAsync(IEnumerable<TEntity> entities, string schema)
         {
             var bulk = new BulkOperations();
-            using (TransactionScope trans = new TransactionScope())
+            using (TransactionScope trans = new TransactionScope(TransactionScopeAsyncFlowOption.Enabled))
             {
                 using (SqlConnection conn = new SqlConnection(AppSettingHelper.GetConnectionString("CaldabexConnection")))
                 {
@@ -134,7 +134,7 @@ namespace Caldabex.LMS.Framework.Data
         public async Task CreateBulkAsync(IEnumerable<TEntity> entities, string schema, string connectionString)
         {
             var bulk = new BulkOperations();
-            using (TransactionScope trans = new TransactionScope())
+            using (TransactionScope trans = new TransactionScope(TransactionScopeAsyncFlowOption.Enabled))
             {
                 using (SqlConnection conn = new SqlConnection(AppSettingHelper.GetConnectionString(connectionString)))
                 {
@@ -170,8 +170,7 @@ namespace Caldabex.LMS.Framework.Data
         }
 
         /// <summary>
-        /// These entities are only attached, not marked modified, so saving changes writes nothing
-        /// for them unless their properties change afterwards.
+        /// These entities are attached and marked modified, so saving changes writes them whole.
         /// </summary>
         public void Update(IEnumerable<TEntity> entities)
         {
@@ -179,6 +178,7 @@ namespace Caldabex.LMS.Framework.Data
             {
                 UpdateBaseEntity(entity);
                 Entities.Attach(entity);
+                _caldabexDbContext.ModifyEntry<TEntity, TId>(entity);
             }
         }
 
@@ -193,9 +193,10 @@ namespace Caldabex.LMS.Framework.Data
                         .ForCollection(entities)
                         .WithTable(typeof(TEntity).Name)
                         .WithSchema(schema)
-                        .AddColumn(x => x.CreateDateTime)
+                        .AddAllColumns()
                         .BulkUpdate()
                         .MatchTargetOn(x => x.Id)
+                        .SetIdentityColumn(x => x.Id)
                     .Commit(conn);
                 }
                 trans.Complete();
@@ -226,7 +227,7 @@ namespace Caldabex.LMS.Framework.Data
         public async Task UpdateBulkAsync(IEnumerable<TEntity> entities, string schema)
         {
             var bulk = new BulkOperations();
-            using (TransactionScope trans = new TransactionScope())
+            using (TransactionScope trans = new TransactionScope(TransactionScopeAsyncFlowOption.Enabled))
             {
                 using (SqlConnection conn = new SqlConnection(AppSettingHelper.GetConnectionString("CaldabexConnection")))
                 {
@@ -234,9 +235,10 @@ namespace Caldabex.LMS.Framework.Data
                         .ForCollection(entities)
                         .WithTable(typeof(TEntity).Name)
                         .WithSchema(schema)
-                        .AddColumn(x => x.CreateDateTime)
+                        .AddAllColumns()
                         .BulkUpdate()
                         .MatchTargetOn(x => x.Id)
+                        .SetIdentityColumn(x => x.Id)
                     .CommitAsync(conn);
                 }
                 trans.Complete();
@@ -288,7 +290,7 @@ namespace Caldabex.LMS.Framework.Data
         public async Task DeleteBulkAsync(IEnumerable<TEntity> entities, string schema)
         {
             var bulk = new BulkOperations();
-            using (TransactionScope trans = new TransactionScope())
+            using (TransactionScope trans = new TransactionScope(TransactionScopeAsyncFlowOption.Enabled))
             {
                 using (SqlConnection conn = new SqlConnection(AppSettingHelper.GetConnectionString("CaldabexConnection")))
                 {
