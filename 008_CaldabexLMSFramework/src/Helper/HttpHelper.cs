@@ -24,8 +24,8 @@ namespace Caldabex.LMS.Framework.Helper
             {
                 using (HttpClient httpClient = new HttpClient())
                 {
-                    // _TimeOut is read as seconds, so the default 3000 gives a 50-minute timeout.
-                    httpClient.Timeout = new TimeSpan(0, 0, _TimeOut);
+                    // _TimeOut is read as milliseconds, so the default 3000 gives a 3-second timeout.
+                    httpClient.Timeout = TimeSpan.FromMilliseconds(_TimeOut);
 
                     // This blocks on Result and never checks the status code, so an error reply
                     // body is still parsed as TResponse.
@@ -50,8 +50,8 @@ namespace Caldabex.LMS.Framework.Helper
             {
                 using (HttpClient httpClient = new HttpClient())
                 {
-                    // _TimeOut is read as seconds here too.
-                    httpClient.Timeout = new TimeSpan(0, 0, _TimeOut);
+                    // _TimeOut is read as milliseconds here too.
+                    httpClient.Timeout = TimeSpan.FromMilliseconds(_TimeOut);
                     var json = httpClient.GetAsync(_EndPointAddress).Result.Content.ReadAsStringAsync().Result;
                     var response = JsonConvert.DeserializeObject<TResponse>(json);
                     return response;

@@ -12,7 +12,7 @@ namespace Framework.SIPA.SIPAProvider;
 /// </summary>
 public class SIPAProviderService
 {
-    private const int TimeOutSeconds = 30;
+    private const int TimeOutMilliseconds = 30000;
     private readonly string _tokenServiceBaseUrl;
 
     public SIPAProviderService(string tokenServiceBaseUrl)
@@ -24,7 +24,7 @@ public class SIPAProviderService
     /// Registers the payment; without an answer the response only says the connection was lost.
     /// </summary>
     public SIPASendInformationResponse SendInformation(SIPASendInformationRequest request) =>
-        new HttpHelper<SIPASendInformationResponse>(_tokenServiceBaseUrl + "/api/Token/SendInformation", TimeOutSeconds).PostRequest(request)
+        new HttpHelper<SIPASendInformationResponse>(_tokenServiceBaseUrl + "/api/Token/SendInformation", TimeOutMilliseconds).PostRequest(request)
         ?? new SIPASendInformationResponse { MessageResponse = MessageResponse.FindMessage(EBaseMessageStatusCode.ConnectionLost) };
 
     /// <summary>
@@ -32,5 +32,5 @@ public class SIPAProviderService
     /// </summary>
     public SIPASendInformationRequest GetPaymentInformation(string sipaToken) =>
         new HttpHelper<SIPASendInformationRequest>(
-            _tokenServiceBaseUrl + "/api/Token/GetPaymentInformation?token=" + Uri.EscapeDataString(sipaToken ?? ""), TimeOutSeconds).GetRequest();
+            _tokenServiceBaseUrl + "/api/Token/GetPaymentInformation?token=" + Uri.EscapeDataString(sipaToken ?? ""), TimeOutMilliseconds).GetRequest();
 }
