@@ -46,7 +46,7 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
     [Fact]
     public void NotificationManager_fetches_filled_templates_and_marks_one_read()
     {
-        Prints("notification", "fetched: 2 total, 2 unread, 1 page", "item 1: new lesson  algebra  is ready: /lessons/detail/7", "unread after reading one: 1");
+        Prints("notification", "fetched: 2 total, 2 unread, 1 page", "item 1: New lesson  Algebra  is ready: /lessons/detail/7", "unread after reading one: 1");
     }
 
     [Fact]

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Caldabex.LMS.Framework.Notification.Enum;
 using Caldabex.LMS.Framework.Notification.Model;
 using Caldabex.LMS.Framework.Notification.MessagingModel;
@@ -59,13 +60,14 @@ namespace Caldabex.LMS.Framework.Notification
         private string GenerateLink(SqlConnection Conn, string Template, List<OrderKeyValues> OrderKeyValues)
         {
             string Link = "link";
-            Template = Template.ToLower();
-            if (!Template.Contains(Link)) { return Template; }
-            List<string> result = Template.Split('|').ToList().Where(a => a.Contains(Link)).ToList();
+            string LowerTemplate = Template.ToLower();
+            if (!LowerTemplate.Contains(Link)) { return Template; }
+            List<string> result = LowerTemplate.Split('|').ToList().Where(a => a.Contains(Link)).ToList();
             if (!result.Any()) { return Template; }
             foreach (string item in result)
             {
-                int LinkId = Convert.ToInt32(item.Replace("-", "").Replace(Link, ""));
+                int LinkId;
+                if (!int.TryParse(item.Replace("-", "").Replace(Link, ""), out LinkId)) { continue; }
                 Model.Link Link1 = Conn.Get<Model.Link>(LinkId);
                 if (Link1 != null)
                 {
@@ -74,7 +76,7 @@ namespace Caldabex.LMS.Framework.Notification
                     {
                         Link2 = Link2.Replace("{" + item2.Key.ToLower() + "}", item2.Value.ToString().ToLower());
                     }
-                    Template = Template.Replace(string.Format("|{0}-{1}|", Link, LinkId), Link2);
+                    Template = Regex.Replace(Template, Regex.Escape(string.Format("|{0}-{1}|", Link, LinkId)), m => Link2, RegexOptions.IgnoreCase);
                 }
             }
             return Template;
