@@ -22,8 +22,8 @@ namespace Caldabex.LMS.Framework.Queuing
             DateTime DateTime = DateTime.Now;
             try
             {
-                // The connection, channel and queue are created on the first call only. Later
-                // calls reuse them and ignore their conection argument.
+                // The connection and channel are created on the first call only, and the queue is
+                // declared on every call. Later calls reuse them and ignore their conection argument.
                 if (connection == null)
                 {
                     connection = RabitMQConnection.GetConnection(conection);
@@ -39,6 +39,11 @@ namespace Caldabex.LMS.Framework.Queuing
                         WriteToFileHelper LogFile = new WriteToFileHelper(args.Exception.Message, @"sandbox/logs", $"{DateTime.Year}{DateTime.Month}");
                         LogFile.LogToFile();
                     };
+                    basicProperties = channel.CreateBasicProperties();
+                    basicProperties.Persistent = true;
+                }
+                if (connection != null)
+                {
                     // The durable queue and persistent messages together let queued jobs survive a
                     // broker restart.
                     channel.QueueDeclare(queue: queueName,
@@ -47,11 +52,6 @@ namespace Caldabex.LMS.Framework.Queuing
                                         autoDelete: false,
                                         arguments: null);
 
-                    basicProperties = channel.CreateBasicProperties();
-                    basicProperties.Persistent = true;
-                }
-                if (connection != null)
-                {
                     // The default exchange routes straight to the queue whose name equals the
                     // routing key.
                     channel.BasicPublish(exchange: "",
@@ -62,6 +62,12 @@ namespace Caldabex.LMS.Framework.Queuing
             }
             catch (Exception ex)
             {
+                if (connection != null && basicProperties == null)
+                {
+                    try { connection.Dispose(); } catch { }
+                    connection = null;
+                    channel = null;
+                }
                 WriteToFileHelper LogFile = new WriteToFileHelper(ex.Message, @"sandbox/logs", $"{DateTime.Year}{DateTime.Month}");
                 LogFile.LogToFile();
                 
