@@ -144,8 +144,7 @@ namespace Caldabex.LMS.Framework.Rahyab
 
             for (i = 0; i < Message.Length; i++)
             {
-                int length = 4 - string.Format("{0:X}", (int)Message.Substring(i, 1)[0]).Length;
-                UnicodeChar = string.Format("{0:D" + length + "}", 0) + string.Format("{0:X}", (int)Message.Substring(i, 1)[0]);
+                UnicodeChar = string.Format("{0:X4}", (int)Message.Substring(i, 1)[0]);
 
                 if (UnicodeChar.Length == 4)
                 {
