@@ -668,21 +668,21 @@ namespace Caldabex.LMS.Framework.Utility
         {
             var sb = new StringBuilder();
 
-            var body = expression.Body;
-
             var placeHolder = WebResource.PresentStartDate;
             var box = string.Empty;
-            // body is the expression body's ToString, so the ids and valmsg-for use the lambda's
-            // text rather than the model field name.
-            var erorr = string.Format("<span id='Validation' class='field-validation-valid uk-text-danger' data-valmsg-for='{0}' data-valmsg-replace='true'></span>", body);
+            // The field name and id come from the expression and the template prefix, so the
+            // input binds and posts like the built-in helpers.
+            var fieldName = htmlHelper.ViewData.TemplateInfo.GetFullHtmlFieldName(ExpressionHelper.GetExpressionText(expression));
+            var fieldId = TagBuilder.CreateSanitizedId(fieldName);
+            var erorr = string.Format("<span id='Validation' class='field-validation-valid uk-text-danger' data-valmsg-for='{0}' data-valmsg-replace='true'></span>", fieldName);
 
             if (CultureHelper.IsRighToLeft())
             {
-                box = string.Format("<input type='text' class='form-control' id='{0}', placeholder='{1}', data_mddatetimepicker='true', data_trigger='click', data_targetselector='#{2}', data_groupid='group1', data_fromdate='true', data_enabletimepicker='false', data_placement='left', data_englishnumber='true'/>", body, placeHolder, body);
+                box = string.Format("<input type='text' class='form-control' id='{0}' name='{3}' placeholder='{1}' data-mddatetimepicker='true' data-trigger='click' data-targetselector='#{2}' data-groupid='group1' data-fromdate='true' data-enabletimepicker='false' data-placement='left' data-englishnumber='true'/>", fieldId, placeHolder, fieldId, fieldName);
             }
             else
             {
-                box = string.Format("<input type='text' class='form-control' id='{0}', placeholder='{1}', data_mddatetimepicker='true', data_trigger='click', data_targetselector='#{2}', data_groupid='group1', data_fromdate='true', data_enabletimepicker='false', data_placement='left', data_englishnumber='true' data_enabletimepicker='false', data_placement='left' />", body, placeHolder, body);
+                box = string.Format("<input type='text' class='form-control' id='{0}' name='{3}' placeholder='{1}' data-mddatetimepicker='true' data-trigger='click' data-targetselector='#{2}' data-groupid='group1' data-fromdate='true' data-enabletimepicker='false' data-placement='left' data-englishnumber='true' />", fieldId, placeHolder, fieldId, fieldName);
             }
 
             sb.AppendFormat
@@ -692,7 +692,7 @@ namespace Caldabex.LMS.Framework.Utility
                                         <div class='form-group'>
                                             <div class='input-group'>
                                                 {1}
-                                                <div class='input-group-addon' data-mddatetimepicker='true' data-trigger='click' data-targetselector='#BeginDate' data-groupid='group1' data-fromdate='true' data-enabletimepicker='false' data-placement='left' , data-englishnumber='true'>
+                                                <div class='input-group-addon' data-mddatetimepicker='true' data-trigger='click' data-targetselector='#{3}' data-groupid='group1' data-fromdate='true' data-enabletimepicker='false' data-placement='left' data-englishnumber='true'>
                                                     <i class='material-icons'>&#xE878;</i>
                                                 </div>
                                             </div>
@@ -700,7 +700,7 @@ namespace Caldabex.LMS.Framework.Utility
                                         {2}
                                    </div>
                               </div>"
-                  , placeHolder, box, erorr);
+                  , placeHolder, box, erorr, fieldId);
 
             return MvcHtmlString.Create(sb.ToString());
         }
