@@ -140,10 +140,9 @@ namespace Caldabex.LMS.Framework.Utility
                                 // in the room is counted up to now.
                                 if (item.exitedAt == null)
                                 {
-                                    // The "hh" pattern is a 12-hour clock with no AM/PM, so an
-                                    // afternoon time parses as morning; e.g. entering at 13:00 and
-                                    // now being 15:00 gives "03:00" and a negative duration.
-                                    item.exitedAt = PersianDateHelper.ConvertToPersianDate(DateTime.Now, "yyyy-MM-dd hh:mm:ss");
+                                    // The "HH" pattern is a 24-hour clock, so an afternoon time
+                                    // keeps its hour.
+                                    item.exitedAt = PersianDateHelper.ConvertToPersianDate(DateTime.Now, "yyyy-MM-dd HH:mm:ss");
                                 }
 
                                 // DateTime.Parse uses the server's current culture; if one record
