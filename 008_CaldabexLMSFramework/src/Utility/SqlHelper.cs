@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace Caldabex.LMS.Framework.Utility
 {
@@ -9,7 +10,7 @@ namespace Caldabex.LMS.Framework.Utility
 
         /// <summary>
         /// Adds up every row's database_size after stripping spaces and "MB", so "12.50 MB" becomes
-        /// 12.5; parsing follows the current culture.
+        /// 12.5; parsing uses the invariant culture.
         /// </summary>
         public static double GetDbSize(string ConnectionStringVita)
         {
@@ -26,7 +27,7 @@ namespace Caldabex.LMS.Framework.Utility
                         while (DataReader.Read())
                         {
                             var size = DataReader["database_size"].ToString().Replace(" ", "").Replace("MB", "");
-                            sum = sum + Convert.ToDouble(size);
+                            sum = sum + Convert.ToDouble(size, CultureInfo.InvariantCulture);
                         }
 
                     }
