@@ -33,15 +33,14 @@ namespace Caldabex.LMS.Framework.Utility
                     return null;
                 }
 
-                // The server path is mapped before the leading slash is added, using the path
-                // exactly as the caller gave it.
-                var serverPath = HostingEnvironment.MapPath("~" + Path);
-
-
                 if (Path.StartsWith("/") == false)
                 {
                     Path = "/" + Path;
                 }
+
+                // The server path is mapped after the leading slash is added, before the path
+                // is lowercased.
+                var serverPath = HostingEnvironment.MapPath("~" + Path);
 
                 // The URL is lowercased, so files on disk must have lowercase names to be found on
                 // case-sensitive hosts.
@@ -69,11 +68,8 @@ namespace Caldabex.LMS.Framework.Utility
                     using (SHA384CryptoServiceProvider sha384 = new SHA384CryptoServiceProvider())
                     {
                     
-                        // The hash is taken over UTF-8 text that was decoded and then re-encoded;
-                        // this matches the served bytes only if that round trip keeps them
-                        // unchanged, for example if there is no BOM.
-                        string Text = File.ReadAllText(serverPath, Encoding.UTF8);
-                        byte[] buffer = Encoding.UTF8.GetBytes(Text);
+                        // The hash is taken over the raw file bytes, exactly as they are served.
+                        byte[] buffer = File.ReadAllBytes(serverPath);
                         byte[] sha384string = sha384.ComputeHash(buffer);
                         html += " integrity=\"sha384-" + Convert.ToBase64String(sha384string) + "\"  crossorigin=\"anonymous\"";
                     }
