@@ -349,7 +349,7 @@ namespace Caldabex.LMS.Framework.Caching
             {
                 if (_cache == null)
                 {
-                    _cache = new Cache();
+                    _cache = HttpRuntime.Cache;
                 }
             }
             catch (Exception ex)
@@ -688,7 +688,7 @@ namespace Caldabex.LMS.Framework.Caching
             if (value == null)
                 return;
 
-            if (IsSet(key))
+            if (Cache.Contains(key))
                 return;
             var policy = new System.Runtime.Caching.CacheItemPolicy
             {
@@ -716,7 +716,7 @@ namespace Caldabex.LMS.Framework.Caching
             if (value == null)
                 return;
 
-            if (IsSet(key))
+            if (Cache.Contains(key))
                 return;
 
             var policy = new System.Runtime.Caching.CacheItemPolicy
@@ -749,10 +749,10 @@ namespace Caldabex.LMS.Framework.Caching
             if (value == null)
                 return;
 
-            if (!IsSet(key))
+            if (!Cache.Contains(key))
                 return;
 
-            Cache[key] = value;
+            Cache[key] = JsonHelper.Serialize(value);
         }
 
         /// <summary>
@@ -822,11 +822,7 @@ namespace Caldabex.LMS.Framework.Caching
                 string cacheKey = string.Format(CacheKey.CacheKeyWithBranchIdAndEntityAndUserId, branchId, string.Empty, userId);
                 if (item.Key.IndexOf('-') < 0 || item.Key.IndexOf('-') + 2 > item.Key.Length)
                     continue;
-                var firstKeyCache = item.Key.Substring(0, item.Key.IndexOf('-'));
-                var firstCacheKey = cacheKey.Substring(0, cacheKey.IndexOf('-'));
-                var inBranchId = item.Key.Substring(0, item.Key.IndexOf('-') + 2);
-                var inSecondCacheKey = cacheKey.Substring(0, cacheKey.IndexOf('-') + 2);
-                if (firstKeyCache == firstCacheKey && inBranchId == inSecondCacheKey)
+                if (item.Key.Contains(string.Format(CacheKey.BranchCacheKey, branchId)) && item.Key.Contains(cacheKey.Substring(cacheKey.IndexOf("-UserId:"))))
                     Remove(item.Key);
             }
         }
