@@ -117,7 +117,7 @@ namespace Api.Areas.Jam
                 return BaseResult(_userService.UpdateUserPassword(new UpdateUserPasswordRequest(BaseRequest)
                 {
                     UserName = request.UserName,
-                    Password = Sanitizer.GetSafeHtmlFragment(request.Password),
+                    Password = request.Password,
                     RegexPassword = GetCacheDefinition(DefinitionConstant.REGEX_CONSTRAINTS_PASSWORD)
                 }));
             }
