@@ -5,11 +5,11 @@ using Framework.Enums;
 
 namespace Api.Tests;
 
-/// <summary>The nine Title/Code lookups of api/{Lookup}/..., anonymous, on the request's branch (1).</summary>
+/// <summary>The nine Title/Code lookups of api/{Lookup}/..., listed to anyone and changed by a signed-in user, on the request's branch (1).</summary>
 [Collection(ApiCollection.Name)]
 public class BasicLookupTests(ApiFixture api)
 {
-    private readonly HttpClient _client = api.Anonymous();
+    private readonly HttpClient _client = api.Admin();
 
     private async Task<JsonElement> Post(string url, object body) =>
         await (await _client.PostAsJsonAsync(url, body)).Content.ReadFromJsonAsync<JsonElement>();
@@ -23,6 +23,8 @@ public class BasicLookupTests(ApiFixture api)
     [Fact]
     public async Task Course_types_are_created_listed_in_pages_updated_and_deleted()
     {
+        var anyone = await (await api.Anonymous().PostAsJsonAsync("/api/CourseType/CreateCourseType", new { title = "Anyone", code = "x" })).Content.ReadFromJsonAsync<JsonElement>();
+        Assert.Equal("err_Access_Denied", anyone.GetProperty("message").GetString());
         var beta = (await Post("/api/CourseType/CreateCourseType", new { title = "Beta", code = "b" })).GetProperty("id").GetInt32();
         var alpha = (await Post("/api/CourseType/CreateCourseType", new { title = "Alpha", code = "a" })).GetProperty("id").GetInt32();
         Assert.Equal(new[] { "Beta", "Alpha" }, await Titles("CourseType", new { pageNumber = 1, pageSize = 10 }));

@@ -26,19 +26,19 @@ namespace Api.Areas.Basic
         }
 
 
-        [HttpPost("CreateCourseEssence"), Anonymous]
+        [HttpPost("CreateCourseEssence")]
         public IActionResult CreateCourseEssence(CreateCourseEssenceRequest request)
         {
             return BaseResult(_courseEssenceService.CreateCourseEssence(new CreateCourseEssenceRequest(BaseRequest, request.Title, request.Code)));
         }
 
-        [HttpPost("UpdateCourseEssence"), Anonymous]
+        [HttpPost("UpdateCourseEssence")]
         public IActionResult UpdateCourseEssence(UpdateCourseEssenceRequest request)
         {
             return BaseResult(_courseEssenceService.UpdateCourseEssence(new UpdateCourseEssenceRequest(BaseRequest, request.CourseEssenceId, request.Title, request.Code)));
         }
 
-        [HttpPost("DeleteCourseEssence"), Anonymous]
+        [HttpPost("DeleteCourseEssence")]
         public IActionResult DeleteCourseEssence(DeleteCourseEssenceRequest request)
         {
             return BaseResult(_courseEssenceService.DeleteCourseEssence(new DeleteCourseEssenceRequest(BaseRequest, request.CourseEssenceId)));

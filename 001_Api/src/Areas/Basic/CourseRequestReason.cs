@@ -25,20 +25,20 @@ namespace Api.Areas.Basic
         }
 
 
-        [HttpPost("CreateCourseRequestReason"), Anonymous]
+        [HttpPost("CreateCourseRequestReason")]
         public IActionResult CreateCourseRequestReason(CreateCourseRequestReasonRequest request)
         {
             return BaseResult(_courseRequestReasonService.CreateCourseRequestReason(new CreateCourseRequestReasonRequest(BaseRequest,request.Title,request.Code)));
         }
 
-        [HttpPost("UpdateCourseRequestReason"), Anonymous]
+        [HttpPost("UpdateCourseRequestReason")]
         public IActionResult UpdateCourseRequestReason(UpdateCourseRequestReasonRequest request)
         {
             return BaseResult(_courseRequestReasonService.UpdateCourseRequestReason(new UpdateCourseRequestReasonRequest(BaseRequest,request.CourseRequestReasonId,
                 request.Title,request.Code)));
         }
 
-        [HttpPost("DeleteCourseRequestReason"), Anonymous]
+        [HttpPost("DeleteCourseRequestReason")]
         public IActionResult DeleteCourseRequestReason(DeleteCourseRequestReasonRequest request)
         {
             return BaseResult(_courseRequestReasonService.DeleteCourseRequestReason(new DeleteCourseRequestReasonRequest(BaseRequest, request.CourseRequestReasonId)));

@@ -25,19 +25,19 @@ namespace Api.Areas.Basic
         }
 
 
-        [HttpPost("CreateCourseType"), Anonymous]
+        [HttpPost("CreateCourseType")]
         public IActionResult CreateCourseType(CreateCourseTypeRequest request)
         {
             return BaseResult(_courseTypeService.CreateCourseType(new CreateCourseTypeRequest(BaseRequest, request.Title, request.Code)));
         }
 
-        [HttpPost("UpdateCourseType"), Anonymous]
+        [HttpPost("UpdateCourseType")]
         public IActionResult UpdateCourseType(UpdateCourseTypeRequest request)
         {
             return BaseResult(_courseTypeService.UpdateCourseType(new UpdateCourseTypeRequest(BaseRequest, request.CourseTypeId, request.Title, request.Code)));
         }
 
-        [HttpPost("DeleteCourseType"), Anonymous]
+        [HttpPost("DeleteCourseType")]
         public IActionResult DeleteCourseType(DeleteCourseTypeRequest request)
         {
             return BaseResult(_courseTypeService.DeleteCourseType(new DeleteCourseTypeRequest(BaseRequest, request.CourseTypeId)));

@@ -25,19 +25,19 @@ namespace Api.Areas.Basic
         }
 
 
-        [HttpPost("CreateEducationMethod"), Anonymous]
+        [HttpPost("CreateEducationMethod")]
         public IActionResult CreateEducationMethod(CreateEducationMethodRequest request)
         {
             return BaseResult(_educationMethodService.CreateEducationMethod(new CreateEducationMethodRequest(BaseRequest, request.Title, request.Code)));
         }
 
-        [HttpPost("UpdateEducationMethod"), Anonymous]
+        [HttpPost("UpdateEducationMethod")]
         public IActionResult UpdateEducationMethod(UpdateEducationMethodRequest request)
         {
             return BaseResult(_educationMethodService.UpdateEducationMethod(new UpdateEducationMethodRequest(BaseRequest, request.EducationMethodId, request.Title, request.Code)));
         }
 
-        [HttpPost("DeleteEducationMethod"), Anonymous]
+        [HttpPost("DeleteEducationMethod")]
         public IActionResult DeleteEducationMethod(DeleteEducationMethodRequest request)
         {
             return BaseResult(_educationMethodService.DeleteEducationMethod(new DeleteEducationMethodRequest(BaseRequest, request.EducationMethodId)));

@@ -25,19 +25,19 @@ namespace Api.Areas.Basic
         }
 
 
-        [HttpPost("CreateEducationType"), Anonymous]
+        [HttpPost("CreateEducationType")]
         public IActionResult CreateEducationType(CreateEducationTypeRequest request)
         {
             return BaseResult(_educationTypeService.CreateEducationType(new CreateEducationTypeRequest(BaseRequest, request.Title, request.Code)));
         }
 
-        [HttpPost("UpdateEducationType"), Anonymous]
+        [HttpPost("UpdateEducationType")]
         public IActionResult UpdateEducationType(UpdateEducationTypeRequest request)
         {
             return BaseResult(_educationTypeService.UpdateEducationType(new UpdateEducationTypeRequest(BaseRequest, request.EducationTypeId, request.Title, request.Code)));
         }
 
-        [HttpPost("DeleteEducationType"), Anonymous]
+        [HttpPost("DeleteEducationType")]
         public IActionResult DeleteEducationType(DeleteEducationTypeRequest request)
         {
             return BaseResult(_educationTypeService.DeleteEducationType(new DeleteEducationTypeRequest(BaseRequest, request.EducationTypeId)));

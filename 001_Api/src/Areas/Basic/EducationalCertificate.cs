@@ -25,20 +25,20 @@ namespace Api.Areas.Basic
         }
 
 
-        [HttpPost("CreateEducationalCertificate"), Anonymous]
+        [HttpPost("CreateEducationalCertificate")]
         public IActionResult CreateEducationalCertificate(CreateEducationalCertificateRequest request)
         {
             return BaseResult(_educationalCertificateService.CreateEducationalCertificate(new CreateEducationalCertificateRequest(BaseRequest, request.Title, request.Code)));
         }
 
-        [HttpPost("UpdateEducationalCertificate"), Anonymous]
+        [HttpPost("UpdateEducationalCertificate")]
         public IActionResult UpdateEducationalCertificate(UpdateEducationalCertificateRequest request)
         {
             return BaseResult(_educationalCertificateService.UpdateEducationalCertificate(new UpdateEducationalCertificateRequest(BaseRequest, request.EducationalCertificateId,
                 request.Title,request.Code)));
         }
 
-        [HttpPost("DeleteEducationalCertificate"), Anonymous]
+        [HttpPost("DeleteEducationalCertificate")]
         public IActionResult DeleteEducationalCertificate(DeleteEducationalCertificateRequest request)
         {
             return BaseResult(_educationalCertificateService.DeleteEducationalCertificate(new DeleteEducationalCertificateRequest(BaseRequest, request.EducationalCertificateId)));
