@@ -5,7 +5,7 @@ using Framework.Enums;
 namespace Api.Tests;
 
 /// <summary>
-/// Issue 17: practices, projects and surveys, for a learner of a lesson that has them.
+/// Practices, projects and surveys, for a learner of a lesson that has them.
 /// </summary>
 [Collection(ApiCollection.Name)]
 public class AssignmentTests(ApiFixture api)

@@ -12,7 +12,7 @@ using RabbitMQ.Client;
 namespace Api.Tests;
 
 /// <summary>
-/// Issue 16: files (FTP, activity log on RabbitMQ), videos, contents, H5P, SCORM and the allowed file types.
+/// Files (FTP, activity log on RabbitMQ), videos, contents, H5P, SCORM and the allowed file types.
 /// </summary>
 [Collection(ApiCollection.Name)]
 public class ContentTests(ApiFixture api)
