@@ -53,10 +53,10 @@ namespace Api.Areas.Message
         [HttpPost("SendMessage")]
         public IActionResult SendMessage([FromBody] Service.Message.UserRecipientMessageBox.Request.SendMessageRequest request)
         {
-            // EntityType 2 also needs the extra operation checked here. The general send check
-            // below still runs afterwards, so type 2 must pass both checks while other types pass
-            // only the second.
-            if (request.EntityType == 2 && !HasAccess(request.EntityId, (EEntityType) request.EntityType, EOperation.ارسال_پيام_به_همه))
+            // A presented lesson also needs the extra operation checked here. The general send check
+            // below still runs afterwards, so a presented lesson must pass both checks while other
+            // types pass only the second.
+            if (request.EntityType == (int)EEntityType.PresentedLesson && !HasAccess(request.EntityId, (EEntityType) request.EntityType, EOperation.ارسال_پيام_به_همه))
             {
                 return AccessDenyResult();
             }

@@ -23,13 +23,13 @@ public class AnnouncementRepository : GenericRepository<Model.Announcement.Annou
 
         using (var db = GetConnection)
         {
-            // EntityType 1 is fixed here, and the branch id is used both as the role entity id and
-            // as the department branch id.
+            // The branch entity type is fixed here, and the branch id is used both as the role entity
+            // id and as the department branch id.
             var result = db.Query<Model.Announcement.Announcement>(
                 sql,
                 new
                 {
-                    EntityType = 1,
+                    EntityType = (int)Framework.Enums.EEntityType.Branch,
                     EntityId = branchId,
                     UserId = userId
                 });
