@@ -820,8 +820,6 @@ namespace Caldabex.LMS.Framework.Caching
             foreach (var item in Cache)
             {
                 string cacheKey = string.Format(CacheKey.CacheKeyWithBranchIdAndEntityAndUserId, branchId, string.Empty, userId);
-                if (item.Key.IndexOf('-') < 0 || item.Key.IndexOf('-') + 2 > item.Key.Length)
-                    continue;
                 if (item.Key.Contains(string.Format(CacheKey.BranchCacheKey, branchId)) && item.Key.Contains(cacheKey.Substring(cacheKey.IndexOf("-UserId:"))))
                     Remove(item.Key);
             }
