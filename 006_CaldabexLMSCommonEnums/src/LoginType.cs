@@ -8,6 +8,6 @@ namespace Caldabex.LMS.Common.Enums
         DirectWelrinix = 1,
         ActiveDirectory = 2,
         Veldania = 3,
-        Otp = 3,
+        Otp = 4,
     }
 }

@@ -796,15 +796,11 @@ namespace Caldabex.LMS.Common.Enums
         // files
         [OperationDescription(Modules.ManagefilesSetting, "مدیریت فایل های قابل بارگذاری")]
         ManageUploadedFiles = 338, // UploadedFiles
-        /// <summary>
-        /// The two mime-type entries that follow are paired by name with labels in the other order.
-        /// Code that shows the label and code that checks the member refer to different actions.
-        /// </summary>
         [OperationDescription(Modules.ManagefilesSetting, "مشاهده مدیریت پسوند فایل ها")]
         ShowMimeTypes = 339, // UploadedFiles
-        [OperationDescription(Modules.ManagefilesSetting, "حذف آیتم در مدیریت پسوند فایل ها")]
-        AddMimeType = 340, // UploadedFiles
         [OperationDescription(Modules.ManagefilesSetting, "افزودن آیتم در مدیریت پسوند فایل ها")]
+        AddMimeType = 340, // UploadedFiles
+        [OperationDescription(Modules.ManagefilesSetting, "حذف آیتم در مدیریت پسوند فایل ها")]
         DeleteMimeType = 341, // UploadedFiles
         [OperationDescription(Modules.Patch, "مدیریت نشست های آنلاین")]
         OnlineUserManagement = 342,

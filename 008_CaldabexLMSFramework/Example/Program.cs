@@ -144,6 +144,10 @@ CREATE TABLE [dbo].[Sample] (SampleId INT IDENTITY(1,1) PRIMARY KEY, Title NVARC
             Console.WriteLine("contains: " + cache.Contain("lesson:7"));
             cache.Remove("lesson:7");
             Console.WriteLine("after remove: " + (cache.Retrieve<Dictionary<string, string>>("lesson:7") == null ? "null" : "present"));
+            cache.Store("BranchId:1-Entity:Lesson-UserId:7-", "mine", 1);
+            cache.Store("BranchId:1-Entity:Lesson-UserId:8-", "another's", 1);
+            cache.RemoveByUserId(1, 7);
+            Console.WriteLine($"by user: 7 {cache.Contain("BranchId:1-Entity:Lesson-UserId:7-")}, 8 {cache.Contain("BranchId:1-Entity:Lesson-UserId:8-")}");
         }
 
         private static void Queue()
@@ -157,6 +161,11 @@ CREATE TABLE [dbo].[Sample] (SampleId INT IDENTITY(1,1) PRIMARY KEY, Title NVARC
                 received = consumer.BasicConsume(queueName, QueuingHelper.GetRabitMQConnectionModel());
             foreach (var item in received)
                 Console.WriteLine($"received: branch {item.BranchId} sender {item.SenderUserId} operation {item.OperationId} to {string.Join(",", item.ReciveUserIds)}");
+            manager.Add(new AddNotificationRequest(3, 12, ENotificationType.Student, 6) { ReciveUserIds = new List<int> { 23 } });
+            QueueRequest one = null;
+            for (var i = 0; i < 50 && one == null; i++, Thread.Sleep(100))
+                one = consumer.Receive(queueName);
+            Console.WriteLine($"received one: sender {one.SenderUserId} operation {one.OperationId}");
             // QueueProducer keeps its broker connection for the life of the process, so end it here.
             Environment.Exit(0);
         }
@@ -254,6 +263,13 @@ CREATE TABLE [dbo].[Sample] (SampleId INT IDENTITY(1,1) PRIMARY KEY, Title NVARC
             var fresh = Path.Combine(folder, "fresh.jpg");
             PictureProcessor.Resize(source, fresh, 100, 100);
             Console.WriteLine("over a longer file: " + (new FileInfo(target).Length == new FileInfo(fresh).Length ? "as long as a new one" : "old tail left"));
+            using (var stream = File.OpenRead(source))
+            using (var original = Image.FromFile(source))
+            {
+                var images = new[] { PictureProcessor.Resize(source, 100, 100, ImageFormats.Png), PictureProcessor.Resize(File.ReadAllBytes(source), 100, 100, ImageFormats.Png),
+                    PictureProcessor.Resize(stream, 100, 100, ImageFormats.Png), PictureProcessor.Resize(original, 100, 100, ImageFormats.Png) };
+                Console.WriteLine("as images: " + string.Join(" ", images.Select(a => $"{a.Width}x{a.Height}")));
+            }
             Directory.Delete(folder, true);
         }
 

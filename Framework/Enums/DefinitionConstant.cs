@@ -105,6 +105,7 @@ public enum DefinitionConstant
     LimitedDayNotActivity,
     LockDurationByMinutes,
     MaximumAllowedCountForLock,
+    MellatDepositId,
     MellatPassword,
     MellatTerminalId,
     MellatUsername,

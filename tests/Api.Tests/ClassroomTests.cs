@@ -334,6 +334,7 @@ public class CitraTests(ApiFixture api, ClassroomServers servers) : ClassroomTes
         Servers.Citra.AddRecording(95, "Lecture", Now.AddDays(-1).AddMinutes(5), Now.AddDays(-1).AddMinutes(55));
 
         Assert.Equal((int)EBaseMessageStatusCode.RecordNotFound, StatusCode(await Detail(others)));
+        Assert.Equal(HttpStatusCode.NotFound, (await Client.GetAsync($"/api/Citra?presentedLessonId={LessonId}")).StatusCode);
         Assert.False(Servers.Citra.IsInRoom(95, CitraUser));
         Assert.Equal(JsonValueKind.Null,
             (await Get($"/api/Citra/EnterCitra?presentedLessonId={LessonId}&sectionDetailCitraSessionId={others}")).GetProperty("citraUrl").ValueKind);

@@ -49,8 +49,8 @@ public class PaymentTests(ApiFixture api)
         var (paymentId, status, _) = Payment(userId);
         Assert.Equal(-100, status);
         using (var connection = api.Open())
-            Assert.Equal((1000f, refId, takeCourseId), connection.QuerySingle<(float, string, int)>(
-                "SELECT p.Amount, p.ReferenceNumber, t.TakeCourseId FROM Payment.Payment p JOIN Payment.TakeCourcePayment t ON t.PaymentId = p.PaymentId WHERE p.PaymentId = @paymentId", new { paymentId }));
+            Assert.Equal((1000f, refId, "1", takeCourseId), connection.QuerySingle<(float, string, string, int)>(
+                "SELECT p.Amount, p.ReferenceNumber, p.DepositNumber, t.TakeCourseId FROM Payment.Payment p JOIN Payment.TakeCourcePayment t ON t.PaymentId = p.PaymentId WHERE p.PaymentId = @paymentId", new { paymentId }));
 
         var answer = new[] { ("RefId", refId), ("ResCode", "0"), ("SaleOrderId", paymentId.ToString()), ("SaleReferenceId", "555") };
         Assert.Equal($"/PaymentResult/{presentedLessonId}/{takeCourseId}/555/43", await GatewayAnswer(presentedLessonId, takeCourseId, answer));

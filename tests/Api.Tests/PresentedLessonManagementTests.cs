@@ -107,6 +107,7 @@ public class PresentedLessonManagementTests(ApiFixture api)
         Assert.Equal(EBaseMessageStatusCode.AccessDenied, Status(await Post(student, Url + "DeletePresentedLesson", new { presentedLessonId = s.Current })));
         Assert.Equal(EBaseMessageStatusCode.AccessDenied, Status(await Post(student, Url + "AddUserToPresentedLesson", new { presentedLessonId = s.Open, userId = s.Student, roleId = RoleId("Teacher") })));
         Assert.Equal(EBaseMessageStatusCode.AccessDenied, Status(await ApiFixture.GetJson(student, Url + $"GetPresentedLessonUserRoleList?presentedLessonId={s.Current}")));
+        Assert.Equal(EBaseMessageStatusCode.AccessDenied, Status(await ApiFixture.GetJson(student, Url + $"GetPresentedLessonUsersInfo?presentedLessonCode=Alpha {s.Tag}")));
     }
 
     [Fact]

@@ -40,6 +40,14 @@ public class UserApiTests(ArasFactory factory) : IClassFixture<ArasFactory>
     }
 
     [Fact]
+    public async Task CancelledRequest_EndsWithoutRunningAgain()
+    {
+        var runs = 0;
+        await new ARAS.Middleware.ExceptionMiddleware(_ => { runs++; throw new TaskCanceledException(); }).InvokeAsync(new Microsoft.AspNetCore.Http.DefaultHttpContext());
+        Assert.Equal(1, runs);
+    }
+
+    [Fact]
     public async Task Home_AnswersAras()
     {
         Assert.Equal("Aras", await _client.GetStringAsync("/"));

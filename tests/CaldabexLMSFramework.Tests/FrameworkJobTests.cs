@@ -34,13 +34,13 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
     [Fact]
     public void RedisCacheManager_stores_reads_and_removes()
     {
-        Prints("redis", "stored: Algebra", "contains: True", "after remove: null");
+        Prints("redis", "stored: Algebra", "contains: True", "after remove: null", "by user: 7 False, 8 True");
     }
 
     [Fact]
     public void NotificationManager_enqueues_and_QueueConsumer_reads_it_back()
     {
-        Prints("queue", "received: branch 3 sender 11 operation 5 to 21,22");
+        Prints("queue", "received: branch 3 sender 11 operation 5 to 21,22", "received one: sender 12 operation 6");
     }
 
     [Fact]
@@ -84,7 +84,7 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
     [Fact]
     public void PictureProcessor_crops_to_the_box_in_the_save_paths_format()
     {
-        Prints("picture", "resized: 100x100 jpeg", "over a longer file: as long as a new one");
+        Prints("picture", "resized: 100x100 jpeg", "over a longer file: as long as a new one", "as images: 100x100 100x100 100x100 100x100");
     }
 
     [Fact]

@@ -2,6 +2,7 @@ using System.Data.SqlClient;
 using Dapper;
 using Data.Basic.CourseType;
 using Data.LMS.PresentedLesson;
+using Data.LMS.PresentedLessonPoint;
 using Data.Membership.AddAndDelete;
 using Data.Membership.Role;
 using Data.Membership.User;
@@ -11,6 +12,7 @@ using Data.Message.UserRecipientMessageBox;
 using Data.Message.UserSenderMessageBox;
 using Data.Payment.Payment;
 using Data.Payment.TakeCourcePayment;
+using Data.Project.ProjectAttachmentFile;
 using Data.UnitOfWork;
 using Framework.Enums;
 using Framework.Helper;
@@ -63,6 +65,24 @@ public class RepositoryTests(WelrinixFixture db)
         Assert.Throws<ArgumentException>(() => userBranches.DeleteList("UserId=@UserId", new { UserId = roleId + 1000 }));
         userBranches.DeleteList("where UserId=@UserId", new { UserId = roleId + 1000 });
         Assert.Equal(0, userBranches.RecordCount("where UserId=@UserId", new { UserId = roleId + 1000 }));
+    }
+
+    [Fact]
+    public void RowsKeyedByTheirOwnersKeepEqualValuesApart()
+    {
+        // Two users' equal ratings of one offering.
+        var points = new PresentedLessonPointRepository();
+        points.Add(new Model.LMS.PresentedLessonPoint { Point = 4, PresentedLessonId = 900, UserId = 1, CreateDateTime = DateTime.Now });
+        points.Add(new Model.LMS.PresentedLessonPoint { Point = 4, PresentedLessonId = 900, UserId = 2, CreateDateTime = DateTime.Now });
+        Assert.Equal(1, points.Update(new Model.LMS.PresentedLessonPoint { Point = 5, PresentedLessonId = 900, UserId = 2, CreateDateTime = DateTime.Now }));
+        Assert.Equal(new[] { 4f, 5f }, points.GetList("where PresentedLessonId=@Id", new { Id = 900 }).OrderBy(a => a.UserId).Select(a => a.Point));
+
+        // Two files of one project.
+        var files = new ProjectAttachmentFileRepository();
+        files.Add(new Model.Project.ProjectAttachmentFile { ProjectId = 900, AttachmentFileId = 1, CreateDateTime = DateTime.Now });
+        files.Add(new Model.Project.ProjectAttachmentFile { ProjectId = 900, AttachmentFileId = 2, CreateDateTime = DateTime.Now });
+        Assert.Equal(1, files.Delete(new Model.Project.ProjectAttachmentFile { ProjectId = 900, AttachmentFileId = 1 }));
+        Assert.Equal(new[] { 2 }, files.GetList("where ProjectId=@Id", new { Id = 900 }).Select(a => a.AttachmentFileId));
     }
 
     [Fact]

@@ -25,10 +25,9 @@ namespace ARAS.Middleware
             }
             catch (Exception ex)
             {
-                // when client is disconnected from the server this code helps to call the next request without error
+                // when client is disconnected from the server the request ends here, without an error
                 if (ex is TaskCanceledException)
                 {
-                    await _next(httpContext);
                     return;
                 }
                 await HandleExceptionAsync(httpContext, ex);

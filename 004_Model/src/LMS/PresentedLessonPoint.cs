@@ -8,11 +8,12 @@ namespace Model.LMS;
 [Table(nameof(PresentedLessonPoint), Schema = "LMS")]
 public class PresentedLessonPoint : BaseModel
 {
-    [Key]
     public float Point { get; set; }
     /// <summary>
     /// Per user and offering.
     /// </summary>
+    [Key]
     public int PresentedLessonId { get; set; }
+    [Key]
     public int UserId { get; set; }
 }

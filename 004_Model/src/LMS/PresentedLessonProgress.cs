@@ -12,8 +12,9 @@ public class PresentedLessonProgress : BaseModel
     /// <summary>
     /// Stored as a float value.
     /// </summary>
-    [Key]
     public float Progress { get; set; }
+    [Key]
     public int PresentedLessonId { get; set; }
+    [Key]
     public int UserId { get; set; }
 }

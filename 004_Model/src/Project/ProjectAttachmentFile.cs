@@ -12,6 +12,7 @@ namespace Model.Project
         [Key]
         public int ProjectId { get; set; }
 
+        [Key]
         public int AttachmentFileId { get; set; }
 
         /// <summary>

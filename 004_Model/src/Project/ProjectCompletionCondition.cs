@@ -17,6 +17,7 @@ namespace Model.Project
         /// </summary>
         public int? PercentageOfRequiredScore { get; set; }
 
+        [Key]
         public int ProjectId { get; set; }
     }
 }

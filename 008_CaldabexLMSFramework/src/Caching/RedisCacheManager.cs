@@ -41,10 +41,11 @@ namespace Caldabex.LMS.Framework.Caching
         private string _installationCachekey;
         public RedisCacheManager()
         {
-            // The multiplexer is static and shared. It is replaced when it reports disconnected,
-            // and this check is not synchronized, so concurrent constructors may each connect.
-            if (_connectionMultiplexer == null || !_connectionMultiplexer.IsConnected)
-                _connectionMultiplexer = ConnectionMultiplexer.Connect(RedisCacheManager.configurations.Value);
+            // The multiplexer is static and shared, made once under a lock; while the server is
+            // down it keeps retrying (AbortOnConnectFail false), so it is never replaced.
+            lock (configurations)
+                if (_connectionMultiplexer == null)
+                    _connectionMultiplexer = ConnectionMultiplexer.Connect(RedisCacheManager.configurations.Value);
 
             _dataBase = _connectionMultiplexer.GetDatabase();
             var endpoints = _connectionMultiplexer.GetEndPoints();
@@ -252,16 +253,10 @@ namespace Caldabex.LMS.Framework.Caching
             var CacheStringToCheckContaining = string.Format("BranchId:{0}-Entity:{1}-UserId:{2}-", branchId, "", userId);
             foreach (var key in _server.Keys())
             {
-                // The comparison uses only text up to the first '-' plus two characters. In
-                // practice this is the branch segment, with the installation key prepended only on
-                // the key side. Keys that contain no '-' make Substring throw.
-                if (string.Format((string)((RedisKey)_installationCachekey + key))
-                    .ToString().Substring(0, key.ToString().IndexOf('-')) ==
-                   CacheStringToCheckContaining.Substring(0, CacheStringToCheckContaining.IndexOf('-')) &&
-
-                   string.Format((string)((RedisKey)_installationCachekey + key))
-                    .ToString().Substring(0, string.Format((string)((RedisKey)_installationCachekey + key)).ToString().IndexOf('-') + 2) ==
-                   CacheStringToCheckContaining.Substring(0, CacheStringToCheckContaining.IndexOf('-') + 2))
+                // The user's keys of the branch, of any entity: the installation key and branch
+                // segment start the key, and the user segment follows the entity.
+                if (key.ToString().StartsWith(_installationCachekey + string.Format("BranchId:{0}-", branchId)) &&
+                   key.ToString().Contains(CacheStringToCheckContaining.Substring(CacheStringToCheckContaining.IndexOf("-UserId:"))))
                 {
                     RemoveByPattern(key);
                 }

@@ -11,14 +11,13 @@ namespace Caldabex.LMS.Framework.Queuing
     {
         public TEntity Receive(string queueName)
         {
-            // This uses a default-constructed connection model rather than one supplied by the
-            // caller.
-            using (var connection = RabitMQConnection.GetConnection(new RabitMQConnectionViewModel()))
+            // The broker is the one the application's settings name.
+            using (var connection = RabitMQConnection.GetConnection(QueuingHelper.GetRabitMQConnectionModel()))
             using (var channel = connection.CreateModel())
             {
                 // A declare must match the flags of an existing queue, or the broker closes the
-                // channel.
-                channel.QueueDeclare(queueName, false, false, false, null);
+                // channel: durable, as Enqueue declares it.
+                channel.QueueDeclare(queueName, true, false, false, null);
                 var consumer = new EventingBasicConsumer(channel);
                 // With autoAck true the broker drops the message once fetched, so a
                 // deserialization failure loses it. An empty queue returns null.

@@ -285,14 +285,10 @@ namespace Caldabex.LMS.Framework.Rahyab
         }
 
         /// <summary>
-        /// Builds the same request as the batch method for a single address. Before that, it sends
-        /// a separate test message through the web service.
+        /// Builds the same request as the batch method for a single address.
         /// </summary>
         private string[] SendSMS_Single(string Message, string DestinationAddress, bool IsFlash)
         {
-            var service = new SendWebService();
-            string testResponse = "";
-            service.SendSMS_Single(ServiceID, ServiceToken, "تست ارتباط", DestinationAddress, Number, userName, password, Company, IP_Send, ref testResponse);
             string IsPersianInStr;
             string BatchID = string.Empty;
             string[] result = new string[2];

@@ -233,6 +233,7 @@ namespace Caldabex.LMS.Framework.Utility
                     
                 };
                 ImageBuilder.Current.Build(imagePath, memoryStream, settings);
+                memoryStream.Seek(0, SeekOrigin.Begin);
                 // Image.FromStream keeps reading from the stream it was given, yet this stream is
                 // disposed when the using block ends, so later use of the image depends on GDI+
                 // having already decoded it.
@@ -276,6 +277,7 @@ namespace Caldabex.LMS.Framework.Utility
                     
                 };
                 ImageBuilder.Current.Build(buffer, memoryStream, settings);
+                memoryStream.Seek(0, SeekOrigin.Begin);
                 image = Image.FromStream(memoryStream);
             }
 
@@ -315,6 +317,7 @@ namespace Caldabex.LMS.Framework.Utility
                     
                 };
                 ImageBuilder.Current.Build(stream, memoryStream, settings);
+                memoryStream.Seek(0, SeekOrigin.Begin);
                 image = Image.FromStream(memoryStream);
             }
 
@@ -351,6 +354,7 @@ namespace Caldabex.LMS.Framework.Utility
                     
                 };
                 ImageBuilder.Current.Build(image, memoryStream, settings);
+                memoryStream.Seek(0, SeekOrigin.Begin);
                 newImage = Image.FromStream(memoryStream);
             }
 

@@ -188,6 +188,7 @@ namespace Api.Areas.Citra
             return BaseResult(_citraService.GetPastCitraList(new GetCitraWidgetRequest(BaseRequest) { CollectionHelper = request }));
         }
 
+        [NonAction]
         [ApiExplorerSettings(IgnoreApi = true)]
         public string CitraLogin(int presentedLessonId)
         {

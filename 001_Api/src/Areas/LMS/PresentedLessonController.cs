@@ -398,6 +398,8 @@ public class PresentedLessonController : BaseApi
     [HttpGet("GetPresentedLessonUsersInfo")]
     public IActionResult GetPresentedLessonUsersInfo([FromQuery] string presentedLessonCode)
     {
+        if (!HasAccess(BaseRequest.BranchId, EEntityType.Portal, EOperation.GetPresentedLessonRole))
+            return AccessDenyResult();
         return BaseResult(_presentedLessonService.GetAllPresentedLessonUserInfo(new GetAllPresentedLessonUserInfoRequest(BaseRequest, presentedLessonCode)));
     }
 

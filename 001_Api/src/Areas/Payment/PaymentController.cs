@@ -101,7 +101,7 @@ public class PaymentController : BaseApi
         {
             return BaseResult(GenerateMessageResponse(EBaseMessageStatusCode.InvalidDefinition));
         }
-        var depositNumberDefinition = GetCacheDefinition(DefinitionConstant.MellatPassword);
+        var depositNumberDefinition = GetCacheDefinition(DefinitionConstant.MellatDepositId);
         if (string.IsNullOrEmpty(depositNumberDefinition))
         {
             return BaseResult(GenerateMessageResponse(EBaseMessageStatusCode.InvalidDefinition));
