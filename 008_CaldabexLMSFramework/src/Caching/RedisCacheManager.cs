@@ -251,12 +251,13 @@ namespace Caldabex.LMS.Framework.Caching
             // The entity slot is formatted as empty, so this yields
             // "BranchId:{b}-Entity:-UserId:{u}-".
             var CacheStringToCheckContaining = string.Format("BranchId:{0}-Entity:{1}-UserId:{2}-", branchId, "", userId);
+            // The user's keys of the branch, of any entity: the installation key and branch segment
+            // start the key, and the user segment follows the entity.
+            var branchPrefix = _installationCachekey + string.Format("BranchId:{0}-", branchId);
+            var userSegment = CacheStringToCheckContaining.Substring(CacheStringToCheckContaining.IndexOf("-UserId:"));
             foreach (var key in _server.Keys())
             {
-                // The user's keys of the branch, of any entity: the installation key and branch
-                // segment start the key, and the user segment follows the entity.
-                if (key.ToString().StartsWith(_installationCachekey + string.Format("BranchId:{0}-", branchId)) &&
-                   key.ToString().Contains(CacheStringToCheckContaining.Substring(CacheStringToCheckContaining.IndexOf("-UserId:"))))
+                if (key.ToString().StartsWith(branchPrefix) && key.ToString().Contains(userSegment))
                 {
                     RemoveByPattern(key);
                 }
