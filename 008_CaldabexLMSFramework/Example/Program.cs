@@ -148,6 +148,10 @@ CREATE TABLE [dbo].[Sample] (SampleId INT IDENTITY(1,1) PRIMARY KEY, Title NVARC
             cache.Store("BranchId:1-Entity:Lesson-UserId:8-", "another's", 1);
             cache.RemoveByUserId(1, 7);
             Console.WriteLine($"by user: 7 {cache.Contain("BranchId:1-Entity:Lesson-UserId:7-")}, 8 {cache.Contain("BranchId:1-Entity:Lesson-UserId:8-")}");
+            cache.Store("lessons", new List<string> { "Algebra" }, 1);
+            cache.AppendToCollection("lessons", "Geometry");
+            cache.ModifyCollection("lessons", "Physics");
+            Console.WriteLine("collection: " + string.Join(", ", cache.Retrieve<List<string>>("lessons")));
         }
 
         private static void Queue()

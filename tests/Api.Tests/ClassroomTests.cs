@@ -308,6 +308,15 @@ public class CitraTests(ApiFixture api, ClassroomServers servers) : ClassroomTes
     }
 
     [Fact]
+    public async Task Entering_before_the_detail_made_the_learners_citra_account_still_answers()
+    {
+        Learner();
+        var entered = await Get($"/api/Citra/EnterCitra?presentedLessonId={LessonId}&sectionDetailCitraSessionId={Session(96, Now, 60)}");
+        Assert.Equal((int)EBaseMessageStatusCode.Success, StatusCode(entered));
+        Assert.Equal($"{Servers.Citra.Url}/rooms/96?token=", entered.GetProperty("citraUrl").GetString());
+    }
+
+    [Fact]
     public async Task Recordings_made_in_the_sessions_are_listed_and_linked()
     {
         Learner();

@@ -34,7 +34,7 @@ public class FrameworkJobTests : IClassFixture<ExampleFixture>
     [Fact]
     public void RedisCacheManager_stores_reads_and_removes()
     {
-        Prints("redis", "stored: Algebra", "contains: True", "after remove: null", "by user: 7 False, 8 True");
+        Prints("redis", "stored: Algebra", "contains: True", "after remove: null", "by user: 7 False, 8 True", "collection: Algebra, Geometry, Physics");
     }
 
     [Fact]

@@ -177,22 +177,23 @@ namespace Caldabex.LMS.Framework.Caching
         public void AppendToCollection(string key, object value)
         {
             key = _installationCachekey + key;
-            var valueToCache = JsonHelper.Serialize(value);
+            var collection = JsonHelper.Deserialize<List<object>>((byte[])_dataBase.StringGet(key)) ?? new List<object>();
+            collection.Add(value);
+            var valueToCache = JsonHelper.Serialize(collection);
 
-            // APPEND concatenates raw JSON onto the existing string, so two appends produce two
-            // JSON texts back to back and no longer a single JSON array. The key gets no expiry.
-            _dataBase.StringAppend(key, valueToCache);
+            // The value joins the JSON array held at key (a new one when there is none) and the array
+            // is written back whole. A new key gets no expiry; an existing one keeps its own.
+            _dataBase.StringSet(key, valueToCache, null, true);
         }
         public void ModifyCollection(string key, object value)
         {
             key = _installationCachekey + key;
-            // oldData is read and deserialized, but the method then only appends, exactly as
-            // AppendToCollection does.
-            var oldData = JsonHelper.Deserialize<List<object>>((byte[])_dataBase.StringGet(key));
+            var oldData = JsonHelper.Deserialize<List<object>>((byte[])_dataBase.StringGet(key)) ?? new List<object>();
+            oldData.Add(value);
 
-            var valueToCache = JsonHelper.Serialize(value);
+            var valueToCache = JsonHelper.Serialize(oldData);
 
-            _dataBase.StringAppend(key, valueToCache);
+            _dataBase.StringSet(key, valueToCache, null, true);
         }
 
         public void Reset(string key, object value)

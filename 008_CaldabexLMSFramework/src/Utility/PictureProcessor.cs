@@ -233,11 +233,9 @@ namespace Caldabex.LMS.Framework.Utility
                     
                 };
                 ImageBuilder.Current.Build(imagePath, memoryStream, settings);
-                memoryStream.Seek(0, SeekOrigin.Begin);
-                // Image.FromStream keeps reading from the stream it was given, yet this stream is
-                // disposed when the using block ends, so later use of the image depends on GDI+
-                // having already decoded it.
-                image = Image.FromStream(memoryStream);
+                // Image.FromStream keeps reading from the stream it was given, and this one is
+                // disposed when the using block ends, so the image gets a stream of its own.
+                image = Image.FromStream(new MemoryStream(memoryStream.ToArray()));
             }
 
             return image;
@@ -277,8 +275,7 @@ namespace Caldabex.LMS.Framework.Utility
                     
                 };
                 ImageBuilder.Current.Build(buffer, memoryStream, settings);
-                memoryStream.Seek(0, SeekOrigin.Begin);
-                image = Image.FromStream(memoryStream);
+                image = Image.FromStream(new MemoryStream(memoryStream.ToArray()));
             }
 
             return image;
@@ -317,8 +314,7 @@ namespace Caldabex.LMS.Framework.Utility
                     
                 };
                 ImageBuilder.Current.Build(stream, memoryStream, settings);
-                memoryStream.Seek(0, SeekOrigin.Begin);
-                image = Image.FromStream(memoryStream);
+                image = Image.FromStream(new MemoryStream(memoryStream.ToArray()));
             }
 
             return image;
@@ -354,8 +350,7 @@ namespace Caldabex.LMS.Framework.Utility
                     
                 };
                 ImageBuilder.Current.Build(image, memoryStream, settings);
-                memoryStream.Seek(0, SeekOrigin.Begin);
-                newImage = Image.FromStream(memoryStream);
+                newImage = Image.FromStream(new MemoryStream(memoryStream.ToArray()));
             }
 
             return newImage;
@@ -507,10 +502,8 @@ namespace Caldabex.LMS.Framework.Utility
         /// </summary>
         public static Image ParseImageFromBase64String(string base64String)
         {
-            using (MemoryStream memoryStream = new MemoryStream(GetBase64BufferFromBase64String(base64String)))
-            {
-                return Image.FromStream(memoryStream);
-            }
+            // The stream stays open for the image's lifetime, as Image.FromStream needs.
+            return Image.FromStream(new MemoryStream(GetBase64BufferFromBase64String(base64String)));
         }
 
         public static byte[] GetBase64BufferFromBase64String(string base64String)

@@ -572,7 +572,7 @@ namespace Api.Areas.Citra
             var result = response12.Content.ReadAsStringAsync().Result;
                 CitraResponseDto getEmployeesResponse =
                     JsonConvert.DeserializeObject<CitraResponseDto>(result);
-                if (getEmployeesResponse != null)
+                if (getEmployeesResponse?.Data != null)
                 {
                     var guid2 = JsonConvert.DeserializeObject<CitraLoginDto>(getEmployeesResponse.Data.ToString());
                     guid = guid2.Token;

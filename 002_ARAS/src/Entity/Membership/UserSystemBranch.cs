@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
@@ -7,7 +8,7 @@ namespace ARAS.Entity.Membership
     public class UserSystemBranch
     {
       
-        public int UserId { get; set; }
+        public Guid UserId { get; set; }
         public int BranchId { get; set; }
         public int SystemTypeId { get; set; }
     }
